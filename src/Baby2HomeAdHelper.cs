@@ -1,0 +1,26 @@
+using UnityEngine;
+
+// 封装一个静态类吼...
+public static class Baby2HomeAdHelper
+{
+    static private IHomeIwawa m_iHomeWawa = null;
+
+    static public IHomeIwawa Iwawa
+    {
+        get {
+            DoCheckHomeWawaRef();
+            return m_iHomeWawa;            
+        }
+    }
+
+    static void DoCheckHomeWawaRef(){
+        if(m_iHomeWawa != null ){
+            return;
+        }
+        if(Application.platform == RuntimePlatform.Android){
+            m_iHomeWawa = new HomeIwawaForAndroid();
+        }else{
+            m_iHomeWawa = new HomeIwawaForWin();
+        }
+    }
+}

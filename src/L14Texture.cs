@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class L14Texture : MonoBehaviour {
+
+	public SpriteRenderer text;
+	
+	public Sprite[] sprites;
+	
+	// Use this for initialization
+	void Start () {
+		
+		// Any language other than exactly "English" gets the second sprite.
+		string L = IWGameConfig.Singleton.GameCurrentLanguage;
+		if(L == "English"){
+			text.sprite = sprites[0];
+		}else{
+			text.sprite = sprites[1];
+		}
+	}
+	
+
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Same tap behaviour as SL4Ant, under its own type name.
+/// </summary>
+public class SL4Male : SL4Ant {
+}

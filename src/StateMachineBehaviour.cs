@@ -1,0 +1,246 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System;
+
+public class StateMachineBehaviour : MonoBehaviour
+{
+
+    //统一管理播放的状态机
+    private Animator m_thisAnimator;
+
+    //主要负责的动画层
+    private Dictionary<int, LayerAnimator> m_howLayer = new Dictionary<int, LayerAnimator>();
+
+    public static StateMachineBehaviour Create(Animator m)
+    {
+        //增加一个挂载到动画的状态机
+        var a = m.gameObject.AddComponent<StateMachineBehaviour>();
+        a.m_thisAnimator = m;
+        return a;
+    }
+
+    public static StateMachineBehaviour Get(Animator m)
+    {
+        var ret = m.GetComponent<StateMachineBehaviour>();
+
+        if (ret == null)
+        {
+            ret = Create(m);
+        }
+        else
+        {
+            // An existing component is rebound to the given Animator.
+            ret.m_thisAnimator = m;
+        }
+        return ret;
+    }
+
+
+
+
+    protected virtual void Update()
+    {
+        if (!m_thisAnimator)
+        {
+            return;
+        }
+        int n = m_thisAnimator.layerCount;
+        // Layers are visited from the highest index down, and only layers with registered events
+        // do any work.
+        while (n-- > 0)
+        {
+            var info = m_thisAnimator.GetCurrentAnimatorStateInfo(n);
+            if (m_howLayer.ContainsKey(n))
+            {
+                m_howLayer[n].Update(ref info);
+            }
+        }
+    }
+
+    //注册每层的状态
+    public void addStateEvent(int namehash, float t, Action enter, bool mLoop = true, int layer = 0)
+    {
+        if (!m_howLayer.ContainsKey(layer))
+        {
+            // Layers are created lazily on first registration.
+            m_howLayer.Add(layer, new LayerAnimator());
+        }
+        addStateEventTime(m_howLayer[layer].TimeEventList, namehash, t, enter, mLoop);
+    }
+
+    static void AddEvent(Dictionary<int, StateEvent> T, int namehash, Action enter)
+    {
+        if (T.ContainsKey(namehash))
+        {
+            // Only one callback is kept per state hash; a new one replaces the old.
+            T[namehash].doting = enter;
+        }
+        else
+        {
+            T.Add(namehash, new StateEvent(namehash, enter));
+        }
+    }
+
+    static void addStateEventTime(Dictionary<int, List<FrameStateEvent>> m, int namehash, float t, Action enter, bool mLoop)
+    {
+        if (!m.ContainsKey(namehash)) { m.Add(namehash, new List<FrameStateEvent>()); }
+        // Several marks per state are allowed; registering the same time twice fires both.
+        m[namehash].Add(new FrameStateEvent(t, enter, mLoop));
+    }
+    protected class StateEvent
+    {
+        public int nameHash;
+        public Action doting;
+        public StateEvent() { }
+
+        public StateEvent(int a, Action t) { nameHash = a; doting = t; }
+    }
+
+    //每帧的执行时间
+    protected class FrameStateEvent
+    {
+        public bool loop;
+        //执行时间
+        public float mTime;
+
+        public Action doting;
+
+        public FrameStateEvent() { }
+        public FrameStateEvent(float ratio, Action func, bool mLoop)
+        {
+            if (mLoop)
+            {
+                // Looping marks are kept within one cycle; non-looping marks keep their raw value
+                // and may exceed 1.
+                ratio = Mathf.Clamp01(ratio);
+            }
+            mTime = ratio;
+            doting = func;
+            loop = mLoop;
+        }
+
+    }
+
+    //计算单词执行
+    static void Loop(Dictionary<int, StateEvent> T, int mhash)
+    {
+        StateEvent T0; Action T1;
+        if (T.TryGetValue(mhash, out T0))
+        {
+            {
+                if ((T1 = T0.doting) != null)
+                {
+                    T1();
+                }
+            }
+        }
+    }
+
+    static void LoopTime(List<FrameStateEvent> L, float p, float t)
+    {
+        //处理循环
+        var t1 = t % 1;
+        int n = L.Count;
+        // Events run in reverse order of registration.
+        while (n-- > 0)
+        {
+            FrameStateEvent e = L[n];
+            if (!e.loop)
+            {
+                // Non-looping events compare raw normalized time, so a mark above 1 fires only
+                // once playback has passed that many cycles; it fires when it lies in [p, t).
+                if (p <= e.mTime && e.mTime < t)
+                {
+                    if (e.doting != null)
+                    {
+                        e.doting();
+                    }
+                }
+            }
+            else
+            {
+                p %= 1f;
+                // The window crossed a cycle boundary. With p=0.9 and t=1.1, t1=0.1, so marks in
+                // [0.9, 1.1) or [-0.1, 0.1) fire and a mark at 0.05 is not missed.
+                if (p > t1)
+                {
+                    //当前帧后期
+                    if (p <= e.mTime && e.mTime < t1 + 1)
+                    {
+                        if (e.doting != null)
+                        {
+                            e.doting();
+                        }
+                    }
+                    else if (p - 1 <= e.mTime && e.mTime < t1)
+                    {
+                        if (e.doting != null)
+                        {
+                            e.doting();
+                        }
+                    }
+                }
+                else if (p <= e.mTime && e.mTime < t1)
+                {
+                    if (e.doting != null)
+                    {
+                        e.doting();
+                    }
+                }
+            }
+        }
+    }
+    protected class LayerAnimator
+    {
+        int m_preID;
+        int m_curID;
+
+        float m_preTime;
+        float m_curTime;
+        float m_curLength;
+        /// <summary>
+        /// While no length has been recorded, this large value keeps the converted time step near
+        /// zero.
+        /// </summary>
+        float m_preLength = 10000f;
+        //所有的状态机播放
+        Dictionary<int, List<FrameStateEvent>> TimeEvent = new Dictionary<int, List<FrameStateEvent>>();
+        public Dictionary<int, List<FrameStateEvent>> TimeEventList { get { return TimeEvent; } }
+
+        public void Update(ref AnimatorStateInfo info)
+        {
+            //常规状态机
+            m_curID = info.nameHash;
+
+            m_curTime = info.normalizedTime;
+
+            m_curLength = info.length;
+            if (m_preID != m_curID)
+            {
+                //更新上一个动画播放到end
+                if (TimeEvent.ContainsKey(m_preID))
+                {
+                    // Converts the time played since the last frame into the previous state's
+                    // normalized units. With deltaTime 0.02, previous length 2, current time 0.1
+                    // and current length 1: 0.02/2 + 0.1*1/2 = 0.06 past the last progress seen.
+                    var nt = m_preLength == 0 ? 0 : Time.deltaTime / m_preLength + m_curTime * m_curLength / m_preLength;
+                    LoopTime(TimeEvent[m_preID], m_preTime, m_preTime + nt);
+                }
+                // The new state's window starts at 0, so its marks from the beginning can fire on
+                // this first frame.
+                m_preTime = 0;
+            }
+
+            //更新当前动画
+            if (TimeEvent.ContainsKey(m_curID))
+            {
+                LoopTime(TimeEvent[m_curID], m_preTime, m_curTime);
+            }
+
+            m_preID = m_curID;
+            m_preTime = m_curTime;
+            m_preLength = m_curLength;
+
+        }
+    }
+}
