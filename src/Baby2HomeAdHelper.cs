@@ -13,6 +13,8 @@ public static class Baby2HomeAdHelper
         }
     }
 
+    static public IHomeIwawa Zenreno { get { return Iwawa; } }
+
     static void DoCheckHomeWawaRef(){
         if(m_iHomeWawa != null ){
             return;

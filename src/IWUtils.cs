@@ -7,9 +7,12 @@ using JSONClassSerializer;
 public class IWUtils{
 
 	/// <summary>
-	/// The body is empty: nothing is written.
+	/// Writes m as JSON (LitJson) to fileName, replacing the file. Missing folders are made.
 	/// </summary>
 	public static void WriteObjectToJson(object m, string fileName){
-		
+		string json = LitJson.JsonMapper.ToJson(m);
+		string dir = System.IO.Path.GetDirectoryName(fileName);
+		if(!string.IsNullOrEmpty(dir)) System.IO.Directory.CreateDirectory(dir);
+		System.IO.File.WriteAllText(fileName, json);
 	}
 }

@@ -1,0 +1,109 @@
+// The scenes: Unity keeps them as assets, so the host holds each as a builder that makes what that scene holds.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace AntHost
+{
+	public static partial class Scenes
+	{
+		public const string Home = IWLevelConfig.HomeLevel;
+
+		// level name -> builder; each job's scene adds itself here.
+		static readonly Dictionary<string, Action> s_builders = new Dictionary<string, Action> {
+			{ Home, BuildHome },
+		};
+
+		// The build settings: the home level first, then the book's levels in IWLevelConfig's order.
+		public static readonly string[] BuildSettings = { Home, "AL1", "SL2", "Game02", "AL3", "SL4", "G4", "SL5", "SL6", "GL06",
+			"SL7", "GL07", "SL8", "SL9", "SL10", "GL10", "SL11", "GL11", "SL12", "GL12", "SL13", "SL14" };
+
+		public static void RegisterAll()
+		{
+			foreach (var level in BuildSettings) {
+				Action build;
+				string name = level;
+				Engine.RegisterLevel(name, s_builders.TryGetValue(name, out build) ? build : () => BuildBlank(name));
+			}
+		}
+
+		// A level whose scene is not built yet: only its camera.
+		static void BuildBlank(string name)
+		{
+			var s = new SceneKit();
+			s.MainCamera();
+			s.Done();
+		}
+
+		// The first scene: the app's manager, the shell UI kept across levels (navigation bar and settings panel),
+		// the sound services and the cross-promotion panel.
+		static void BuildHome()
+		{
+			var s = new SceneKit();
+			s.MainCamera();
+			s.Root("AntManager").AddComponent<AntManager>();
+
+			var ui = s.Root("UI Root");
+			var uiCam = SceneKit.Child(ui, "Camera");
+			uiCam.AddComponent<Camera>().orthographicSize = 1f;
+			uiCam.AddComponent<UICamera>();
+			ui.AddComponent<IWNguiMgr>();
+
+			var bar = SceneKit.Child(ui, "PanelUI", 0f, -0.8f);
+			bar.AddComponent<IWPanelUI>();
+			float x = -1.2f;
+			foreach (var name in new[] { "SpriteHome", "SpriteMenu", "SpriteLeft", "SpriteRight" }) {
+				Button(bar, name, x, 0f);
+				x += 0.8f;
+			}
+
+			var panel = SceneKit.Child(ui, "PanelSetting", 0f, 0f, 0f, false);
+			panel.AddComponent<IWPanelSetting>();
+			var head = SceneKit.Child(panel, "SpriteHead", 0f, 0.8f);
+			Button(head, "SpriteHomeBack", -1f, 0f);
+			Toggle(head, "CheckSound", 1f, 0f);
+			var read = SceneKit.Child(SceneKit.Child(panel, "Text1"), "ReadMethods", 0f, 0.3f);
+			for (int i = 0; i <= 2; i++) {
+				Toggle(read, "Container" + i, -0.6f + 0.6f * i, 0f);
+			}
+			var content = SceneKit.Child(panel.transform.Find("Text1").gameObject, "Content", 0f, -0.1f);
+			for (int i = 0; i <= 1; i++) {
+				Toggle(content, "Container" + i, -0.3f + 0.6f * i, 0f);
+			}
+			var link = SceneKit.Child(panel, "Link", 0f, -0.5f);
+			x = -1.2f;
+			foreach (var name in Enum.GetNames(typeof(IWPanelSetting.LinkType))) {
+				Button(link, name, x, 0f);
+				x += 0.6f;
+			}
+
+			var music = s.Root("IWSoundBackground").AddComponent<IWSoundBackground>();
+			music.m_MatchSound = new List<IWSoundBackground.LevelMatchSound>();
+			foreach (var level in new[] { "Game02", "G4", "GL06", "GL07", "GL10", "GL11", "GL12" }) {
+				music.m_MatchSound.Add(new IWSoundBackground.LevelMatchSound {
+					level = level, filename = (AudioClip)Resources.Load("Sound/BG_" + level, typeof(AudioClip)), volume = 1f });
+			}
+			s.Root("IWSoundReading").AddComponent<IWSoundReading>();
+			s.Root("IWSoundListenerEvent").AddComponent<IWSoundListenerEvent>();
+			s.Root("Baby2HomeAd").AddComponent<Baby2HomeAd>();
+			s.Done();
+		}
+
+		// An NGUI button: a widget with a collider, which the UI camera's clicks reach.
+		static GameObject Button(GameObject parent, string name, float x, float y)
+		{
+			var go = SceneKit.Child(parent, name, x, y);
+			go.AddComponent<UISprite>();
+			go.AddComponent<BoxCollider>();
+			go.AddComponent<UIButton>();
+			return go;
+		}
+
+		static GameObject Toggle(GameObject parent, string name, float x, float y)
+		{
+			var go = Button(parent, name, x, y);
+			go.AddComponent<UIToggle>();
+			return go;
+		}
+	}
+}

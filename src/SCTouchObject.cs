@@ -1,0 +1,181 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Game object with a state machine (MainFSM) that its Update drives through OnUpdate, plus a
+/// command runner for parallel jobs. A tap on its collider goes to the current state's touchDown.
+/// Everything is set up in Awake or lazily: subclasses skip base.Start and hide OnEnable/OnDisable.
+/// </summary>
+public class SCTouchObject : MonoBehaviour {
+
+	/// <summary>
+	/// Common base of every BaseState&lt;T&gt;, so one machine takes states written for any owner type.
+	/// </summary>
+	public class BaseState : SCState<SCTouchObject> {
+		/// <summary>
+		/// A tap on the owner. The default ignores it (false: the touch goes on to objects behind).
+		/// </summary>
+		public virtual bool touchDown(Vector3 t){
+			return false;
+		}
+	}
+
+	/// <summary>
+	/// State with a typed owner, cast when read. The machine sets it before Enter.
+	/// </summary>
+	public class BaseState<T> : BaseState where T : SCTouchObject {
+		protected new T Target {
+			get { return (T)base.Target; }
+		}
+	}
+
+	/// <summary>
+	/// A job run by a CommandCenter every update until it calls Close.
+	/// </summary>
+	public class Command {
+		internal bool m_Closed;
+
+		public virtual void Execute(SCTouchObject target){}
+
+		/// <summary>
+		/// Marks the job finished; the center drops it after the current pass.
+		/// </summary>
+		protected void Close(){
+			m_Closed = true;
+		}
+	}
+
+	/// <summary>
+	/// Runs all its commands on each Update(owner), side by side. Commands added during a pass
+	/// start at the next one; Clear drops them all, also in the middle of a pass.
+	/// </summary>
+	public class CommandCenter {
+		List<Command> m_Commands = new List<Command>();
+		int m_Clears;
+
+		/// <summary>
+		/// While true, Update does nothing.
+		/// </summary>
+		public bool Pause { get; set; }
+
+		public void AddCommand(Command c){
+			if(c != null) m_Commands.Add(c);
+		}
+
+		public void Clear(){
+			m_Commands.Clear();
+			m_Clears++;
+		}
+
+		public void Update(SCTouchObject owner){
+			if(Pause) return;
+			Command[] pass = m_Commands.ToArray();
+			int clears = m_Clears;
+			for(int i = 0; i < pass.Length; i++)
+			{
+				if(clears != m_Clears) break;
+				if(!pass[i].m_Closed) pass[i].Execute(owner);
+			}
+			m_Commands.RemoveAll(IsClosed);
+		}
+
+		static bool IsClosed(Command c){
+			return c.m_Closed;
+		}
+	}
+
+	public class FSM : SCStateMachine<SCTouchObject, BaseState> {
+		public FSM(SCTouchObject owner) : base(owner){}
+	}
+
+	Transform m_Self;
+	FSM m_FSM;
+	bool m_Started;
+
+	public Transform Self {
+		get {
+			if(!m_Self) m_Self = transform;
+			return m_Self;
+		}
+	}
+
+	/// <summary>
+	/// Made on first use. Before the object's first Update (Start not run yet) a new state's
+	/// Enter waits for that Update and runs before its first Execute.
+	/// </summary>
+	protected FSM MainFSM {
+		get {
+			if(m_FSM == null)
+			{
+				m_FSM = new FSM(this);
+				m_FSM.DeferEnter = !m_Started;
+			}
+			return m_FSM;
+		}
+	}
+
+	protected virtual void Awake(){
+		SCTouchDispatcher.Register(this);
+	}
+
+	protected virtual void Start(){}
+
+	void Update(){
+		if(!m_Started)
+		{
+			m_Started = true;
+			SCTouchDispatcher.Register(this);
+			MainFSM.DeferEnter = false;
+			MainFSM.EnterWaiting();
+		}
+		OnUpdate();
+	}
+
+	void OnDestroy(){
+		SCTouchDispatcher.Unregister(this);
+	}
+
+	/// <summary>
+	/// Per-frame tick: the current state's Execute.
+	/// </summary>
+	public virtual void OnUpdate(){
+		MainFSM.SMUpdate();
+	}
+
+	/// <summary>
+	/// A touch began on this object's collider at world point t; the current state decides.
+	/// </summary>
+	public virtual bool OnTouchDown(Vector3 t){
+		BaseState s = MainFSM.CurrentState();
+		if(s != null)
+			return s.touchDown(t);
+		return false;
+	}
+
+	/// <summary>
+	/// True on phones and tablets.
+	/// </summary>
+	public bool IsTouchDevice(){
+		return Application.platform == RuntimePlatform.IPhonePlayer
+			|| Application.platform == RuntimePlatform.Android;
+	}
+
+	/// <summary>
+	/// Turns about z so the local x axis points at p; a point on top of the object keeps the angle.
+	/// </summary>
+	public void LookAt2D(Vector3 p){
+		Vector3 d = p - Self.position;
+		if(d.x * d.x + d.y * d.y < 0.0000001f) return;
+		Vector3 e = Self.localEulerAngles;
+		e.z = Mathf.Atan2(d.y, d.x) * Mathf.Rad2Deg;
+		Self.localEulerAngles = e;
+	}
+
+	/// <summary>
+	/// Sets x and y; z stays.
+	/// </summary>
+	public void setPosition2D(Vector3 p){
+		p.z = Self.position.z;
+		Self.position = p;
+	}
+}

@@ -1,0 +1,21 @@
+// Stand-in for RegHelper_DeleAction (C#LightEvil): registers a parameterless delegate type for scripts; recorded only.
+using System;
+
+namespace CSLE
+{
+	public class RegHelper_DeleAction : ICLS_Type
+	{
+		readonly Type mType;
+		readonly string mKeyword;
+
+		public RegHelper_DeleAction(Type type, string keyword)
+		{
+			mType = type;
+			mKeyword = keyword ?? (type != null ? type.Name : null);
+		}
+
+		public string keyword { get { return mKeyword; } }
+
+		public Type type { get { return mType; } }
+	}
+}

@@ -1,0 +1,390 @@
+// Stand-in for Animator and AnimatorStateInfo (UnityEngine): named states with a length, loop and follow-on state, set up by the host in place of the controller asset.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public struct AnimatorStateInfo
+	{
+		internal int m_nameHash;
+		internal float m_normalizedTime, m_length;
+		internal bool m_loop;
+
+		public int nameHash { get { return m_nameHash; } }
+		public float normalizedTime { get { return m_normalizedTime; } }
+		public float length { get { return m_length; } }
+		public bool loop { get { return m_loop; } }
+
+		// True for "name" and for "<Layer>.name" (StringToHash ignores the layer part).
+		public bool IsName(string name)
+		{
+			return Animator.StringToHash(name) == m_nameHash;
+		}
+	}
+
+	public class Animator : Behaviour
+	{
+		static readonly LeafRegistry<Animator> s_all = new LeafRegistry<Animator>();
+
+		class EventDef
+		{
+			public float time;
+			public string function;
+			public object arg;
+		}
+
+		class StateDef
+		{
+			public string name;
+			public int hash;
+			public float length;
+			public bool loop;
+			public string next;
+			public List<EventDef> events = new List<EventDef>();
+
+			public StateDef Copy()
+			{
+				var s = (StateDef)MemberwiseClone();
+				s.events = new List<EventDef>(events);
+				return s;
+			}
+		}
+
+		class Layer
+		{
+			public List<StateDef> states = new List<StateDef>();
+			public StateDef defaultState;
+			public float weight;
+			// Runtime.
+			public StateDef current;
+			public float time;              // seconds into the current state
+			public float firedTo;           // normalized time up to which events were sent
+			public bool firedInclusive;     // a mark exactly at firedTo is still due (just entered)
+			public bool hasPending;
+			public StateDef pending;
+			public float pendingTime;
+
+			public Layer Copy()
+			{
+				var l = new Layer { weight = weight };
+				foreach (var s in states) {
+					var c = s.Copy();
+					l.states.Add(c);
+					if (s == defaultState) {
+						l.defaultState = c;
+					}
+				}
+				return l;
+			}
+
+			public StateDef Find(string name)
+			{
+				int h = StringToHash(name);
+				return states.Find(s => s.hash == h);
+			}
+
+			public StateDef Find(int hash)
+			{
+				return states.Find(s => s.hash == hash);
+			}
+		}
+
+		List<Layer> m_layers = new List<Layer>();
+		Dictionary<string, object> m_params = new Dictionary<string, object>();
+		bool m_restart = true;   // start over from the default states when next enabled
+
+		public float speed = 1f;
+
+		public Animator()
+		{
+			s_all.Add(this);
+		}
+
+		internal override void OnCloned(Component source)
+		{
+			s_all.Add(this);
+			var old = m_layers;
+			m_layers = new List<Layer>();
+			foreach (var l in old) {
+				m_layers.Add(l.Copy());
+			}
+			m_params = new Dictionary<string, object>(m_params);
+			m_restart = true;
+		}
+
+		// Sent by the engine. Activating the object (not merely enabling the component) starts every layer over
+		// from its default state.
+		void OnEnable()
+		{
+			if (!m_restart) {
+				return;
+			}
+			m_restart = false;
+			foreach (var l in m_layers) {
+				if (l.defaultState != null) {
+					Enter(l, l.defaultState, 0f);
+				}
+			}
+		}
+
+		void OnDisable()
+		{
+			if (!gameObject.activeInHierarchy) {
+				m_restart = true;
+			}
+		}
+
+		// --- stand-in-only builder calls (the controller asset) ---
+		public void AddState(string name, float length = 1f, bool loop = false, string next = null, int layer = 0)
+		{
+			var l = LayerAt(layer, true);
+			var old = l.Find(name);
+			if (old != null) {
+				l.states.Remove(old);
+			}
+			var s = new StateDef { name = name, hash = StringToHash(name), length = length > 0f ? length : 1f / 60f, loop = loop, next = next };
+			l.states.Add(s);
+			if (l.defaultState == null || l.defaultState == old) {
+				l.defaultState = s;
+			}
+		}
+
+		public void SetDefaultState(string name, int layer = 0)
+		{
+			var l = LayerAt(layer, false);
+			var s = l != null ? l.Find(name) : null;
+			if (s == null) {
+				Debug.LogWarning("Animator " + this.name + ": no state " + name + " on layer " + layer);
+				return;
+			}
+			l.defaultState = s;
+		}
+
+		// An animation event: `function` is sent to this object each time the state's time passes the mark.
+		public void AddEvent(string state, float normalizedTime, string function, object arg = null)
+		{
+			foreach (var l in m_layers) {
+				var s = l.Find(state);
+				if (s != null) {
+					s.events.Add(new EventDef { time = normalizedTime, function = function, arg = arg });
+					return;
+				}
+			}
+			Debug.LogWarning("Animator " + name + ": no state " + state + " for event " + function);
+		}
+
+		Layer LayerAt(int layer, bool create)
+		{
+			if (layer < 0) {
+				return null;
+			}
+			while (create && m_layers.Count <= layer) {
+				m_layers.Add(new Layer { weight = m_layers.Count == 0 ? 1f : 0f });
+			}
+			return layer < m_layers.Count ? m_layers[layer] : null;
+		}
+
+		// --- Unity API ---
+		public int layerCount { get { return m_layers.Count; } }
+
+		// Any stable hash; a layer prefix ("Base Layer.") is ignored, so "run" and "Base Layer.run" are one name.
+		public static int StringToHash(string name)
+		{
+			if (name == null) {
+				return 0;
+			}
+			int dot = name.LastIndexOf('.');
+			if (dot >= 0) {
+				name = name.Substring(dot + 1);
+			}
+			uint h = 2166136261;
+			foreach (char c in name) {
+				h = (h ^ c) * 16777619;
+			}
+			return (int)h;
+		}
+
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+		{
+			var l = LayerAt(layerIndex, false);
+			if (l == null) {
+				return new AnimatorStateInfo();
+			}
+			Begin(l);
+			var s = l.current;
+			if (s == null) {
+				return new AnimatorStateInfo();
+			}
+			return new AnimatorStateInfo { m_nameHash = s.hash, m_normalizedTime = l.time / s.length, m_length = s.length, m_loop = s.loop };
+		}
+
+		public bool IsInTransition(int layerIndex)
+		{
+			return false;
+		}
+
+		// Takes effect at the animator's next update. Without a time, a state already playing is not restarted.
+		public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
+		{
+			Request(StringToHash(stateName), stateName, layer, normalizedTime);
+		}
+
+		public void Play(int stateNameHash, int layer = -1, float normalizedTime = float.NegativeInfinity)
+		{
+			Request(stateNameHash, stateNameHash.ToString(), layer, normalizedTime);
+		}
+
+		// No blending: the same as Play.
+		public void CrossFade(string stateName, float transitionDuration, int layer = -1, float normalizedTime = float.NegativeInfinity)
+		{
+			Request(StringToHash(stateName), stateName, layer, normalizedTime);
+		}
+
+		public void CrossFade(int stateNameHash, float transitionDuration, int layer = -1, float normalizedTime = float.NegativeInfinity)
+		{
+			Request(stateNameHash, stateNameHash.ToString(), layer, normalizedTime);
+		}
+
+		void Request(int hash, string label, int layer, float normalizedTime)
+		{
+			for (int i = 0; i < m_layers.Count; i++) {
+				if (layer >= 0 && i != layer) {
+					continue;
+				}
+				var s = m_layers[i].Find(hash);
+				if (s != null) {
+					var l = m_layers[i];
+					l.hasPending = true;
+					l.pending = s;
+					l.pendingTime = normalizedTime;
+					return;
+				}
+			}
+			Debug.LogWarning("Animator " + name + ": no state " + label + (layer >= 0 ? " on layer " + layer : ""));
+		}
+
+		public void SetLayerWeight(int layerIndex, float weight)
+		{
+			var l = LayerAt(layerIndex, false);
+			if (l != null) {
+				l.weight = weight;
+			}
+		}
+
+		public float GetLayerWeight(int layerIndex)
+		{
+			var l = LayerAt(layerIndex, false);
+			return l != null ? l.weight : 0f;
+		}
+
+		public void SetFloat(string name, float value) { m_params[name] = value; }
+		public float GetFloat(string name) { return Param<float>(name); }
+		public void SetBool(string name, bool value) { m_params[name] = value; }
+		public bool GetBool(string name) { return Param<bool>(name); }
+		public void SetInteger(string name, int value) { m_params[name] = value; }
+		public int GetInteger(string name) { return Param<int>(name); }
+		public void SetTrigger(string name) { m_params[name] = true; }
+		public void ResetTrigger(string name) { m_params[name] = false; }
+
+		T Param<T>(string name)
+		{
+			object v;
+			return m_params.TryGetValue(name, out v) && v is T ? (T)v : default(T);
+		}
+
+		// --- frame hook (Engine.Step, after coroutines) ---
+		internal static void UpdateAll(float dt)
+		{
+			foreach (var a in s_all.Live()) {
+				if (a) {
+					a.Tick(dt);
+				}
+			}
+		}
+
+		internal static void Reset()
+		{
+			s_all.Clear();
+		}
+
+		void Begin(Layer l)
+		{
+			if (l.current == null && l.defaultState != null) {
+				Enter(l, l.defaultState, 0f);
+			}
+		}
+
+		static void Enter(Layer l, StateDef s, float seconds)
+		{
+			l.current = s;
+			l.time = seconds;
+			l.firedTo = seconds / s.length;
+			l.firedInclusive = true;
+		}
+
+		void Tick(float dt)
+		{
+			if (!enabled || !gameObject.activeInHierarchy) {
+				return;
+			}
+			foreach (var l in m_layers.ToArray()) {
+				Begin(l);
+				if (l.hasPending) {
+					l.hasPending = false;
+					var s = l.pending;
+					if (!float.IsNegativeInfinity(l.pendingTime)) {
+						Enter(l, s, l.pendingTime * s.length);
+					} else if (s != l.current) {
+						Enter(l, s, 0f);
+					}
+				} else if (l.current != null && !l.current.loop && l.current.next != null && l.time / l.current.length >= 1f) {
+					// A finished clip with a follow-on state: that state starts at 0.
+					var n = l.Find(l.current.next);
+					if (n != null) {
+						Enter(l, n, 0f);
+					}
+				}
+				if (l.current == null) {
+					continue;
+				}
+				l.time += dt * speed;
+				if (l.time < 0f) {
+					l.time = 0f;
+				}
+				Fire(l);
+				if (!this) {
+					return;
+				}
+			}
+		}
+
+		// Sends the events whose marks the state's time passed since the last update (every cycle when it loops).
+		void Fire(Layer l)
+		{
+			var s = l.current;
+			float from = l.firedTo, to = l.time / s.length;
+			bool inclusive = l.firedInclusive;
+			l.firedTo = to;
+			l.firedInclusive = false;
+			if (s.events.Count == 0 || to < from) {
+				return;
+			}
+			foreach (var e in s.events.ToArray()) {
+				int k0 = s.loop ? (int)System.Math.Floor(from) : 0;
+				int k1 = s.loop ? (int)System.Math.Floor(to) : 0;
+				for (int k = k0; k <= k1; k++) {
+					float m = e.time + k;
+					if ((m > from || (inclusive && m == from)) && m <= to) {
+						if (!this) {
+							return;
+						}
+						if (e.arg != null) {
+							gameObject.SendMessage(e.function, e.arg, SendMessageOptions.DontRequireReceiver);
+						} else {
+							gameObject.SendMessage(e.function, SendMessageOptions.DontRequireReceiver);
+						}
+					}
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,118 @@
+// Stand-in for AssetBundle and Caching (UnityEngine): bundles whose content the host registers for a url; the download itself is real.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class AssetBundle : Object
+	{
+		static readonly Dictionary<string, AssetBundle> s_registered = new Dictionary<string, AssetBundle>();
+
+		// Shared by every load of one registered bundle.
+		List<KeyValuePair<string, Object>> m_assets = new List<KeyValuePair<string, Object>>();
+		bool m_unloaded;
+
+		// --- stand-in-only API (host) ---
+		public AssetBundle() { }
+
+		public void Add(string name, Object asset)
+		{
+			m_assets.Add(new KeyValuePair<string, Object>(name, asset));
+		}
+
+		public static void Register(string url, AssetBundle bundle)
+		{
+			lock (s_registered) {
+				s_registered[url] = bundle;
+			}
+		}
+
+		internal static AssetBundle Registered(string url)
+		{
+			AssetBundle b;
+			lock (s_registered) {
+				return s_registered.TryGetValue(url, out b) ? b : null;
+			}
+		}
+
+		internal AssetBundle LoadCopy()
+		{
+			var b = new AssetBundle();
+			b.name = name;
+			b.m_assets = m_assets;
+			return b;
+		}
+
+		internal static void Reset()
+		{
+			lock (s_registered) {
+				s_registered.Clear();
+			}
+			Caching.CleanCache();
+		}
+
+		// --- Unity 4 API ---
+		public Object mainAsset { get { return !m_unloaded && m_assets.Count > 0 ? m_assets[0].Value : null; } }
+
+		public bool Contains(string name)
+		{
+			return !m_unloaded && m_assets.Exists(a => a.Key == name);
+		}
+
+		public Object Load(string name)
+		{
+			return Load(name, typeof(Object));
+		}
+
+		// The asset of that name whose type fits.
+		public Object Load(string name, Type type)
+		{
+			if (m_unloaded) {
+				return null;
+			}
+			foreach (var a in m_assets) {
+				if (a.Key == name && a.Value != null && (type == null || type.IsInstanceOfType(a.Value))) {
+					return a.Value;
+				}
+			}
+			return null;
+		}
+
+		// The bundle is gone afterwards; the assets stay (the stand-in never destroys them).
+		public void Unload(bool unloadAllLoadedObjects)
+		{
+			m_unloaded = true;
+			Destroy(this);
+		}
+	}
+
+	public static class Caching
+	{
+		static readonly HashSet<string> s_cached = new HashSet<string>();
+
+		static string Key(string url, int version) { return version + "|" + url; }
+
+		internal static void Add(string url, int version)
+		{
+			lock (s_cached) {
+				s_cached.Add(Key(url, version));
+			}
+		}
+
+		// True once that url and version were downloaded in this run.
+		public static bool IsVersionCached(string url, int version)
+		{
+			lock (s_cached) {
+				return s_cached.Contains(Key(url, version));
+			}
+		}
+
+		public static bool CleanCache()
+		{
+			lock (s_cached) {
+				s_cached.Clear();
+			}
+			return true;
+		}
+	}
+}

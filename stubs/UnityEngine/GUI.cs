@@ -1,0 +1,124 @@
+// Stand-in for the immediate-mode GUI (UnityEngine): GUI, GUISkin and GUIStyle; nothing is drawn, Button answers clicks.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class GUIStyle
+	{
+		public GUIStyle() { }
+
+		public GUIStyle(GUIStyle other)
+		{
+			if (other != null) {
+				name = other.name;
+				fontSize = other.fontSize;
+			}
+		}
+
+		public string name = "";
+		public int fontSize;
+	}
+
+	public class GUISkin : ScriptableObject
+	{
+		public GUIStyle box = new GUIStyle { name = "box" };
+		public GUIStyle button = new GUIStyle { name = "button" };
+		public GUIStyle label = new GUIStyle { name = "label" };
+		public GUIStyle textField = new GUIStyle { name = "textfield" };
+		public GUIStyle horizontalScrollbar = new GUIStyle { name = "horizontalscrollbar" };
+		public GUIStyle window = new GUIStyle { name = "window" };
+	}
+
+	public static class GUI
+	{
+		public delegate void WindowFunction(int id);
+
+		static GUISkin s_skin;
+		// Origins of the windows being drawn: controls inside a window are placed relative to it.
+		static readonly Stack<Vector2> s_origins = new Stack<Vector2>();
+		static bool s_clickUsed;
+
+		public static Color color = Color.white;
+		public static bool enabled = true;
+		public static int depth;
+
+		public static GUISkin skin {
+			get {
+				if (!s_skin) {
+					s_skin = new GUISkin();
+					s_skin.name = "Default Skin";
+				}
+				return s_skin;
+			}
+			set { s_skin = value; }
+		}
+
+		// --- frame hook (Engine.Step, before OnGUI) ---
+		internal static void BeginFrame()
+		{
+			s_origins.Clear();
+			s_clickUsed = false;
+		}
+
+		internal static void Reset()
+		{
+			BeginFrame();
+			s_skin = null;
+			enabled = true;
+			depth = 0;
+		}
+
+		// The mouse in GUI coordinates (origin top-left), relative to the current window.
+		static Vector2 Mouse()
+		{
+			var m = Input.mousePosition;
+			var o = s_origins.Count > 0 ? s_origins.Peek() : Vector2.zero;
+			return new Vector2(m.x - o.x, Screen.height - m.y - o.y);
+		}
+
+		static bool Inside(Rect r, Vector2 p)
+		{
+			return p.x >= r.x && p.x < r.x + r.width && p.y >= r.y && p.y < r.y + r.height;
+		}
+
+		// True in the frame the mouse button went down inside the rect (once per click).
+		public static bool Button(Rect position, string text)
+		{
+			if (!enabled || s_clickUsed || !Input.GetMouseButtonDown(0) || !Inside(position, Mouse())) {
+				return false;
+			}
+			s_clickUsed = true;
+			return true;
+		}
+
+		public static void Label(Rect position, string text) { }
+
+		public static void Box(Rect position, string text) { }
+
+		// Typing is not simulated: the text comes back unchanged.
+		public static string TextField(Rect position, string text) { return text; }
+
+		public static float HorizontalScrollbar(Rect position, float value, float size, float leftValue, float rightValue) { return value; }
+
+		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue) { return value; }
+
+		// Calls the window's function at once, with controls placed relative to the window.
+		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
+		{
+			var parent = s_origins.Count > 0 ? s_origins.Peek() : Vector2.zero;
+			s_origins.Push(new Vector2(parent.x + clientRect.x, parent.y + clientRect.y));
+			try {
+				if (func != null) {
+					func(id);
+				}
+			} finally {
+				s_origins.Pop();
+			}
+			return clientRect;
+		}
+
+		public static void DragWindow() { }
+
+		public static void DragWindow(Rect position) { }
+	}
+}
