@@ -21,7 +21,9 @@ namespace AntHost
 		// Registers the scene builders and loads the home level, as the player does at start-up.
 		public void Boot()
 		{
+			Application.dataPath = System.IO.Path.Combine(AppContext.BaseDirectory, "Data");
 			Scenes.RegisterAll();
+			HomeBundle.Register(HomeBundle.ShippedUrl(), "");
 			Application.LoadLevel(Scenes.Home);
 			Engine.Step();
 		}

@@ -1,6 +1,7 @@
 // The scenes: Unity keeps them as assets, so the host holds each as a builder that makes what that scene holds.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 
 namespace AntHost
@@ -9,21 +10,17 @@ namespace AntHost
 	{
 		public const string Home = IWLevelConfig.HomeLevel;
 
-		// level name -> builder; each job's scene adds itself here.
-		static readonly Dictionary<string, Action> s_builders = new Dictionary<string, Action> {
-			{ Home, BuildHome },
-		};
-
 		// The build settings: the home level first, then the book's levels in IWLevelConfig's order.
 		public static readonly string[] BuildSettings = { Home, "AL1", "SL2", "Game02", "AL3", "SL4", "G4", "SL5", "SL6", "GL06",
 			"SL7", "GL07", "SL8", "SL9", "SL10", "GL10", "SL11", "GL11", "SL12", "GL12", "SL13", "SL14" };
 
 		public static void RegisterAll()
 		{
+			// A level's builder is the method Build<level> of this class (each scene in its own file).
 			foreach (var level in BuildSettings) {
-				Action build;
 				string name = level;
-				Engine.RegisterLevel(name, s_builders.TryGetValue(name, out build) ? build : () => BuildBlank(name));
+				var method = typeof(Scenes).GetMethod("Build" + name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+				Engine.RegisterLevel(name, method != null ? (Action)Delegate.CreateDelegate(typeof(Action), method) : () => BuildBlank(name));
 			}
 		}
 
@@ -41,11 +38,16 @@ namespace AntHost
 		{
 			var s = new SceneKit();
 			s.MainCamera();
-			s.Root("AntManager").AddComponent<AntManager>();
+			// The app's manager and the sound services share one kept object, so a second visit to this level,
+			// whose copy of the manager removes itself, leaves no second copy of them either.
+			var app = s.Root("AntManager");
+			app.AddComponent<AntManager>();
 
 			var ui = s.Root("UI Root");
 			var uiCam = SceneKit.Child(ui, "Camera");
-			uiCam.AddComponent<Camera>().orthographicSize = 1f;
+			var camera = uiCam.AddComponent<Camera>();
+			camera.orthographicSize = 1f;
+			camera.cullingMask = 1 << UILayer;
 			uiCam.AddComponent<UICamera>();
 			ui.AddComponent<IWNguiMgr>();
 
@@ -64,11 +66,11 @@ namespace AntHost
 			Toggle(head, "CheckSound", 1f, 0f);
 			var read = SceneKit.Child(SceneKit.Child(panel, "Text1"), "ReadMethods", 0f, 0.3f);
 			for (int i = 0; i <= 2; i++) {
-				Toggle(read, "Container" + i, -0.6f + 0.6f * i, 0f);
+				Toggle(read, "Container" + i, -0.6f + 0.6f * i, 0f).GetComponent<UIToggle>().group = 1;
 			}
 			var content = SceneKit.Child(panel.transform.Find("Text1").gameObject, "Content", 0f, -0.1f);
 			for (int i = 0; i <= 1; i++) {
-				Toggle(content, "Container" + i, -0.3f + 0.6f * i, 0f);
+				Toggle(content, "Container" + i, -0.3f + 0.6f * i, 0f).GetComponent<UIToggle>().group = 2;
 			}
 			var link = SceneKit.Child(panel, "Link", 0f, -0.5f);
 			x = -1.2f;
@@ -77,16 +79,31 @@ namespace AntHost
 				x += 0.6f;
 			}
 
-			var music = s.Root("IWSoundBackground").AddComponent<IWSoundBackground>();
+			SetLayer(ui.transform, UILayer);
+
+			var music = app.AddComponent<IWSoundBackground>();
 			music.m_MatchSound = new List<IWSoundBackground.LevelMatchSound>();
-			foreach (var level in new[] { "Game02", "G4", "GL06", "GL07", "GL10", "GL11", "GL12" }) {
+			// Each mini-game's music, as IWSound's BJ_* cues name it.
+			foreach (var pair in new[] { "Game02:An_151", "G4:An_152", "GL06:An_153", "GL07:An_157", "GL10:An_154", "GL11:An_155", "GL12:An_156" }) {
+				var kv = pair.Split(':');
 				music.m_MatchSound.Add(new IWSoundBackground.LevelMatchSound {
-					level = level, filename = (AudioClip)Resources.Load("Sound/BG_" + level, typeof(AudioClip)), volume = 1f });
+					level = kv[0], filename = (AudioClip)Resources.Load("Sound/" + kv[1], typeof(AudioClip)), volume = 1f });
 			}
-			s.Root("IWSoundReading").AddComponent<IWSoundReading>();
-			s.Root("IWSoundListenerEvent").AddComponent<IWSoundListenerEvent>();
+			app.AddComponent<IWSoundReading>();
+			app.AddComponent<IWSoundListenerEvent>();
 			s.Root("Baby2HomeAd").AddComponent<Baby2HomeAd>();
 			s.Done();
+		}
+
+		// NGUI's layer: the UI camera sees only it.
+		public const int UILayer = 9;
+
+		public static void SetLayer(Transform t, int layer)
+		{
+			t.gameObject.layer = layer;
+			foreach (Transform c in t) {
+				SetLayer(c, layer);
+			}
 		}
 
 		// An NGUI button: a widget with a collider, which the UI camera's clicks reach.

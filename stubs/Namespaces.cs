@@ -1,4 +1,4 @@
-// Stand-in for namespaces that src imports but takes nothing from (BestHTTP, JSONClassSerializer, UITool).
+// Stand-in for BestHTTP, JSONClassSerializer and UITool (outside libraries): namespaces src imports but takes nothing from.
 // A namespace needs one type to be importable; each holds a marker and nothing else.
 
 namespace BestHTTP

@@ -217,6 +217,13 @@ namespace UnityEngine
 			return new AnimatorStateInfo { m_nameHash = s.hash, m_normalizedTime = l.time / s.length, m_length = s.length, m_loop = s.loop };
 		}
 
+		// Stand-in only: the name of the current state, for the host's `show`.
+		public string CurrentStateName(int layerIndex = 0)
+		{
+			var l = LayerAt(layerIndex, false);
+			return l == null || l.current == null ? null : l.current.name;
+		}
+
 		public bool IsInTransition(int layerIndex)
 		{
 			return false;

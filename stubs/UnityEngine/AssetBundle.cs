@@ -18,6 +18,10 @@ namespace UnityEngine
 		public void Add(string name, Object asset)
 		{
 			m_assets.Add(new KeyValuePair<string, Object>(name, asset));
+			var go = asset as GameObject;
+			if (go != null) {
+				Engine.MakeAsset(go);
+			}
 		}
 
 		public static void Register(string url, AssetBundle bundle)

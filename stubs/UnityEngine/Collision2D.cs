@@ -13,7 +13,6 @@ namespace UnityEngine
 		public Collider2D collider { get; private set; }
 		public Rigidbody2D rigidbody { get; private set; }
 		public Vector2 relativeVelocity { get; private set; }
-		public bool enabled { get { return true; } }
 		public GameObject gameObject { get { return collider ? collider.gameObject : null; } }
 		public Transform transform { get { return collider ? collider.transform : null; } }
 	}

@@ -1,4 +1,4 @@
-// Stand-in helper (UnityEngine, stand-in only): the live components of one engine type, in creation order.
+// Stand-in for the engine's component lists (UnityEngine, stand-in only): live components of one type, in creation order.
 using System.Collections.Generic;
 
 namespace UnityEngine

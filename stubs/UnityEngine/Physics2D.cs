@@ -7,7 +7,6 @@ namespace UnityEngine
 	public static class Physics2D
 	{
 		public const int DefaultRaycastLayers = -5;
-		public const int AllLayers = -1;
 
 		public static Vector2 gravity = new Vector2(0f, -9.81f);
 

@@ -1,0 +1,54 @@
+// Base of the tests: a fresh engine, the app booted on its home level by the host, and the output a player sees.
+using System;
+using System.IO;
+using AntHost;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Ant.Tests
+{
+	public abstract class HostTest : IDisposable
+	{
+		readonly StringWriter m_out = new StringWriter();
+		readonly TextWriter m_console = Console.Out;
+		readonly string m_prefs = Path.GetTempFileName();
+		protected readonly CommandLoop Host;
+
+		protected HostTest()
+		{
+			Console.SetOut(m_out);
+			Engine.Reset();
+			PlayerPrefs.FilePath = m_prefs;
+			Host = new CommandLoop(m_out);
+			Host.Boot();
+		}
+
+		// Runs host commands, one a line, and returns what they printed.
+		protected string Run(string script)
+		{
+			int from = m_out.GetStringBuilder().Length;
+			foreach (var line in script.Split('\n')) {
+				Host.Execute(line);
+			}
+			return m_out.ToString().Substring(from);
+		}
+
+		protected string Output { get { return m_out.ToString(); } }
+
+		protected static GameObject Find(string path)
+		{
+			var go = CommandLoop.Find(path);
+			Assert.True(go != null, "no object " + path);
+			return go;
+		}
+
+		public void Dispose()
+		{
+			Engine.Reset();
+			Console.SetOut(m_console);
+			File.Delete(m_prefs);
+		}
+	}
+}
