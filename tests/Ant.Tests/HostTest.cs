@@ -21,6 +21,8 @@ namespace Ant.Tests
 			Console.SetOut(m_out);
 			Engine.Reset();
 			PlayerPrefs.FilePath = m_prefs;
+			// A new run of the app: the settings are read again from the (new, empty) saved preferences.
+			typeof(IWGameConfig).GetField("m_Singleton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 			Host = new CommandLoop(m_out);
 			Host.Boot();
 		}
@@ -36,6 +38,8 @@ namespace Ant.Tests
 		}
 
 		protected string Output { get { return m_out.ToString(); } }
+
+		protected string PrefsPath { get { return m_prefs; } }
 
 		protected static GameObject Find(string path)
 		{
