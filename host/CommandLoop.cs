@@ -54,7 +54,12 @@ namespace AntHost
 					if (!Engine.Levels.Contains(a[1])) {
 						throw new ArgumentException("no level " + a[1] + " (see: levels)");
 					}
-					Application.LoadLevel(a[1]);
+					// Through the shell's loader when it is there, as the app's own buttons load levels.
+					if (Singleton<IWNguiMgr>.Single != null) {
+						Singleton<IWNguiMgr>.Single.LoadLevel(a[1]);
+					} else {
+						Application.LoadLevel(a[1]);
+					}
 					Engine.Step();
 					break;
 				case "tap":

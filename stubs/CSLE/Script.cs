@@ -22,10 +22,19 @@ public static class Script
 		mFiles.Clear();
 	}
 
-	// Records the source only; nothing is compiled.
+	// Records the source; nothing is compiled. A freshly built script starts with fresh statics, so the
+	// compiled class of that name gets new empty collections and nulls in its static fields.
 	public static void BuildFile(string fileName, string code)
 	{
 		mFiles[fileName ?? ""] = code;
+		Type type = fileName != null ? FindType(fileName) : null;
+		if (type == null) return;
+		foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {
+			if (f.IsLiteral || f.IsInitOnly) continue;
+			object v = f.GetValue(null);
+			bool fresh = v is System.Collections.ICollection && v.GetType().GetConstructor(Type.EmptyTypes) != null;
+			f.SetValue(null, fresh ? Activator.CreateInstance(v.GetType()) : null);
+		}
 	}
 
 	// Stand-in only: the files given to BuildFile since the last Reset.
