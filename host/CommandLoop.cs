@@ -23,9 +23,11 @@ namespace AntHost
 		{
 			Application.dataPath = System.IO.Path.Combine(AppContext.BaseDirectory, "Data");
 			Scenes.RegisterAll();
-			HomeBundle.Register(HomeBundle.ShippedUrl(), "");
+			HomeBundle.Register(HomeBundle.ShippedUrl(), false);
+			HomeBundle.Register(HomeBundle.UpdateUrl(), true);
 			Application.LoadLevel(Scenes.Home);
-			Engine.Step();
+			// The home screen is up for a moment before the first command, as it is for a player.
+			Engine.Run(1f);
 		}
 
 		public void Run(TextReader input)
@@ -213,6 +215,10 @@ namespace AntHost
 			var names = go.transform.Cast<Transform>().Select(c => c.name).ToArray();
 			if (names.Length > 0) {
 				sb.Append(" children=[" + string.Join(", ", names) + "]");
+			}
+			var sprite = go.GetComponent<SpriteRenderer>();
+			if (sprite != null && sprite.sprite != null) {
+				sb.Append(" sprite=" + sprite.sprite.name);
 			}
 			m_out.WriteLine(sb.ToString());
 		}

@@ -13,21 +13,30 @@ namespace AntHost
 			return "file://" + Application.dataPath + "/StreamingAssets/" + AssetbundleHelper.PlatformFolderName() + "/UIRoot.assetbundle";
 		}
 
-		public static void Register(string url, string tag)
+		// The bundle of the update server (AssetbundleHelper's setting): UIRoot.assetbundle in the platform's folder.
+		public static string UpdateUrl()
+		{
+			return AssetbundleHelper.getBaby2HomeUrl() + "UIRoot.assetbundle";
+		}
+
+		// An updated panel is told apart by a child "Updated".
+		public static void Register(string url, bool updated)
 		{
 			var bundle = new AssetBundle();
-			bundle.name = "UIRoot" + tag;
+			bundle.name = "UIRoot";
 			var root = new GameObject("UIRoot");
 			root.SetActive(false);
 			var home = SceneKit.Child(root, "PanelHome");
-			Widget(home, "btn_home");
+			Widget(home, "btn_home", 0.9f, 0.75f);
 			var ad = SceneKit.Child(root, "PanelAd", 0f, 0f, 0f, false);
-			Widget(ad, "btn_exit");
-			Widget(ad, "btn_down");
+			Widget(ad, "btn_exit", 0.9f, 0.75f);
+			Widget(ad, "btn_down", 0f, 0.4f);
 			SceneKit.Child(ad, "English");
 			SceneKit.Child(ad, "Chinese");
 			SceneKit.Child(root, "Camera").AddComponent<Camera>();
-			SceneKit.Child(root, "Version" + tag);
+			if (updated) {
+				SceneKit.Child(root, "Updated");
+			}
 			Scenes.SetLayer(root.transform, Scenes.UILayer);
 			root.SetActive(true);
 			bundle.Add("UIRoot", root);
@@ -40,11 +49,11 @@ namespace AntHost
 			AssetBundle.Register(url, bundle);
 		}
 
-		static void Widget(GameObject parent, string name)
+		static void Widget(GameObject parent, string name, float x, float y)
 		{
-			var go = SceneKit.Child(parent, name);
+			var go = SceneKit.Child(parent, name, x, y);
 			go.AddComponent<UISprite>();
-			go.AddComponent<BoxCollider>();
+			go.AddComponent<BoxCollider>().size = new Vector3(0.3f, 0.3f, 1f);
 		}
 	}
 }

@@ -111,7 +111,8 @@ namespace AntHost
 		{
 			var go = SceneKit.Child(parent, name, x, y);
 			go.AddComponent<UISprite>();
-			go.AddComponent<BoxCollider>();
+			// About 115 px on a 768 px high screen (the UI camera's height is 2), so the bar does not cover the page.
+			go.AddComponent<BoxCollider>().size = new Vector3(0.3f, 0.3f, 1f);
 			go.AddComponent<UIButton>();
 			return go;
 		}

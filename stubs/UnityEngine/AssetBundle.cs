@@ -39,9 +39,15 @@ namespace UnityEngine
 			}
 		}
 
+		// Every copy handed out, so that a reset of the engine ends them too.
+		static readonly List<AssetBundle> s_loaded = new List<AssetBundle>();
+
 		internal AssetBundle LoadCopy()
 		{
 			var b = new AssetBundle();
+			lock (s_loaded) {
+				s_loaded.Add(b);
+			}
 			b.name = name;
 			b.m_assets = m_assets;
 			return b;
@@ -51,6 +57,13 @@ namespace UnityEngine
 		{
 			lock (s_registered) {
 				s_registered.Clear();
+			}
+			lock (s_loaded) {
+				foreach (var b in s_loaded) {
+					b.m_unloaded = true;
+					b.m_Destroyed = true;
+				}
+				s_loaded.Clear();
 			}
 			Caching.CleanCache();
 		}

@@ -19,11 +19,16 @@ namespace Ant.Tests
 		protected HostTest()
 		{
 			Console.SetOut(m_out);
+			Host = new CommandLoop(m_out);
+			Restart();
+		}
+
+		// A new run of the app on a fresh engine: the settings are read again from the saved preferences.
+		protected void Restart()
+		{
 			Engine.Reset();
 			PlayerPrefs.FilePath = m_prefs;
-			// A new run of the app: the settings are read again from the (new, empty) saved preferences.
 			typeof(IWGameConfig).GetField("m_Singleton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
-			Host = new CommandLoop(m_out);
 			Host.Boot();
 		}
 
@@ -48,7 +53,7 @@ namespace Ant.Tests
 			return go;
 		}
 
-		public void Dispose()
+		public virtual void Dispose()
 		{
 			Engine.Reset();
 			Console.SetOut(m_console);
