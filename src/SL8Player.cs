@@ -30,6 +30,7 @@ public class SL8Player : AntTouchBase {
 
 	protected class RunState : IBaseState<SL8Player> {
 		float time;
+		bool arrived;
 		public override void Enter(SCTouch2D target){
 			base.Enter (target);
 			time = 0;
@@ -39,10 +40,11 @@ public class SL8Player : AntTouchBase {
 			time+=Time.deltaTime;
 			// Progress is clamped to 0..1, so the path takes one second.
 			Target.OnTheWayAtProcess(Mathf.Clamp01(time));
-			// Fires every frame until the state leaves, which OnTheInitPosition does after the
-			// 1-second wait, so several waits may be queued.
-			if(time>1f){
+			// Fires once, on the frame the path ends; OnTheInitPosition leaves the state after the
+			// 1-second wait.
+			if(time>1f && !arrived){
 				//到终点啦
+				arrived = true;
 				Target.OnGotoTheHold();
 			}
 		}
