@@ -80,6 +80,8 @@ public class GL10Manager : AntTouchBase<GL10Manager>
     void OnLoseOrWinPassPoint(IWGameEvent T)
     {
         m_GL10LogicMgr.PauseToPropDownLoad();
+        // A lightning still on its way would strike the falling loser, so it goes with the props.
+        if (m_Bolt) Destroy(m_Bolt);
         // Works on a copy, because OnDestroyProp removes items from m_PropBox.
         GL10Prop[] ps = m_PropBox.ToArray();
         m_PropBox.Clear();
@@ -222,6 +224,7 @@ public class GL10Manager : AntTouchBase<GL10Manager>
     {
         IWSound.gedou_shandian();
         GameObject p = ShanDianEffect;
+        m_Bolt = p;
         // The lightning is placed at the fight object's x position, at a fixed height and in front
         // (z -1).
         p.transform.position = new Vector3(m_GL10Fight.Self.position.x, 0.5f, -1);
@@ -261,6 +264,8 @@ public class GL10Manager : AntTouchBase<GL10Manager>
         Destroy(g);
     }
 
+    // The lightning last struck, until its animation ends.
+    private GameObject m_Bolt;
     private GameObject m_ShandianEffect;
     GameObject ShanDianEffect
     {
