@@ -21,6 +21,9 @@ namespace UnityEngine
 		}
 	}
 
+	// Unity 4's names: BasedOnRenderers stops the animator while none of its renderers is seen by a camera.
+	public enum AnimatorCullingMode { AlwaysAnimate = 0, BasedOnRenderers = 1 }
+
 	public class Animator : Behaviour
 	{
 		static readonly LeafRegistry<Animator> s_all = new LeafRegistry<Animator>();
@@ -93,6 +96,7 @@ namespace UnityEngine
 		bool m_restart = true;   // start over from the default states when next enabled
 
 		public float speed = 1f;
+		public AnimatorCullingMode cullingMode = AnimatorCullingMode.AlwaysAnimate;
 
 		public Animator()
 		{
@@ -333,6 +337,9 @@ namespace UnityEngine
 			if (!enabled || !gameObject.activeInHierarchy) {
 				return;
 			}
+			if (cullingMode == AnimatorCullingMode.BasedOnRenderers && !Seen()) {
+				return;
+			}
 			foreach (var l in m_layers.ToArray()) {
 				Begin(l);
 				if (l.hasPending) {
@@ -362,6 +369,30 @@ namespace UnityEngine
 					return;
 				}
 			}
+		}
+
+		// Whether a camera that draws its layer sees the sprite of an enabled renderer of this object or below it.
+		bool Seen()
+		{
+			foreach (var r in GetComponentsInChildren<SpriteRenderer>()) {
+				if (!r.enabled || r.sprite == null) {
+					continue;
+				}
+				var b = r.sprite.bounds;
+				Vector3 c = r.transform.TransformPoint(b.center), k = r.transform.lossyScale;
+				foreach (var cam in Camera.allCameras) {
+					if ((cam.cullingMask & (1 << r.gameObject.layer)) == 0) {
+						continue;
+					}
+					var v = cam.WorldToViewportPoint(c);
+					float ex = Mathf.Abs(b.extents.x * k.x) / (2f * cam.orthographicSize * cam.aspect);
+					float ey = Mathf.Abs(b.extents.y * k.y) / (2f * cam.orthographicSize);
+					if (Mathf.Abs(v.x - 0.5f) < 0.5f + ex && Mathf.Abs(v.y - 0.5f) < 0.5f + ey) {
+						return true;
+					}
+				}
+			}
+			return false;
 		}
 
 		// Sends the events whose marks the state's time passed since the last update (every cycle when it loops).
