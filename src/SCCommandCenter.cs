@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Global command runner. AddCommand makes, on first use, a hidden object kept across levels,
@@ -10,7 +9,7 @@ public class SCCommandCenter : MonoBehaviour {
 
 	static SCCommandCenter s_Runner;
 
-	List<SCCommand> m_Commands = new List<SCCommand>();
+	SCCommandList<MonoBehaviour> m_Commands = new SCCommandList<MonoBehaviour>();
 
 	static SCCommandCenter Runner {
 		get {
@@ -25,19 +24,10 @@ public class SCCommandCenter : MonoBehaviour {
 	}
 
 	public static void AddCommand(SCCommand c){
-		if(c != null) Runner.m_Commands.Add(c);
+		Runner.m_Commands.AddCommand(c);
 	}
 
 	void Update(){
-		SCCommand[] pass = m_Commands.ToArray();
-		for(int i = 0; i < pass.Length; i++)
-		{
-			if(!pass[i].m_Closed) pass[i].Execute(this);
-		}
-		m_Commands.RemoveAll(IsClosed);
-	}
-
-	static bool IsClosed(SCCommand c){
-		return c.m_Closed;
+		m_Commands.Update(this);
 	}
 }

@@ -3,19 +3,8 @@ using System;
 
 namespace CSLE
 {
-	public class RegHelper_DeleAction<T> : ICLS_Type
+	public class RegHelper_DeleAction<T> : RegHelper_Type
 	{
-		readonly Type mType;
-		readonly string mKeyword;
-
-		public RegHelper_DeleAction(Type type, string keyword)
-		{
-			mType = type;
-			mKeyword = keyword ?? (type != null ? type.Name : null);
-		}
-
-		public string keyword { get { return mKeyword; } }
-
-		public Type type { get { return mType; } }
+		public RegHelper_DeleAction(Type type, string keyword) : base(type, keyword) { }
 	}
 }
