@@ -198,7 +198,7 @@ public class G4Manager : GameBaseMgr<G4Manager> {
 					{
 						temp = new List<int>(probability);
 					}
-					int random = Random.Range(0,temp.Count-1);
+					int random = Random.Range(0,temp.Count);
 					Target.AddOneEnemy((EnemyType)temp[random]);
 					temp.RemoveAt(random);
 				}
