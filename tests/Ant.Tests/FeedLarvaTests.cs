@@ -1,6 +1,5 @@
 // Game 06, feed the larva (host/Scenes.GL06.cs): foods dragged onto the mouth fill the meter; a full meter turns the
 // larva into the pupa and then the adult ant.
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -15,11 +14,6 @@ namespace Ant.Tests
 		static string Feed(string food)
 		{
 			return "press " + food + "\npress " + Mouth + "\nwait 1.2\nrelease";
-		}
-
-		static int Count(string text, string what)
-		{
-			return Regex.Matches(text, Regex.Escape(what)).Count;
 		}
 
 		float Meter { get { return Find("GL06_EatUI/Process").transform.localPosition.x; } }

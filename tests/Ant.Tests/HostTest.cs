@@ -1,6 +1,7 @@
 // Base of the tests: a fresh engine, the app booted on its home level by the host, and the output a player sees.
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using AntHost;
 using UnityEngine;
 using Xunit;
@@ -45,6 +46,17 @@ namespace Ant.Tests
 		protected string Output { get { return m_out.ToString(); } }
 
 		protected string PrefsPath { get { return m_prefs; } }
+
+		// How often a line of output appears, an animator's state, and a position within 0.01.
+		protected static int Count(string text, string what) { return Regex.Matches(text, Regex.Escape(what)).Count; }
+
+		protected static string State(string name) { return Find(name).GetComponent<Animator>().CurrentStateName(0); }
+
+		protected static void At(string name, float x, float y)
+		{
+			var p = Find(name).transform.position;
+			Assert.True(Mathf.Abs(p.x - x) < 0.01f && Mathf.Abs(p.y - y) < 0.01f, name + " at " + p);
+		}
 
 		protected static GameObject Find(string path)
 		{

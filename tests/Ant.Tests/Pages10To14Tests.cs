@@ -1,4 +1,3 @@
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -7,17 +6,7 @@ namespace Ant.Tests
 	// Book pages 10 to 14, loaded and tapped through the host as a player would.
 	public class Pages10To14Tests : HostTest
 	{
-		static int Count(string text, string what) { return Regex.Matches(text, Regex.Escape(what)).Count; }
-
-		static string State(string name) { return Find(name).GetComponent<Animator>().CurrentStateName(0); }
-
 		static Vector3 At(string name) { return Find(name).transform.position; }
-
-		static void Near(string name, float x, float y)
-		{
-			var p = At(name);
-			Assert.True(Mathf.Abs(p.x - x) < 0.01f && Mathf.Abs(p.y - y) < 0.01f, name + " at " + p);
-		}
 
 		[Fact]
 		public void Page10EitherAntStartsTheFightOnceAndTheShadowFollowsTheHead()
@@ -38,7 +27,7 @@ namespace Ant.Tests
 			var text = Run("load SL11\ntap 0.7 1.22");
 			Assert.Contains("[audio] An_006", text);
 			Assert.Equal(-8f, At("SL11_Food01").x, 2);
-			Near("SL11_Food02", 0.7f, 1.22f);
+			At("SL11_Food02", 0.7f, 1.22f);
 			Assert.Equal("init", State("SL11_Food02"));
 			// The parked foods' idle would wrap at 2 s, in the middle of this throw.
 			text = Run("wait 1\ntap -1.5 0.3\nwait 0.9");
@@ -53,10 +42,10 @@ namespace Ant.Tests
 			var text = Run("load SL12\ntap -4 -2.2\nwait 1.8");
 			Assert.Contains("[audio] An_009", text);
 			Assert.Contains("[audio] An_039", text);
-			Near("SL12_AntA", 0.6f, -1.2f);
+			At("SL12_AntA", 0.6f, -1.2f);
 			Assert.Equal("SL12_AntA_Action", State("SL12_AntB"));
 			Run("wait 2.9");
-			Near("SL12_AntA", -4f, -2.2f);
+			At("SL12_AntA", -4f, -2.2f);
 			Assert.Contains("IdleState", Run("show SL12_AntA"));
 
 			Assert.Equal(2.8f, At("SL12_HamsterB").x, 2);
@@ -93,7 +82,7 @@ namespace Ant.Tests
 			text = Run("tap -0.9 0");
 			Assert.Contains("[audio] An_040", text);
 			Assert.Equal("run", State("SL14_Aphid"));
-			Near("SL14_FX(Clone)", -2.16f, 1.06f);
+			At("SL14_FX(Clone)", -2.16f, 1.06f);
 			Assert.Contains("[audio] An_041", Run("wait 2"));
 			Assert.Null(AntHost.CommandLoop.Find("SL14_FX(Clone)"));
 		}

@@ -1,4 +1,3 @@
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -7,16 +6,6 @@ namespace Ant.Tests
 	// Book pages 1 to 4, loaded and tapped through the host as a player would.
 	public class Pages1To4Tests : HostTest
 	{
-		static int Count(string text, string what) { return Regex.Matches(text, Regex.Escape(what)).Count; }
-
-		static string State(string name) { return Find(name).GetComponent<Animator>().CurrentStateName(0); }
-
-		static void At(string name, float x, float y)
-		{
-			var p = Find(name).transform.position;
-			Assert.True(Mathf.Abs(p.x - x) < 0.01f && Mathf.Abs(p.y - y) < 0.01f, name + " at " + p);
-		}
-
 		[Fact]
 		public void Page1FlowerPlaysItsClickOncePerRun()
 		{
