@@ -59,6 +59,21 @@ public class DebugMgr : MonoBehaviour {
 	
 	}
 	
+	/// <summary>
+	/// Draws the open windows. Nothing else opens the font window, so its button does (raising the screening as the
+	/// text window does); the colour window opens from the font window.
+	/// </summary>
+	void OnGUI () {
+		GUI.skin = mGUISkin;
+		if(!m_isfontWindows && GUI.Button(new Rect(10,10,100,40),"字体设置")){
+			m_isfontWindows = true;
+			DebugDraw.setCanTouchClick(false);
+		}
+		if(m_isfontWindows) fontWindowsRect = GUI.Window(1, fontWindowsRect, FontWindows, "字体设置");
+		if(m_isColorWindows) colorWindowsRect = GUI.Window(select_color_id, colorWindowsRect, ColorWindows, "颜色");
+		if(m_istextWindows) textWindowsRect = GUI.Window(2, textWindowsRect, TextWindows, "文本设置");
+	}
+
 	void Update () {
 		// C closes the text window, restores label touches and clears every outline. N adds a new
 		// default label layout.

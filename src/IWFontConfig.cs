@@ -77,6 +77,8 @@ public class IWFontConfig {
 		line.transform.parent = go.transform;
 		line.transform.localPosition = Vector3.zero;
 		line.AddComponent<UISprite>();
+		// Parenting kept the world scale; a widget's own scale is one under the UI root's pixel scale.
+		go.transform.localScale = Vector3.one;
 
 		UILabel label = go.AddComponent<UILabel>();
 		label.width = layout.width;
@@ -90,6 +92,14 @@ public class IWFontConfig {
 
 		DebugDraw draw = go.AddComponent<DebugDraw>();
 		draw.TextLayout = layout;
+
+		// NGUI's clicks reach a widget through a collider over its rectangle, on its panel's layer.
+		string p = label.pivot.ToString();
+		BoxCollider box = go.AddComponent<BoxCollider>();
+		box.size = new Vector3(layout.width, layout.height, 1f);
+		box.center = new Vector3(p.Contains("Left") ? layout.width / 2 : p.Contains("Right") ? -layout.width / 2 : 0,
+			p.Contains("Top") ? -layout.height / 2 : p.Contains("Bottom") ? layout.height / 2 : 0, 0f);
+		if (parent != null) go.layer = parent.gameObject.layer;
 	}
 
 	/// <summary>
