@@ -23,7 +23,7 @@ public class GL12LevelEffect : AntBase
 		// animator triggers it.
 		runAnimBoy[A_IDLE].addStateEvent(1f, () => {
 			IWGameEventMgr.Instance.Broadcast(EVENT_CODE.ACTION_ENTER_LAST);
-		});
+		}, false);
 
 		// Animators start frozen and only run after ScaleState has finished popping the effect in.
 		Speed = 0;
