@@ -101,7 +101,14 @@ namespace AntHost
 					break;
 				case "show":
 					Need(a, 2);
-					Show(FindOrThrow(Rest(line)));
+					// `show <path>/*`: each child of <path> (children may share a name, as clones do).
+					if (Rest(line).EndsWith("/*")) {
+						foreach (Transform c in FindOrThrow(Rest(line).TrimEnd('*').TrimEnd('/')).transform) {
+							Show(c.gameObject);
+						}
+					} else {
+						Show(FindOrThrow(Rest(line)));
+					}
 					break;
 				case "quit":
 					m_quit = true;
@@ -219,6 +226,11 @@ namespace AntHost
 			var sprite = go.GetComponent<SpriteRenderer>();
 			if (sprite != null && sprite.sprite != null) {
 				sb.Append(" sprite=" + sprite.sprite.name);
+			}
+			// A texture the code put on the material shows only while the object is not turned away from the camera.
+			var r = go.GetComponent<Renderer>();
+			if (r != null && r.sharedMaterial != null && r.sharedMaterial.mainTexture != null && go.transform.forward.z > 0.01f) {
+				sb.Append(" texture=" + r.sharedMaterial.mainTexture.name);
 			}
 			m_out.WriteLine(sb.ToString());
 		}

@@ -8,6 +8,9 @@ public class UICamera : MonoBehaviour
 
 	static readonly List<UICamera> mLive = new List<UICamera>();
 	static GameObject mPressed;
+	static Vector3 mPressPos;
+	// NGUI's mouseClickThreshold: a press that moved further (a drag) is no click.
+	const float ClickThreshold = 10f;
 	static GameObject mLastClicked;
 	static float mLastClickTime;
 
@@ -29,12 +32,14 @@ public class UICamera : MonoBehaviour
 
 		if (Input.GetMouseButtonDown(0)) {
 			mPressed = Raycast(Input.mousePosition);
+			mPressPos = Input.mousePosition;
 		}
 		if (Input.GetMouseButtonUp(0)) {
 			GameObject over = Raycast(Input.mousePosition);
 			GameObject pressed = mPressed;
 			mPressed = null;
-			if (pressed != null && over == pressed) Click(pressed);
+			bool dragged = (Input.mousePosition - mPressPos).magnitude > ClickThreshold;
+			if (pressed != null && over == pressed && !dragged) Click(pressed);
 		}
 	}
 
