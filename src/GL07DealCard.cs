@@ -41,9 +41,7 @@ public class GL07DealCard : SCFSMBase
 		
 		int i = nums;
 		while (i-- > 0) {
-			// Range with ints leaves out the upper bound, so the last entry of ts and of
-			// target_pos is never drawn. m_CardTextures must hold more than nums textures.
-			int ei = UnityEngine.Random.Range (0, ts.Count - 1);
+			int ei = UnityEngine.Random.Range (0, ts.Count);
 			Texture2D tt = ts [ei];
 			ts.RemoveAt (ei);
 
@@ -73,7 +71,7 @@ public class GL07DealCard : SCFSMBase
 
 		i = Cards.Count;
 		while (i-- > 0) {
-			int ei = UnityEngine.Random.Range (0, target_pos.Count - 1);
+			int ei = UnityEngine.Random.Range (0, target_pos.Count);
 			Cards [i].DesPosition = target_pos [ei];
 			target_pos.RemoveAt (ei);
 		}
