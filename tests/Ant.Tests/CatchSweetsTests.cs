@@ -94,11 +94,11 @@ namespace Ant.Tests
 			Assert.Contains("[handheld] Vibrate", output);
 			Assert.Equal("num0num0", Score);
 			Assert.Equal(0, Find("BecomeStatic").transform.childCount);
-			for (int i = 0; i < 50 && Fsm == "GL11Player:BaseState"; i++) {
-				Run("wait 0.1");
+			// Nothing drops while the ant is down (checked frame by frame); then play goes on.
+			for (int i = 0; i < 150 && Fsm == "GL11Player:BaseState"; i++) {
+				Assert.Subset(before, new HashSet<GL11Prop>(Object.FindObjectsOfType<GL11Prop>()));
+				Run("wait 0.03");
 			}
-			// Nothing dropped while the ant was down; then play goes on.
-			Assert.Subset(before, new HashSet<GL11Prop>(Object.FindObjectsOfType<GL11Prop>()));
 			Assert.Equal("GL11Player:RUNSTATE", Fsm);
 			Run("wait 1");
 			Assert.Contains(Object.FindObjectsOfType<GL11Prop>(), p => !before.Contains(p));
