@@ -24,7 +24,7 @@ namespace AntHost
 			var animB = SceneKit.Anim(antB, ("idle", 2f, true, null), ("run", 1.5f, false, "idle"));
 			var head = SceneKit.Child(antB, "SL10_AntHead", 0.5f, 0.2f);
 			SceneKit.Sprite(head, 0.6f, 0.6f);
-			var clip = SceneKit.Add<SL10HeadClip>(antB);
+			var clip = SceneKit.Add<HeadClip>(antB);
 			clip.anim = animB;
 			clip.head = head.transform;
 			var shadow = s.Root("SL10_Shadow", 2f, -1.4f);
@@ -36,22 +36,6 @@ namespace AntHost
 			m.m_AntA = antA.GetComponent<SL10_AntA>();
 			m.m_AntB = b;
 			s.Done();
-		}
-
-		// Stands for the run clip's curve on the head: local x goes 0.5 → -2 → 0.5 over the clip; at rest it is 0.5.
-		class SL10HeadClip : MonoBehaviour
-		{
-			public Animator anim;
-			public Transform head;
-
-			void LateUpdate()
-			{
-				var info = anim.GetCurrentAnimatorStateInfo(0);
-				float t = info.IsName("run") ? Mathf.Clamp01(info.normalizedTime) : 0f;
-				var p = head.localPosition;
-				p.x = 0.5f - 2.5f * Mathf.Sin(t * Mathf.PI);
-				head.localPosition = p;
-			}
 		}
 	}
 }

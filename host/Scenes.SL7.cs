@@ -6,13 +6,14 @@ namespace AntHost
 {
 	public static partial class Scenes
 	{
-		// Stands for the curve of the soldier's run clip that moves its head: out from local x 0.5 to -2 and back.
-		class SL7HeadClip : MonoBehaviour
+		// Stands for the curve of a fighter's run clip that moves its head (pages 7 and 10): local x goes out from 0.5
+		// to -2 and back over the clip, after the animator's update as a clip's curve is applied; at rest it is 0.5.
+		class HeadClip : MonoBehaviour
 		{
 			public Animator anim;
 			public Transform head;
 
-			void Update()
+			void LateUpdate()
 			{
 				var info = anim.GetCurrentAnimatorStateInfo(0);
 				float t = info.IsName("run") ? Mathf.Clamp01(info.normalizedTime) : 0f;
@@ -40,7 +41,7 @@ namespace AntHost
 			var b = SceneKit.Add<SL7_AntB>(soldierB);
 			b.m_Head = SceneKit.Child(soldierB, "SL07_SoldierHead", 0.5f, 0.2f).transform;
 			b.m_Shadow = SceneKit.Child(soldierB, "SL07_SoldierShadow", 0.5f, -0.6f).transform;
-			var clip = SceneKit.Add<SL7HeadClip>(soldierB);
+			var clip = SceneKit.Add<HeadClip>(soldierB);
 			clip.anim = animB;
 			clip.head = b.m_Head;
 			manager.m_AntB = b;
