@@ -177,8 +177,13 @@ public class SCTouch2D : MonoBehaviour {
 	}
 
 	public void setPosition2D(Vector3 p){
-		p.z = Self.position.z;
-		Self.position = p;
+		setPosition2D(Self, p);
+	}
+
+	// Shared with SCTouchObject.
+	internal static void setPosition2D(Transform self, Vector3 p){
+		p.z = self.position.z;
+		self.position = p;
 	}
 
 	public void setPositionDepth(float z){
@@ -191,11 +196,16 @@ public class SCTouch2D : MonoBehaviour {
 	/// Turns about z so the local x axis points at p; a point on top of the object keeps the angle.
 	/// </summary>
 	public void LookAt2D(Vector3 p){
-		Vector3 d = p - Self.position;
+		LookAt2D(Self, p);
+	}
+
+	// Shared with SCTouchObject.
+	internal static void LookAt2D(Transform self, Vector3 p){
+		Vector3 d = p - self.position;
 		if(d.x * d.x + d.y * d.y < 0.0000001f) return;
-		Vector3 e = Self.localEulerAngles;
+		Vector3 e = self.localEulerAngles;
 		e.z = Mathf.Atan2(d.y, d.x) * Mathf.Rad2Deg;
-		Self.localEulerAngles = e;
+		self.localEulerAngles = e;
 	}
 
 	/// <summary>

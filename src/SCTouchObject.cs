@@ -118,18 +118,13 @@ public class SCTouchObject : MonoBehaviour {
 	/// Turns about z so the local x axis points at p; a point on top of the object keeps the angle.
 	/// </summary>
 	public void LookAt2D(Vector3 p){
-		Vector3 d = p - Self.position;
-		if(d.x * d.x + d.y * d.y < 0.0000001f) return;
-		Vector3 e = Self.localEulerAngles;
-		e.z = Mathf.Atan2(d.y, d.x) * Mathf.Rad2Deg;
-		Self.localEulerAngles = e;
+		SCTouch2D.LookAt2D(Self, p);
 	}
 
 	/// <summary>
 	/// Sets x and y; z stays.
 	/// </summary>
 	public void setPosition2D(Vector3 p){
-		p.z = Self.position.z;
-		Self.position = p;
+		SCTouch2D.setPosition2D(Self, p);
 	}
 }
