@@ -35,7 +35,8 @@ namespace AntHost
 			return go;
 		}
 
-		// A "prefab": an inactive template kept out of sight, which the code instantiates.
+		// An inactive root that never wakes. Its active children stand for prefabs: the code instantiates them and the
+		// copies come out active, as copies of a prefab do; a template made with this alone gives inactive copies.
 		public GameObject Template(string name)
 		{
 			return Root(name, 0f, 0f, 0f, false);
