@@ -39,7 +39,7 @@ namespace Ant.Tests
 			Assert.True(done(), "never met " + enemy);
 		}
 
-		static string State(string path) { return Inspect.CurrentState(Find(path)); }
+		new static string State(string path) { return Inspect.CurrentState(Find(path)); }
 
 		[Fact]
 		public void PetalsFillTheTrayThenTheMaleCatchesTheFemale()

@@ -32,7 +32,7 @@ namespace Ant.Tests
 			SCTouch2D t() { return (SCTouch2D)Object.FindObjectOfType(typeof(Probe)); }
 		}
 
-		class Count : SCFSMBase.Command
+		new class Count : SCFSMBase.Command
 		{
 			readonly string m_name;
 			readonly int m_runs;
