@@ -96,7 +96,19 @@ namespace AntHost
 					break;
 				case "click":
 					Need(a, 2);
-					UICamera.Click(FindOrThrow(Rest(line)));
+					var target = FindOrThrow(Rest(line));
+					if (!target.activeInHierarchy) {
+						throw new ArgumentException(Rest(line) + " is hidden: no click");
+					}
+					UICamera.Click(target);
+					Engine.Step();
+					break;
+				case "pause":
+					Need(a, 2);
+					// What the engine sends every live object when the app goes to the background (on) and comes back (off).
+					foreach (var root in Engine.Roots) {
+						root.BroadcastMessage("OnApplicationPause", a[1] == "on", SendMessageOptions.DontRequireReceiver);
+					}
 					Engine.Step();
 					break;
 				case "show":
@@ -114,7 +126,7 @@ namespace AntHost
 					m_quit = true;
 					break;
 				default:
-					throw new ArgumentException("unknown command " + a[0] + " (levels, load, tap, drag, press, release, wait, key, click, show, quit)");
+					throw new ArgumentException("unknown command " + a[0] + " (levels, load, tap, drag, press, release, wait, key, click, pause, show, quit)");
 				}
 			}
 			catch (ArgumentException e) {

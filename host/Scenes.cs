@@ -49,7 +49,7 @@ namespace AntHost
 			camera.orthographicSize = 1f;
 			camera.cullingMask = 1 << UILayer;
 			uiCam.AddComponent<UICamera>();
-			ui.AddComponent<IWNguiMgr>();
+			var nav = ui.AddComponent<IWNguiMgr>();
 
 			var bar = SceneKit.Child(ui, "PanelUI", 0f, -0.8f);
 			bar.AddComponent<IWPanelUI>();
@@ -80,6 +80,12 @@ namespace AntHost
 			}
 
 			SetLayer(ui.transform, UILayer);
+
+			// The home menu's start button, this level's own: NGUI's onClick calls the kept manager (on a second visit
+			// this level's copy of it removes itself).
+			var start = Button(s.Root("PanelHome"), "SpriteStart", 0f, -0.8f);
+			start.GetComponent<UIButton>().onClick.Add(new EventDelegate(Singleton<IWNguiMgr>.Single ?? nav, "SpriteStart"));
+			SetLayer(start.transform.parent, UILayer);
 
 			var music = app.AddComponent<IWSoundBackground>();
 			music.m_MatchSound = new List<IWSoundBackground.LevelMatchSound>();

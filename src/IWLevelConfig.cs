@@ -82,6 +82,13 @@ public class IWLevelConfig {
 	}
 
 	/// <summary>
+	/// The book's first page, where the home level's start button leads.
+	/// </summary>
+	public string FirstLevel(){
+		return m_Levels[0];
+	}
+
+	/// <summary>
 	/// The level before the loaded one, or null on the first page and outside the book.
 	/// </summary>
 	public string PreviousLevel(){

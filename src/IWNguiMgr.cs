@@ -51,8 +51,17 @@ public class IWNguiMgr : MonoBehaviour {
 	/// </summary>
 	public void SpriteMenu(){
 		IWGameEventMgr.Instance.Broadcast((int)IWGameEventID.IW_EVENT_OnEnterMenu);
+		IWGameEventMgr.Instance.Broadcast((int)IWGameEventID.IW_SOUND_ParentTopSound);
 		if (m_PanelSetting != null) m_PanelSetting.Visible();
 		else Debug.Log("IWNguiMgr: no settings panel");
+	}
+
+	/// <summary>
+	/// The home level's start button: into the book at its first page.
+	/// </summary>
+	public void SpriteStart(){
+		IWGameEventMgr.Instance.Broadcast((int)IWGameEventID.IW_EVENT_OnHomeEnterButton);
+		LoadLevel(IWLevelConfig.Singleton.FirstLevel());
 	}
 
 	/// <summary>
@@ -75,8 +84,7 @@ public class IWNguiMgr : MonoBehaviour {
 
 	/// <summary>
 	/// Loads a level: broadcasts 115, loads it (the settings panel closes), broadcasts 116 and
-	/// then sends MSGHandleUIShowHide to the navigation bar. The home level's start button can
-	/// use it too.
+	/// then sends MSGHandleUIShowHide to the navigation bar.
 	/// </summary>
 	public void LoadLevel(string level){
 		if (Debug.isDebugBuild) Debug.Log("IWNguiMgr LoadLevel " + level);

@@ -70,30 +70,30 @@ namespace Ant.Tests
 		}
 
 		[Fact]
-		public void ShellEventsPlayTheirClickSounds()
+		public void StartButtonOpensTheBookAndTheMenuCuesTheParentsPanel()
 		{
-			var hub = IWGameEventMgr.Instance;
-			hub.Broadcast((int)IWGameEventID.IW_EVENT_OnHomeEnterButton);
-			hub.Broadcast((int)IWGameEventID.IW_SOUND_ParentTopSound);
-			hub.Broadcast((int)IWGameEventID.IW_SOUND_TurnPageSound);
-			hub.Broadcast((int)IWGameEventID.IW_EVENT_OnReturnHone);
-			Assert.Contains("[audio] An_001\n[audio] An_002\n[audio] An_003\n[audio] An_004", Output.Replace("\r", ""));
-			hub.Broadcast((int)IWGameEventID.IW_EVENT_OnEnterMenu);
-			Assert.DoesNotContain("[audio]", Run("wait 0.1"));
+			Assert.Contains("[audio] An_001", Run("click SpriteStart"));
+			Assert.Equal("AL1", Application.loadedLevelName);
+			Assert.Null(AntHost.CommandLoop.Find("SpriteStart"));
+			Assert.Contains("[audio] An_002", Run("click SpriteMenu"));
+			Assert.Contains("is hidden", Run("click SpriteLeft"));
+			Run("click SpriteHome\nwait 0.5");
+			Assert.Contains("[audio] An_001", Run("click SpriteStart"));
 		}
 
 		[Fact]
 		public void PausingTheAppPausesAllAudioAndStopsTheGames()
 		{
-			var manager = Find("AntManager");
 			Assert.Equal("Ant", AntManager.Instance.GameApplicationName());
 			Assert.Equal(new[] { "English", "Chinese" }, AntManager.Instance.GameLanguage());
-			manager.SendMessage("OnApplicationPause", true);
+			Run("load G4\nwait 4\npause on");
 			Assert.True(AudioListener.pause);
-			Assert.False(IWGameManager.Instance.IsGameRunning());
-			manager.SendMessage("OnApplicationPause", false);
+			float x = Find("PlayerWife").transform.position.x;
+			Run("wait 2");
+			Assert.Equal(x, Find("PlayerWife").transform.position.x);
+			Run("pause off\nwait 2");
 			Assert.False(AudioListener.pause);
-			Assert.True(IWGameManager.Instance.IsGameRunning());
+			Assert.NotEqual(x, Find("PlayerWife").transform.position.x);
 		}
 	}
 }
