@@ -103,6 +103,11 @@ namespace AntHost
 					UICamera.Click(target);
 					Engine.Step();
 					break;
+				case "type":
+					Need(a, 2);
+					GUI.Type(Rest(line));
+					Engine.Step();
+					break;
 				case "pause":
 					Need(a, 2);
 					// What the engine sends every live object when the app goes to the background (on) and comes back (off).
@@ -126,7 +131,7 @@ namespace AntHost
 					m_quit = true;
 					break;
 				default:
-					throw new ArgumentException("unknown command " + a[0] + " (levels, load, tap, drag, press, release, wait, key, click, pause, show, quit)");
+					throw new ArgumentException("unknown command " + a[0] + " (levels, load, tap, drag, press, release, wait, key, type, click, pause, show, quit)");
 				}
 			}
 			catch (ArgumentException e) {
@@ -234,6 +239,10 @@ namespace AntHost
 			var names = go.transform.Cast<Transform>().Select(c => c.name).ToArray();
 			if (names.Length > 0) {
 				sb.Append(" children=[" + string.Join(", ", names) + "]");
+			}
+			var label = go.GetComponent<UILabel>();
+			if (label != null) {
+				sb.Append(" label=" + label.width + "x" + label.height + " color=" + label.color);
 			}
 			var sprite = go.GetComponent<SpriteRenderer>();
 			if (sprite != null && sprite.sprite != null) {

@@ -98,7 +98,7 @@ namespace AntHost
 			app.AddComponent<IWSoundReading>();
 			app.AddComponent<IWSoundListenerEvent>();
 			s.Root("Baby2HomeAd").AddComponent<Baby2HomeAd>();
-			TextEditor.Build(s, TextEditor.Text("home_title", 400, 100, -200, 300), TextEditor.Text("home_tip", 300, 60, -150, -150));
+			TextEditor.Build(s);
 			s.Done();
 		}
 

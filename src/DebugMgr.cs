@@ -56,7 +56,10 @@ public class DebugMgr : MonoBehaviour {
 	public Rect textWindowsRect= new Rect(650, 110, 300, 400);
 	
 	void Start () {
-	
+		// The loaded level's saved labels, put on screen beside this editor.
+		foreach(IWTextLayout layout in IWFontConfig.Singleton.CurrentLevelLayout.levelTexts){
+			IWFontConfig.Singleton.addOne(layout);
+		}
 	}
 	
 	/// <summary>

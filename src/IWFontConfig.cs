@@ -63,9 +63,9 @@ public class IWFontConfig {
 	}
 
 	/// <summary>
-	/// Makes the editable label of a new layout, beside the level's other editable labels (their
-	/// parent holds the "Container" screening DebugDraw needs). Child 0 is the hidden outline.
-	/// The caller has already added the layout to CurrentLevelLayout.
+	/// Makes the editable label of a layout, beside the level's other editable labels, or else on
+	/// the editor's object (DebugMgr), which holds the "Container" screening DebugDraw needs.
+	/// Child 0 is the hidden outline. The caller has already added the layout to CurrentLevelLayout.
 	/// </summary>
 	public void addOne(IWTextLayout layout){
 		GameObject go = new GameObject(layout.key);
@@ -141,8 +141,8 @@ public class IWFontConfig {
 		if (DebugDraw.Current != null) return DebugDraw.Current.transform.parent;
 		DebugDraw any = UnityEngine.Object.FindObjectOfType(typeof(DebugDraw)) as DebugDraw;
 		if (any != null) return any.transform.parent;
-		GameObject container = GameObject.Find("Container");
-		return container != null ? container.transform.parent : null;
+		DebugMgr editor = UnityEngine.Object.FindObjectOfType(typeof(DebugMgr)) as DebugMgr;
+		return editor != null ? editor.transform : null;
 	}
 
 	static UIWidget.Pivot ParsePivot(string pivot){

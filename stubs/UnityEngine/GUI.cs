@@ -1,4 +1,5 @@
-// Stand-in for the immediate-mode GUI (UnityEngine): GUI, GUISkin and GUIStyle; nothing is drawn, Button answers clicks.
+// Stand-in for the immediate-mode GUI (UnityEngine): GUI, GUISkin and GUIStyle; nothing is drawn, Button answers clicks,
+// a text field takes what is typed after a press in it and a scrollbar follows a press held in it.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -37,6 +38,9 @@ namespace UnityEngine
 		// Origins of the windows being drawn: controls inside a window are placed relative to it.
 		static readonly Stack<Vector2> s_origins = new Stack<Vector2>();
 		static bool s_clickUsed;
+		// Where the control under the last press sits on the screen, and the text typed for this frame.
+		static Vector2? s_pressed;
+		static string s_typed, s_typing;
 
 		public static Color color = Color.white;
 		public static bool enabled = true;
@@ -58,11 +62,24 @@ namespace UnityEngine
 		{
 			s_origins.Clear();
 			s_clickUsed = false;
+			if (Input.GetMouseButtonDown(0)) {
+				s_pressed = null;
+			}
+			s_typing = s_typed;
+			s_typed = null;
+		}
+
+		// Stand-in only: the keyboard types text into the field under the last press in the next frame, in place of
+		// the field's text.
+		public static void Type(string text)
+		{
+			s_typed = text;
 		}
 
 		internal static void Reset()
 		{
 			BeginFrame();
+			s_pressed = null;
 			s_skin = null;
 			enabled = true;
 			depth = 0;
@@ -95,10 +112,30 @@ namespace UnityEngine
 
 		public static void Box(Rect position, string text) { }
 
-		// Typing is not simulated: the text comes back unchanged.
-		public static string TextField(Rect position, string text) { return text; }
+		// Whether the last press went down in this control (a press in it now makes it so).
+		static bool Pressed(Rect position)
+		{
+			var o = s_origins.Count > 0 ? s_origins.Peek() : Vector2.zero;
+			var at = new Vector2(o.x + position.x, o.y + position.y);
+			if (enabled && Input.GetMouseButtonDown(0) && Inside(position, Mouse())) {
+				s_pressed = at;
+			}
+			return s_pressed == at;
+		}
 
-		public static float HorizontalScrollbar(Rect position, float value, float size, float leftValue, float rightValue) { return value; }
+		public static string TextField(Rect position, string text)
+		{
+			return Pressed(position) && s_typing != null ? s_typing : text;
+		}
+
+		// While the press that went down in it is held, the value follows the mouse across the bar.
+		public static float HorizontalScrollbar(Rect position, float value, float size, float leftValue, float rightValue)
+		{
+			if (!Pressed(position) || !Input.GetMouseButton(0)) {
+				return value;
+			}
+			return leftValue + (rightValue - size - leftValue) * Mathf.Clamp01((Mouse().x - position.x) / position.width);
+		}
 
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue) { return value; }
 

@@ -1,17 +1,31 @@
+using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 namespace Ant.Tests
 {
-	// The text-layout editor on the home level: labels take taps until a window's screen is up, keys N and C.
+	// The text-layout editor on the home level: labels take taps until a window's screen is up, keys N and C, fields.
 	public class TextEditorTests : HostTest
 	{
+		readonly string m_shipped = File.ReadAllText(IWFontConfig.FilePath);
+
 		public TextEditorTests()
 		{
-			// The config is read once per run of the app: start from the home level's own labels.
+			NewRun();
+		}
+
+		// The config is read once per run of the app: the labels come from the saved file.
+		void NewRun()
+		{
 			typeof(IWFontConfig).GetField("m_Singleton", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			Restart();
+		}
+
+		public override void Dispose()
+		{
+			File.WriteAllText(IWFontConfig.FilePath, m_shipped);
+			base.Dispose();
 		}
 
 		static bool Outline(string label) { return Find("PanelText/" + label + "/Line").activeSelf; }
@@ -42,6 +56,17 @@ namespace Ant.Tests
 			Assert.False(Outline("home_title"));
 			Assert.Contains("NGUI Click Label >= c1_story0", Run("tap -0.5 0"));
 			Assert.True(Outline("c1_story0"));
+		}
+
+		[Fact]
+		public void TheTextWindowsScrollbarAndFieldMoveAndRenameALabelAndTheSavedFileKeepsIt()
+		{
+			// Double tap on home_title, Px's scrollbar pulled to three quarters (449), the key field typed, then save.
+			Run("tap 0 2.5\ntap 0 2.5\ndrag 2.88 1.59 3.33 1.59 0.5\npress 2.88 0.99\nrelease\ntype c1_story0\npress 3.98 -1.06\nrelease");
+			Assert.Equal(449f, Find("PanelText/home_title").transform.localPosition.x);
+			Assert.Contains("\"key\":\"c1_story0\",\"width\":400,\"height\":100,\"px\":449", File.ReadAllText(IWFontConfig.FilePath));
+			NewRun();
+			Assert.Equal(449f, Find("PanelText/c1_story0").transform.localPosition.x);
 		}
 	}
 }
