@@ -1,4 +1,4 @@
-// Stand-in for WWW (UnityEngine): a real download (file paths at once, http(s) on a background task); coroutines wait on it until isDone.
+// Stand-in for WWW (UnityEngine): a real download, complete within the frame that asks for it (file paths and http(s) alike).
 using System;
 using System.IO;
 using System.Net.Http;
@@ -33,7 +33,7 @@ namespace UnityEngine
 				return;
 			}
 			if (m_url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || m_url.StartsWith("https://", StringComparison.OrdinalIgnoreCase)) {
-				Task.Run(Download);
+				Task.Run(Download).Wait();
 			} else {
 				ReadFile();
 			}
