@@ -1,6 +1,7 @@
-// Stand-in for AssetBundle and Caching (UnityEngine): bundles whose content the host registers for a url; the download itself is real.
+// Stand-in for AssetBundle and Caching (UnityEngine): bundles whose content the host registers for a url; the download itself is real; Caching is a file beside the prefs.
 using System;
 using System.Collections.Generic;
+using System.IO;
 
 namespace UnityEngine
 {
@@ -65,7 +66,6 @@ namespace UnityEngine
 				}
 				s_loaded.Clear();
 			}
-			Caching.CleanCache();
 		}
 
 		// --- Unity 4 API ---
@@ -105,30 +105,27 @@ namespace UnityEngine
 
 	public static class Caching
 	{
-		static readonly HashSet<string> s_cached = new HashSet<string>();
+		// Kept on disk beside the prefs file (playerprefs.txt -> playerprefs.cache), so a restart keeps it.
+		static string FilePath { get { return Path.ChangeExtension(PlayerPrefs.FilePath, "cache"); } }
 
 		static string Key(string url, int version) { return version + "|" + url; }
 
 		internal static void Add(string url, int version)
 		{
-			lock (s_cached) {
-				s_cached.Add(Key(url, version));
+			if (!IsVersionCached(url, version)) {
+				File.AppendAllText(FilePath, Key(url, version) + "\n");
 			}
 		}
 
-		// True once that url and version were downloaded in this run.
+		// True once that url and version were downloaded.
 		public static bool IsVersionCached(string url, int version)
 		{
-			lock (s_cached) {
-				return s_cached.Contains(Key(url, version));
-			}
+			return File.Exists(FilePath) && Array.IndexOf(File.ReadAllLines(FilePath), Key(url, version)) >= 0;
 		}
 
 		public static bool CleanCache()
 		{
-			lock (s_cached) {
-				s_cached.Clear();
-			}
+			File.Delete(FilePath);
 			return true;
 		}
 	}

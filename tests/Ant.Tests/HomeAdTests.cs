@@ -42,7 +42,7 @@ namespace Ant.Tests
 		}
 
 		[Fact]
-		public void ANewerVersionIsDownloadedSavedAndShownWhenHomeLoadsAgain()
+		public void ANewerVersionIsDownloadedSavedAndShownWhenHomeLoadsAgainAndAfterARestart()
 		{
 			Serve("{\"version\": 3}");
 			Restart();
@@ -52,6 +52,9 @@ namespace Ant.Tests
 			Run("load AL1\nwait 0.1");
 			Assert.Equal(0, Find("Baby2HomeAd").transform.childCount);
 			Run("click SpriteHome\nwait 1");
+			Assert.NotNull(Find("Baby2HomeAd/UIRoot/Updated"));
+			// A restart shows the cached update at once.
+			Restart();
 			Assert.NotNull(Find("Baby2HomeAd/UIRoot/Updated"));
 		}
 

@@ -68,6 +68,7 @@ namespace Ant.Tests
 		public virtual void Dispose()
 		{
 			Engine.Reset();
+			Caching.CleanCache();
 			Console.SetOut(m_console);
 			File.Delete(m_prefs);
 		}
