@@ -59,7 +59,7 @@ namespace UnityEngine
 			public float weight;
 			// Runtime.
 			public StateDef current;
-			public float time;              // seconds into the current state
+			public double time;             // seconds into the current state (double: whole frames add up to a clip's length)
 			public float firedTo;           // normalized time up to which events were sent
 			public bool firedInclusive;     // a mark exactly at firedTo is still due (just entered)
 			public bool hasPending;
@@ -218,7 +218,7 @@ namespace UnityEngine
 			if (s == null) {
 				return new AnimatorStateInfo();
 			}
-			return new AnimatorStateInfo { m_nameHash = s.hash, m_normalizedTime = l.time / s.length, m_length = s.length, m_loop = s.loop };
+			return new AnimatorStateInfo { m_nameHash = s.hash, m_normalizedTime = (float)(l.time / s.length), m_length = s.length, m_loop = s.loop };
 		}
 
 		// Stand-in only: the name of the current state, for the host's `show`.
@@ -350,12 +350,6 @@ namespace UnityEngine
 					} else if (s != l.current) {
 						Enter(l, s, 0f);
 					}
-				} else if (l.current != null && !l.current.loop && l.current.next != null && l.time / l.current.length >= 1f) {
-					// A finished clip with a follow-on state: that state starts at 0.
-					var n = l.Find(l.current.next);
-					if (n != null) {
-						Enter(l, n, 0f);
-					}
 				}
 				if (l.current == null) {
 					continue;
@@ -367,6 +361,13 @@ namespace UnityEngine
 				Fire(l);
 				if (!this) {
 					return;
+				}
+				if (!l.current.loop && l.current.next != null && l.time / l.current.length >= 1f) {
+					// A finished clip with a follow-on state: that state starts at 0 in this update.
+					var n = l.Find(l.current.next);
+					if (n != null) {
+						Enter(l, n, 0f);
+					}
 				}
 			}
 		}
@@ -399,7 +400,7 @@ namespace UnityEngine
 		void Fire(Layer l)
 		{
 			var s = l.current;
-			float from = l.firedTo, to = l.time / s.length;
+			float from = l.firedTo, to = (float)(l.time / s.length);
 			bool inclusive = l.firedInclusive;
 			l.firedTo = to;
 			l.firedInclusive = false;

@@ -36,7 +36,7 @@ namespace Ant.Tests
 			Run("wait 1.2");
 			At("SL02_AntA", -4.3f, -0.9f);
 			Assert.False(Find("SL02_AntA").GetComponent<AudioSource>().isPlaying);
-			Assert.Contains("[audio] An_008", Run("tap 3.6 0.8"));
+			Assert.Equal(1, Count(Run("tap 3.6 0.8\nwait 1.6"), "[audio] An_008"));   // one roar a tap
 		}
 
 		[Fact]
