@@ -28,7 +28,7 @@ namespace UnityEngine
 			m_forBundle = forBundle;
 			m_version = version;
 			if (forBundle && Caching.IsVersionCached(m_url, version) && AssetBundle.Registered(m_url) != null) {
-				// Already downloaded in this run: served from the cache.
+				// Already downloaded (this run or an earlier one): served from the cache.
 				Finish(new byte[0], null);
 				return;
 			}
