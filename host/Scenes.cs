@@ -83,7 +83,7 @@ namespace AntHost
 
 			// The home menu's start button, this level's own: NGUI's onClick calls the kept manager (on a second visit
 			// this level's copy of it removes itself).
-			var start = Button(s.Root("PanelHome"), "SpriteStart", 0f, -0.8f);
+			var start = Button(s.Root("PanelStart"), "SpriteStart", 0f, -0.8f);
 			start.GetComponent<UIButton>().onClick.Add(new EventDelegate(Singleton<IWNguiMgr>.Single ?? nav, "SpriteStart"));
 			SetLayer(start.transform.parent, UILayer);
 
