@@ -80,8 +80,10 @@ public class GL10Manager : AntTouchBase<GL10Manager>
     void OnLoseOrWinPassPoint(IWGameEvent T)
     {
         m_GL10LogicMgr.PauseToPropDownLoad();
-        // A lightning still on its way would strike the falling loser, so it goes with the props.
+        // A lightning still on its way would strike the falling loser, so it goes with the props and is
+        // forgotten at once: Destroy waits for the frame's end, and only m_Bolt strikes (see below).
         if (m_Bolt) Destroy(m_Bolt);
+        m_Bolt = null;
         // Works on a copy, because OnDestroyProp removes items from m_PropBox.
         GL10Prop[] ps = m_PropBox.ToArray();
         m_PropBox.Clear();
@@ -233,11 +235,11 @@ public class GL10Manager : AntTouchBase<GL10Manager>
         string s = "dle";
         gs.RunStateAnimAdd(s, s, 0);
 
-        // When the "dle" animation event fires, the second power-up is broadcast and the effect is
-        // destroyed.
+        // When the "dle" animation event fires, the second power-up is broadcast (unless the game
+        // ended meanwhile, which forgets the bolt) and the effect is destroyed.
         gs[s].addStateEvent(1, () =>
         {
-            IWGameEventMgr.Instance.Broadcast(MyEventType.EVENT_SDM_FIGHT_SECOND_PROPER);
+            if (p == m_Bolt) IWGameEventMgr.Instance.Broadcast(MyEventType.EVENT_SDM_FIGHT_SECOND_PROPER);
             DestroySomething(p);
         }, false);
 

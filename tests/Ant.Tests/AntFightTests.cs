@@ -110,8 +110,8 @@ namespace Ant.Tests
 			Open();
 			Find("GL10_Fight").transform.position = new Vector3(1.3f, 0f, 0f);
 			Drum(4);
-			// The bubble's reveal takes 0.5 s; then the bolt plays for 0.6 s while the winning punch lands.
-			TapProp(GL10Prop.PTOP_TYPE.T_Shandian, "GL10Prop_Shandian", 0.5f);
+			// The bubble's reveal takes 0.5 s, then the bolt plays for 0.6 s: the winning punch lands in its last frame.
+			TapProp(GL10Prop.PTOP_TYPE.T_Shandian, "GL10Prop_Shandian", 1f);
 			string output = Drum(1) + Run("wait 3");
 			Assert.Contains("[audio] An_090", output);
 			Assert.DoesNotContain("[audio] An_085", output);
