@@ -129,9 +129,10 @@ public class GL11Manager : AntBase<GL11Manager>
     }
     void OnEventGetOneSugger(IWGameEvent T)
     {
+        // The game ends once, on the sweet that reaches the target; sweets landing with it (in the same
+        // physics step) are not counted.
+        if (GameData.IsEnough()) return;
         GameData.AddSugger(1);
-        // Broadcasts once per sweet that reaches or passes the target, so the count can overshoot
-        // if sweets keep landing.
         if (GameData.IsEnough())
         {
             IWGameEventMgr.Instance.Broadcast(GameEventKey.KEY_SCORECOMPLATE);

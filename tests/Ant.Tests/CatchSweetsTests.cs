@@ -61,8 +61,7 @@ namespace Ant.Tests
 			Assert.Contains("[celebration] GL11 1s", output);
 			Assert.True(output.IndexOf("[audio] An_049") > output.IndexOf("[celebration]"));
 			Assert.Contains("[audio] An_102", output);
-			// Two sweets that land in the same frame can take the count past 15.
-			Assert.Matches("^num1num[5-9]$", Score);
+			Assert.Equal("num1num5", Score);
 			Assert.Equal("den1den5", Shown("GL11Score/Denominator1") + Shown("GL11Score/Denominator0"));
 			Assert.False(Find("GL11Player").activeSelf);
 			Assert.True(Find("GL11GameCompleteEffect/Mask").activeSelf);
@@ -72,6 +71,23 @@ namespace Ant.Tests
 			Assert.Empty(Falling<GL11Prop>());
 			Assert.DoesNotContain(Engine.Roots, r => r.GetComponent<GL11Prop>() != null && r.transform.position.y < -4f
 				&& !r.GetComponent<Collider2D>().isTrigger);
+		}
+
+		[Fact]
+		public void TheFifteenthAndSixteenthSweetLandingInOneStepEndTheGameOnce()
+		{
+			Run("load GL11\nwait 0.6");
+			for (int i = 0; i < 16; i++) {
+				AntBase<GL11Manager>.Single.OnAddOneProp(1);
+			}
+			// All sixteen on the basket's bottom, caught in the next physics step.
+			foreach (var t in Falling<GL11Sugar>()) {
+				t.position = new Vector3(0f, -1.8f, 0f);
+			}
+			string output = Run("wait 3");
+			Assert.Equal(1, Count(output, "[audio] An_102"));
+			Assert.Equal(1, Count(output, "[audio] An_049"));
+			Assert.Equal("num1num5", Score);
 		}
 
 		[Fact]
