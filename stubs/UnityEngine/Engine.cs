@@ -500,7 +500,7 @@ namespace UnityEngine
 			return null;
 		}
 
-		/// direction 0: this object; 1: it and its active descendants; -1: it and its ancestors.
+		/// direction 0: this object; 1: it and its active descendants.
 		internal static void Send(GameObject go, string name, object value, bool hasArg, SendMessageOptions options, int direction)
 		{
 			List<GameObject> targets;
@@ -508,8 +508,6 @@ namespace UnityEngine
 				targets = Tree(go).FindAll(g => ReferenceEquals(g, go) || g.activeInHierarchy);
 			} else {
 				targets = new List<GameObject> { go };
-				if (direction < 0)
-					for (Transform t = go.transform.m_Parent; (object)t != null; t = t.m_Parent) targets.Add(t.gameObject);
 			}
 			bool received = false;
 			foreach (GameObject g in targets) {
