@@ -55,53 +55,6 @@ public class EventDelegate
 		return null;
 	}
 
-	// The same call for a copy of owner (made by Instantiate): a target inside the copied
-	// hierarchy becomes its copy, found by the same relative path; others are kept.
-	internal EventDelegate CloneFor(Component owner, Component ownerCopy)
-	{
-		return new EventDelegate(Remap(mTarget, owner, ownerCopy), mMethodName);
-	}
-
-	static MonoBehaviour Remap(MonoBehaviour target, Component owner, Component ownerCopy)
-	{
-		if (target == null || owner == null || ownerCopy == null) return target;
-		Transform from = owner.transform;
-		// The nearest ancestor of the target (or itself) that is also owner or one of its ancestors.
-		List<int> down = new List<int>();
-		Transform common = target.transform;
-		while (common != null && !from.IsChildOf(common)) {
-			Transform parent = common.parent;
-			if (parent == null) return target;
-			down.Insert(0, IndexOf(parent, common));
-			common = parent;
-		}
-		if (common == null) return target;
-		int ups = 0;
-		for (Transform t = from; t != common; t = t.parent) ++ups;
-
-		Transform at = ownerCopy.transform;
-		for (int i = 0; i < ups; ++i) {
-			at = at.parent;
-			if (at == null) return target;
-		}
-		foreach (int index in down) {
-			if (index < 0 || index >= at.childCount) return target;
-			at = at.GetChild(index);
-		}
-		Component[] same = target.GetComponents(target.GetType());
-		Component[] copies = at.GetComponents(target.GetType());
-		int k = Array.IndexOf(same, target);
-		return k >= 0 && k < copies.Length ? (MonoBehaviour)copies[k] : target;
-	}
-
-	static int IndexOf(Transform parent, Transform child)
-	{
-		for (int i = 0; i < parent.childCount; ++i) {
-			if (parent.GetChild(i) == child) return i;
-		}
-		return -1;
-	}
-
 	public override string ToString()
 	{
 		return (mTarget != null ? mTarget.GetType().Name : "null") + "/" + mMethodName;
