@@ -1,4 +1,4 @@
-// Stand-in for Unity's player loop (UnityEngine, stand-in only): frames, levels, messages, coroutines, Invoke, destroy, Instantiate.
+// Stand-in for Unity's player loop (UnityEngine, stand-in only): frames, levels, messages, coroutines, destroy, Instantiate.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,22 +16,12 @@ namespace UnityEngine
 		static readonly List<GameObject> s_Objects = new List<GameObject>();
 		static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
 		static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
-		static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
 		static readonly List<KeyValuePair<Object, double>> s_Destroys = new List<KeyValuePair<Object, double>>();
 		static readonly HashSet<Object> s_Dying = new HashSet<Object>(ReferenceEqualityComparer.Instance);
 		static readonly List<KeyValuePair<string, Action>> s_Levels = new List<KeyValuePair<string, Action>>();
 		static readonly Dictionary<(Type, string, int), MethodInfo> s_Messages = new Dictionary<(Type, string, int), MethodInfo>();
 		static readonly Dictionary<Type, PropertyInfo> s_IsDone = new Dictionary<Type, PropertyInfo>();
 		static readonly object[] NoArgs = new object[0];
-
-		class InvokeEntry
-		{
-			internal MonoBehaviour owner;
-			internal string method;
-			internal double due;
-			internal float rate;
-			internal bool done;
-		}
 
 		// ---------------------------------------------------------------- stand-in-only API
 
@@ -63,7 +53,7 @@ namespace UnityEngine
 			else s_Levels.Add(new KeyValuePair<string, Action>(name, build));
 		}
 
-		/// One frame: time, input, physics, Start, Update, coroutines and Invoke, animators, audio,
+		/// One frame: time, input, physics, Start, Update, coroutines, animators, audio,
 		/// LateUpdate, OnGUI, due destroys, end of input frame.
 		public static void Step()
 		{
@@ -74,7 +64,6 @@ namespace UnityEngine
 			RunStarts();
 			ForBehaviours("Update");
 			RunCoroutines();
-			RunInvokes();
 			Hook(() => Animator.UpdateAll(dt));
 			Hook(() => AudioSource.UpdateAll(Time.unscaledDeltaTime));
 			ForBehaviours("LateUpdate");
@@ -91,7 +80,7 @@ namespace UnityEngine
 			for (int i = 0; i < n; i++) Step();
 		}
 
-		/// Drops every object at once (no messages), every pending Start, coroutine, Invoke and destroy, time,
+		/// Drops every object at once (no messages), every pending Start, coroutine and destroy, time,
 		/// levels, Resources registrations and the other stand-ins' static state.
 		public static void Reset()
 		{
@@ -102,7 +91,6 @@ namespace UnityEngine
 			s_Objects.Clear();
 			s_Behaviours.Clear();
 			s_Coroutines.Clear();
-			s_Invokes.Clear();
 			s_Destroys.Clear();
 			s_Dying.Clear();
 			s_Levels.Clear();
@@ -247,7 +235,7 @@ namespace UnityEngine
 					Call(c, "OnDisable");
 				}
 				MonoBehaviour mb = c as MonoBehaviour;
-				if ((object)mb != null) StopCoroutines(mb, null, null, null);
+				if ((object)mb != null) StopCoroutines(mb, null);
 			}
 			foreach (Transform ch in go.transform.m_Children.ToArray())
 				if (ch.gameObject.m_ActiveSelf) Deactivate(ch.gameObject);
@@ -338,10 +326,7 @@ namespace UnityEngine
 			foreach (GameObject g in tree)
 				foreach (Component c in g.m_Components.ToArray()) {
 					MonoBehaviour mb = c as MonoBehaviour;
-					if ((object)mb != null) {
-						StopCoroutines(mb, null, null, null);
-						CancelInvoke(mb, null);
-					}
+					if ((object)mb != null) StopCoroutines(mb, null);
 				}
 			foreach (GameObject g in tree)
 				foreach (Component c in g.m_Components.ToArray())
@@ -372,10 +357,7 @@ namespace UnityEngine
 				Call(c, "OnDisable");
 			}
 			MonoBehaviour mb = c as MonoBehaviour;
-			if ((object)mb != null) {
-				StopCoroutines(mb, null, null, null);
-				CancelInvoke(mb, null);
-			}
+			if ((object)mb != null) StopCoroutines(mb, null);
 			if (c.m_Awoken) Call(c, "OnDestroy");
 			c.m_Destroyed = true;
 			c.m_GameObject.m_Components.Remove(c);
@@ -410,7 +392,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in s_Behaviours.ToArray()) {
 				if (!mb.IsAlive || !mb.m_GameObject.activeInHierarchy) continue;
 				MethodInfo m = FindMessage(mb.GetType(), "OnLevelWasLoaded", 1);
-				if (m != null) Invoke(mb, m, args, true);
+				if (m != null) Invoke(mb, m, args);
 			}
 		}
 
@@ -444,19 +426,7 @@ namespace UnityEngine
 		internal static void Call(Object target, string message)
 		{
 			MethodInfo m = FindMessage(target.GetType(), message, 0);
-			if (m != null) Invoke(target, m, NoArgs, true);
-		}
-
-		/// Calls a method by name for StartCoroutine(string) and Invoke; returns its result.
-		internal static object CallByName(MonoBehaviour target, string name, object value, bool hasArg)
-		{
-			MethodInfo m = Receiver(target.GetType(), name, hasArg);
-			if (m == null) {
-				Debug.LogError("Trying to call method '" + target.GetType().Name + "." + name + "' which doesn't exist.");
-				return null;
-			}
-			object[] args;
-			return Arguments(m, value, out args) ? Invoke(target, m, args, false) : null;
+			if (m != null) Invoke(target, m, NoArgs);
 		}
 
 		static MethodInfo Receiver(Type type, string name, bool hasArg)
@@ -486,18 +456,15 @@ namespace UnityEngine
 			return true;
 		}
 
-		static object Invoke(Object target, MethodInfo m, object[] args, bool runCoroutine)
+		static void Invoke(Object target, MethodInfo m, object[] args)
 		{
 			try {
-				object r = m.Invoke(target, args);
-				IEnumerator e = r as IEnumerator;
+				IEnumerator e = m.Invoke(target, args) as IEnumerator;
 				MonoBehaviour mb = target as MonoBehaviour;
-				if (runCoroutine && e != null && (object)mb != null) StartCoroutine(mb, e, m.Name);
-				return r;
+				if (e != null && (object)mb != null) StartCoroutine(mb, e);
 			} catch (TargetInvocationException e) {
 				Debug.LogException(e.InnerException ?? e);
 			}
-			return null;
 		}
 
 		/// direction 0: this object; 1: it and its active descendants.
@@ -517,7 +484,7 @@ namespace UnityEngine
 					if (m == null) continue;
 					received = true;
 					object[] args;
-					if (Arguments(m, value, out args)) Invoke(c, m, args, true);
+					if (Arguments(m, value, out args)) Invoke(c, m, args);
 				}
 			}
 			if (!received && options == SendMessageOptions.RequireReceiver)
@@ -526,7 +493,7 @@ namespace UnityEngine
 
 		// ---------------------------------------------------------------- coroutines
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine == null) {
 				Debug.LogError("StartCoroutine: the routine is null.");
@@ -539,7 +506,6 @@ namespace UnityEngine
 			Coroutine co = new Coroutine();
 			co.m_Owner = owner;
 			co.m_Routine = routine;
-			co.m_MethodName = methodName;
 			co.m_Stack.Push(routine);
 			s_Coroutines.Add(co);
 			Resume(co);
@@ -623,58 +589,14 @@ namespace UnityEngine
 			s_Coroutines.RemoveAll(c => c.m_Done);
 		}
 
-		/// All of the owner's coroutines, or those matching routine / method name / handle.
-		internal static void StopCoroutines(MonoBehaviour owner, IEnumerator routine, string methodName, Coroutine handle)
+		/// All of the owner's coroutines, or those running routine.
+		internal static void StopCoroutines(MonoBehaviour owner, IEnumerator routine)
 		{
-			bool all = routine == null && methodName == null && handle == null;
 			foreach (Coroutine co in s_Coroutines) {
 				if (co.m_Done || !ReferenceEquals(co.m_Owner, owner)) continue;
-				if (all || (routine != null && ReferenceEquals(co.m_Routine, routine))
-					|| (methodName != null && co.m_MethodName == methodName) || ReferenceEquals(co, handle))
+				if (routine == null || ReferenceEquals(co.m_Routine, routine))
 					co.m_Done = true;
 			}
-		}
-
-		// ---------------------------------------------------------------- Invoke
-
-		internal static void AddInvoke(MonoBehaviour owner, string method, float time, float rate)
-		{
-			if (!owner) return;
-			InvokeEntry e = new InvokeEntry();
-			e.owner = owner;
-			e.method = method;
-			e.due = Time.timeD + time;
-			e.rate = rate;
-			s_Invokes.Add(e);
-		}
-
-		static void RunInvokes()
-		{
-			foreach (InvokeEntry e in s_Invokes.ToArray()) {
-				if (e.done) continue;
-				if (!e.owner) {
-					e.done = true;
-					continue;
-				}
-				if (Time.timeD + Eps < e.due) continue;
-				if (e.rate > 0f) e.due += e.rate;
-				else e.done = true;
-				CallByName(e.owner, e.method, null, false);
-			}
-			s_Invokes.RemoveAll(e => e.done);
-		}
-
-		internal static void CancelInvoke(MonoBehaviour owner, string method)
-		{
-			foreach (InvokeEntry e in s_Invokes)
-				if (ReferenceEquals(e.owner, owner) && (method == null || e.method == method)) e.done = true;
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			foreach (InvokeEntry e in s_Invokes)
-				if (!e.done && ReferenceEquals(e.owner, owner) && (method == null || e.method == method)) return true;
-			return false;
 		}
 
 		// ---------------------------------------------------------------- Instantiate
