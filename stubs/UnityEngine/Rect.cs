@@ -12,15 +12,11 @@ namespace UnityEngine
 		public float x { get { return m_X; } set { m_X = value; } }
 		public float y { get { return m_Y; } set { m_Y = value; } }
 		public float width { get { return m_W; } set { m_W = value; } }
-		public float height { get { return m_H; } set { m_H = value; } }
-		public float xMin { get { return m_X; } set { float r = xMax; m_X = value; m_W = r - m_X; } }
-		public float yMin { get { return m_Y; } set { float t = yMax; m_Y = value; m_H = t - m_Y; } }
-		public float xMax { get { return m_X + m_W; } set { m_W = value - m_X; } }
-		public float yMax { get { return m_Y + m_H; } set { m_H = value - m_Y; } }
-		public Vector2 center { get { return new Vector2(m_X + m_W / 2f, m_Y + m_H / 2f); } }
-
-		public bool Contains(Vector2 p) { return p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax; }
-		public bool Contains(Vector3 p) { return Contains((Vector2)p); }
+		public float height { get { return m_H; } }
+		public float xMin { get { return m_X; } }
+		public float yMin { get { return m_Y; } }
+		public float xMax { get { return m_X + m_W; } }
+		public float yMax { get { return m_Y + m_H; } }
 
 		public override string ToString()
 		{
