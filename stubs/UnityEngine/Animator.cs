@@ -56,7 +56,6 @@ namespace UnityEngine
 		{
 			public List<StateDef> states = new List<StateDef>();
 			public StateDef defaultState;
-			public float weight;
 			// Runtime.
 			public StateDef current;
 			public double time;             // seconds into the current state (double: whole frames add up to a clip's length)
@@ -68,7 +67,7 @@ namespace UnityEngine
 
 			public Layer Copy()
 			{
-				var l = new Layer { weight = weight };
+				var l = new Layer();
 				foreach (var s in states) {
 					var c = s.Copy();
 					l.states.Add(c);
@@ -92,7 +91,6 @@ namespace UnityEngine
 		}
 
 		List<Layer> m_layers = new List<Layer>();
-		Dictionary<string, object> m_params = new Dictionary<string, object>();
 		bool m_restart = true;   // start over from the default states when next enabled
 
 		public float speed = 1f;
@@ -111,7 +109,6 @@ namespace UnityEngine
 			foreach (var l in old) {
 				m_layers.Add(l.Copy());
 			}
-			m_params = new Dictionary<string, object>(m_params);
 			m_restart = true;
 		}
 
@@ -152,17 +149,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void SetDefaultState(string name, int layer = 0)
-		{
-			var l = LayerAt(layer, false);
-			var s = l != null ? l.Find(name) : null;
-			if (s == null) {
-				Debug.LogWarning("Animator " + this.name + ": no state " + name + " on layer " + layer);
-				return;
-			}
-			l.defaultState = s;
-		}
-
 		// An animation event: `function` is sent to this object each time the state's time passes the mark.
 		public void AddEvent(string state, float normalizedTime, string function, object arg = null)
 		{
@@ -182,7 +168,7 @@ namespace UnityEngine
 				return null;
 			}
 			while (create && m_layers.Count <= layer) {
-				m_layers.Add(new Layer { weight = m_layers.Count == 0 ? 1f : 0f });
+				m_layers.Add(new Layer());
 			}
 			return layer < m_layers.Count ? m_layers[layer] : null;
 		}
@@ -228,31 +214,16 @@ namespace UnityEngine
 			return l == null || l.current == null ? null : l.current.name;
 		}
 
-		public bool IsInTransition(int layerIndex)
-		{
-			return false;
-		}
-
 		// Takes effect at the animator's next update. Without a time, a state already playing is not restarted.
 		public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
 		{
 			Request(StringToHash(stateName), stateName, layer, normalizedTime);
 		}
 
-		public void Play(int stateNameHash, int layer = -1, float normalizedTime = float.NegativeInfinity)
-		{
-			Request(stateNameHash, stateNameHash.ToString(), layer, normalizedTime);
-		}
-
 		// No blending: the same as Play.
 		public void CrossFade(string stateName, float transitionDuration, int layer = -1, float normalizedTime = float.NegativeInfinity)
 		{
 			Request(StringToHash(stateName), stateName, layer, normalizedTime);
-		}
-
-		public void CrossFade(int stateNameHash, float transitionDuration, int layer = -1, float normalizedTime = float.NegativeInfinity)
-		{
-			Request(stateNameHash, stateNameHash.ToString(), layer, normalizedTime);
 		}
 
 		void Request(int hash, string label, int layer, float normalizedTime)
@@ -273,34 +244,13 @@ namespace UnityEngine
 			Debug.LogWarning("Animator " + name + ": no state " + label + (layer >= 0 ? " on layer " + layer : ""));
 		}
 
+		// No blending: a layer's weight changes nothing here.
 		public void SetLayerWeight(int layerIndex, float weight)
 		{
-			var l = LayerAt(layerIndex, false);
-			if (l != null) {
-				l.weight = weight;
-			}
 		}
 
-		public float GetLayerWeight(int layerIndex)
-		{
-			var l = LayerAt(layerIndex, false);
-			return l != null ? l.weight : 0f;
-		}
-
-		public void SetFloat(string name, float value) { m_params[name] = value; }
-		public float GetFloat(string name) { return Param<float>(name); }
-		public void SetBool(string name, bool value) { m_params[name] = value; }
-		public bool GetBool(string name) { return Param<bool>(name); }
-		public void SetInteger(string name, int value) { m_params[name] = value; }
-		public int GetInteger(string name) { return Param<int>(name); }
-		public void SetTrigger(string name) { m_params[name] = true; }
-		public void ResetTrigger(string name) { m_params[name] = false; }
-
-		T Param<T>(string name)
-		{
-			object v;
-			return m_params.TryGetValue(name, out v) && v is T ? (T)v : default(T);
-		}
+		// No parameter drives a transition here: the value is not kept.
+		public void SetFloat(string name, float value) { }
 
 		// --- frame hook (Engine.Step, after coroutines) ---
 		internal static void UpdateAll(float dt)
