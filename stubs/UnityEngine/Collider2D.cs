@@ -1,4 +1,4 @@
-// Stand-in for Collider2D, BoxCollider2D and CircleCollider2D (UnityEngine): world shapes for point tests and overlaps, default size from the sprite.
+// Stand-in for Collider2D and BoxCollider2D (UnityEngine): world shapes for point tests and overlaps, default size from the sprite.
 namespace UnityEngine
 {
 	public abstract class Collider2D : Behaviour
@@ -122,50 +122,15 @@ namespace UnityEngine
 		}
 	}
 
-	public class CircleCollider2D : Collider2D
-	{
-		internal float m_radius = 0.5f;
-
-		public float radius {
-			get { Fit(); return m_radius; }
-			set { Fit(); m_radius = value; }
-		}
-
-		public Vector2 center {
-			get { return offset; }
-			set { offset = value; }
-		}
-
-		internal override void FitTo(Vector2 center, Vector2 size)
-		{
-			m_offset = center;
-			m_radius = System.Math.Max(size.x, size.y) * 0.5f;
-		}
-
-		internal override Shape2D Shape()
-		{
-			Vector2 c, s;
-			float a;
-			WorldFrame(out c, out a, out s);
-			return Shape2D.Circle(c, m_radius * System.Math.Max(System.Math.Abs(s.x), System.Math.Abs(s.y)));
-		}
-	}
-
-	// A world shape: an oriented box (centre, half sizes, angle in radians) or a circle.
+	// A world shape: an oriented box (centre, half sizes, angle in radians).
 	internal struct Shape2D
 	{
-		public bool circle;
 		public Vector2 c;
-		public float hx, hy, angle, r;
+		public float hx, hy, angle;
 
 		public static Shape2D Box(Vector2 c, float hx, float hy, float angle)
 		{
 			return new Shape2D { c = c, hx = hx, hy = hy, angle = angle };
-		}
-
-		public static Shape2D Circle(Vector2 c, float r)
-		{
-			return new Shape2D { circle = true, c = c, r = r };
 		}
 
 		public static Vector2 Rotate(Vector2 v, float a)
@@ -182,37 +147,15 @@ namespace UnityEngine
 
 		public bool Contains(Vector2 p)
 		{
-			if (circle) {
-				float dx = p.x - c.x, dy = p.y - c.y;
-				return dx * dx + dy * dy <= r * r;
-			}
 			var l = Local(p);
 			return System.Math.Abs(l.x) <= hx && System.Math.Abs(l.y) <= hy;
 		}
 
 		public static bool Overlap(Shape2D a, Shape2D b)
 		{
-			if (a.circle && b.circle) {
-				float dx = a.c.x - b.c.x, dy = a.c.y - b.c.y, rr = a.r + b.r;
-				return dx * dx + dy * dy <= rr * rr;
-			}
-			if (a.circle) {
-				return BoxCircle(b, a);
-			}
-			if (b.circle) {
-				return BoxCircle(a, b);
-			}
 			// Separating axes of two oriented boxes.
 			return !Separated(a, b, a.angle) && !Separated(a, b, a.angle + (float)System.Math.PI * 0.5f)
 				&& !Separated(a, b, b.angle) && !Separated(a, b, b.angle + (float)System.Math.PI * 0.5f);
-		}
-
-		static bool BoxCircle(Shape2D box, Shape2D circle)
-		{
-			var l = box.Local(circle.c);
-			float qx = System.Math.Clamp(l.x, -box.hx, box.hx), qy = System.Math.Clamp(l.y, -box.hy, box.hy);
-			float dx = l.x - qx, dy = l.y - qy;
-			return dx * dx + dy * dy <= circle.r * circle.r;
 		}
 
 		static bool Separated(Shape2D a, Shape2D b, float axisAngle)
