@@ -1,40 +1,17 @@
-// Stand-in for the immediate-mode GUI (UnityEngine): GUI, GUISkin and GUIStyle; nothing is drawn, Button answers clicks,
+// Stand-in for the immediate-mode GUI (UnityEngine): GUI and GUISkin; nothing is drawn, Button answers clicks,
 // a text field takes what is typed after a press in it and a scrollbar follows a press held in it.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class GUIStyle
-	{
-		public GUIStyle() { }
-
-		public GUIStyle(GUIStyle other)
-		{
-			if (other != null) {
-				name = other.name;
-				fontSize = other.fontSize;
-			}
-		}
-
-		public string name = "";
-		public int fontSize;
-	}
-
 	public class GUISkin : ScriptableObject
 	{
-		public GUIStyle box = new GUIStyle { name = "box" };
-		public GUIStyle button = new GUIStyle { name = "button" };
-		public GUIStyle label = new GUIStyle { name = "label" };
-		public GUIStyle textField = new GUIStyle { name = "textfield" };
-		public GUIStyle horizontalScrollbar = new GUIStyle { name = "horizontalscrollbar" };
-		public GUIStyle window = new GUIStyle { name = "window" };
 	}
 
 	public static class GUI
 	{
 		public delegate void WindowFunction(int id);
 
-		static GUISkin s_skin;
 		// Origins of the windows being drawn: controls inside a window are placed relative to it.
 		static readonly Stack<Vector2> s_origins = new Stack<Vector2>();
 		static bool s_clickUsed;
@@ -46,16 +23,8 @@ namespace UnityEngine
 		public static bool enabled = true;
 		public static int depth;
 
-		public static GUISkin skin {
-			get {
-				if (!s_skin) {
-					s_skin = new GUISkin();
-					s_skin.name = "Default Skin";
-				}
-				return s_skin;
-			}
-			set { s_skin = value; }
-		}
+		// Nothing is drawn: the skin is not kept.
+		public static GUISkin skin { set { } }
 
 		// --- frame hook (Engine.Step, before OnGUI) ---
 		internal static void BeginFrame()
@@ -80,7 +49,6 @@ namespace UnityEngine
 		{
 			BeginFrame();
 			s_pressed = null;
-			s_skin = null;
 			enabled = true;
 			depth = 0;
 		}
@@ -110,8 +78,6 @@ namespace UnityEngine
 
 		public static void Label(Rect position, string text) { }
 
-		public static void Box(Rect position, string text) { }
-
 		// Whether the last press went down in this control (a press in it now makes it so).
 		static bool Pressed(Rect position)
 		{
@@ -137,8 +103,6 @@ namespace UnityEngine
 			return leftValue + (rightValue - size - leftValue) * Mathf.Clamp01((Mouse().x - position.x) / position.width);
 		}
 
-		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue) { return value; }
-
 		// Calls the window's function at once, with controls placed relative to the window.
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
 		{
@@ -155,7 +119,5 @@ namespace UnityEngine
 		}
 
 		public static void DragWindow() { }
-
-		public static void DragWindow(Rect position) { }
 	}
 }
