@@ -47,7 +47,7 @@ public class UILocalize : MonoBehaviour
 		if (!string.IsNullOrEmpty(mKey)) value = Localization.Get(mKey);
 	}
 
-	// Called when the language or its table changes.
+	// Called when the language changes.
 	internal static void RelocalizeAll()
 	{
 		mLive.RemoveAll(l => l == null);

@@ -25,7 +25,7 @@ namespace UnityEngine
 
 		// ---------------------------------------------------------------- stand-in-only API
 
-		/// Live root objects, in creation order (prefabs registered with Resources are not in the scene).
+		/// Live root objects, in creation order (prefabs from asset bundles are not in the scene).
 		public static IEnumerable<GameObject> Roots {
 			get {
 				List<GameObject> r = new List<GameObject>();
@@ -81,7 +81,7 @@ namespace UnityEngine
 		}
 
 		/// Drops every object at once (no messages), every pending Start, coroutine and destroy, time,
-		/// levels, Resources registrations and the other stand-ins' static state.
+		/// levels, Resources placeholders and the other stand-ins' static state.
 		public static void Reset()
 		{
 			foreach (GameObject go in s_Objects) {

@@ -9,7 +9,7 @@ namespace UnityEngine
 		internal readonly List<Component> m_Components = new List<Component>();
 		internal bool m_ActiveSelf = true;
 		internal bool m_DontDestroy;
-		/// A prefab registered with Resources: outside the scene, never active in hierarchy.
+		/// A prefab from an asset bundle: outside the scene, never active in hierarchy.
 		internal bool m_IsAsset;
 		Transform m_Transform;
 
