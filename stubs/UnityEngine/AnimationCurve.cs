@@ -38,33 +38,9 @@ namespace UnityEngine
 
 		public AnimationCurve(params Keyframe[] keys)
 		{
-			this.keys = keys;
-		}
-
-		public Keyframe[] keys {
-			get { return (Keyframe[])m_keys.Clone(); }
-			set {
-				var list = new List<Keyframe>(value ?? new Keyframe[0]);
-				list.Sort((a, b) => a.time.CompareTo(b.time));
-				m_keys = list.ToArray();
-			}
-		}
-
-		public int length { get { return m_keys.Length; } }
-
-		public Keyframe this[int index] { get { return m_keys[index]; } }
-
-		public int AddKey(float time, float value)
-		{
-			return AddKey(new Keyframe(time, value));
-		}
-
-		public int AddKey(Keyframe key)
-		{
-			var list = new List<Keyframe>(m_keys);
-			list.Add(key);
-			keys = list.ToArray();
-			return Array.IndexOf(m_keys, key);
+			var list = new List<Keyframe>(keys ?? new Keyframe[0]);
+			list.Sort((a, b) => a.time.CompareTo(b.time));
+			m_keys = list.ToArray();
 		}
 
 		// Straight line (tangents = slope).
