@@ -69,18 +69,6 @@ namespace UnityEngine
 		}
 
 		// --- Unity 4 API ---
-		public Object mainAsset { get { return !m_unloaded && m_assets.Count > 0 ? m_assets[0].Value : null; } }
-
-		public bool Contains(string name)
-		{
-			return !m_unloaded && m_assets.Exists(a => a.Key == name);
-		}
-
-		public Object Load(string name)
-		{
-			return Load(name, typeof(Object));
-		}
-
 		// The asset of that name whose type fits.
 		public Object Load(string name, Type type)
 		{

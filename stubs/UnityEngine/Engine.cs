@@ -43,9 +43,7 @@ namespace UnityEngine
 			}
 		}
 
-		internal static int LevelCount { get { return s_Levels.Count; } }
-
-		/// Registers a scene builder; Application.LoadLevel(int) counts in registration order.
+		/// Registers a scene builder.
 		public static void RegisterLevel(string name, Action build)
 		{
 			int i = s_Levels.FindIndex(l => l.Key == name);
@@ -96,7 +94,6 @@ namespace UnityEngine
 			s_Levels.Clear();
 			Time.Reset();
 			Application.loadedLevelName = "";
-			Application.loadedLevel = -1;
 			Resources.Clear();
 			Input.Reset();
 			Physics2D.Reset();
@@ -179,9 +176,10 @@ namespace UnityEngine
 				Debug.LogError("AddComponent asking for invalid type '" + type + "'");
 				return null;
 			}
-			foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type need in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-					if (need != null && !need.IsAbstract && go.GetComponent(need) == null) AddComponent(go, need, wake);
+			foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true)) {
+				Type need = rc.m_Type0;
+				if (need != null && !need.IsAbstract && go.GetComponent(need) == null) AddComponent(go, need, wake);
+			}
 			Component c = Attach(go, type);
 			if (wake && go.activeInHierarchy) Wake(c);
 			return c;
@@ -373,12 +371,6 @@ namespace UnityEngine
 			else Load(i);
 		}
 
-		internal static void LoadLevel(int index)
-		{
-			if (index < 0 || index >= s_Levels.Count) Debug.LogError("Level '" + index + "' couldn't be loaded because it has not been added to the build settings.");
-			else Load(index);
-		}
-
 		/// Destroys the roots not kept by DontDestroyOnLoad (at once), names the level (so the new objects'
 		/// Awake sees it), builds it, then sends OnLevelWasLoaded(index) to the active behaviours.
 		static void Load(int index)
@@ -386,7 +378,6 @@ namespace UnityEngine
 			foreach (GameObject root in Roots)
 				if (!root.m_DontDestroy) DestroyNow(root);
 			Application.loadedLevelName = s_Levels[index].Key;
-			Application.loadedLevel = index;
 			s_Levels[index].Value();
 			object[] args = { index };
 			foreach (MonoBehaviour mb in s_Behaviours.ToArray()) {

@@ -7,11 +7,8 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId { get; internal set; }
 		public Vector2 position { get; internal set; }
 		public Vector2 deltaPosition { get; internal set; }
-		public float deltaTime { get; internal set; }
-		public int tapCount { get; internal set; }
 		public TouchPhase phase { get; internal set; }
 	}
 
@@ -89,9 +86,6 @@ namespace UnityEngine
 			// Button 0 is also reported as one touch.
 			if (s_held || s_up) {
 				var t = new Touch();
-				t.fingerId = 0;
-				t.tapCount = 1;
-				t.deltaTime = Time.deltaTime;
 				t.position = new Vector2(s_position.x, s_position.y);
 				if (s_down) {
 					t.phase = TouchPhase.Began;
@@ -136,7 +130,6 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int button) { return button == 0 && s_up; }
 
 		public static int touchCount { get { return s_touches.Length; } }
-		public static Touch[] touches { get { return (Touch[])s_touches.Clone(); } }
 
 		public static Touch GetTouch(int index)
 		{
@@ -147,7 +140,5 @@ namespace UnityEngine
 		}
 
 		public static bool GetKeyDown(KeyCode key) { return s_keysDown.Contains(key); }
-		// A key pressed by the host is held for that one frame.
-		public static bool GetKey(KeyCode key) { return s_keysDown.Contains(key); }
 	}
 }
