@@ -24,12 +24,15 @@ namespace Ant.Tests
 			Restart();
 		}
 
-		// A new run of the app on a fresh engine: the settings are read again from the saved preferences.
+		// A new run of the app on a fresh engine: the settings are read again from the saved preferences, the text layouts
+		// from their file.
 		protected void Restart()
 		{
 			Engine.Reset();
 			PlayerPrefs.FilePath = m_prefs;
-			typeof(IWGameConfig).GetField("m_Singleton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+			foreach (var config in new[] { typeof(IWGameConfig), typeof(IWFontConfig) }) {
+				config.GetField("m_Singleton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+			}
 			Host.Boot();
 		}
 

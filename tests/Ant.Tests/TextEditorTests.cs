@@ -1,5 +1,4 @@
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -8,18 +7,12 @@ namespace Ant.Tests
 	// The text-layout editor on the home level: labels take taps until a window's screen is up, keys N and C, fields.
 	public class TextEditorTests : HostTest
 	{
-		readonly string m_shipped = File.ReadAllText(IWFontConfig.FilePath);
+		readonly string m_shipped;
 
+		// The shipped layouts, put back after a test that saves.
 		public TextEditorTests()
 		{
-			NewRun();
-		}
-
-		// The config is read once per run of the app: the labels come from the saved file.
-		void NewRun()
-		{
-			typeof(IWFontConfig).GetField("m_Singleton", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-			Restart();
+			m_shipped = File.ReadAllText(IWFontConfig.FilePath);
 		}
 
 		public override void Dispose()
@@ -65,7 +58,7 @@ namespace Ant.Tests
 			Run("tap 0 2.5\ntap 0 2.5\ndrag 2.88 1.59 3.33 1.59 0.5\npress 2.88 0.99\nrelease\ntype c1_story0\npress 3.98 -1.06\nrelease");
 			Assert.Equal(449f, Find("PanelText/home_title").transform.localPosition.x);
 			Assert.Contains("\"key\":\"c1_story0\",\"width\":400,\"height\":100,\"px\":449", File.ReadAllText(IWFontConfig.FilePath));
-			NewRun();
+			Restart();
 			Assert.Equal(449f, Find("PanelText/c1_story0").transform.localPosition.x);
 		}
 	}
