@@ -161,11 +161,12 @@ public class StateMachineBehaviour : MonoBehaviour
             {
                 p %= 1f;
                 // The window crossed a cycle boundary. With p=0.9 and t=1.1, t1=0.1, so marks in
-                // [0.9, 1.1) or [-0.1, 0.1) fire and a mark at 0.05 is not missed.
+                // [0.9, 1.1) or [-0.1, 0.1) fire and a mark at 0.05 is not missed. A window that ends
+                // on a whole cycle (t1=0) takes in a mark at 1, which the next one, from 0, leaves out.
                 if (p > t1)
                 {
                     //当前帧后期
-                    if (p <= e.mTime && e.mTime < t1 + 1)
+                    if (p <= e.mTime && (e.mTime < t1 + 1 || t1 == 0))
                     {
                         if (e.doting != null)
                         {

@@ -38,9 +38,11 @@ namespace Ant.Tests
 			Assert.True(Find("__/GL06_AntPupa").activeSelf);
 			Assert.Contains("[audio] An_108", output);
 
-			// The pupa runs three times and walks off; then the adult ant and the celebration, once.
+			// The pupa runs three times and walks off; then the adult ant, which walks after its two idles, and the
+			// celebration, once.
 			output = Run("wait 15");
 			Assert.True(Find("__/GL06_AdultAntBady").activeSelf);
+			Assert.Equal("walk", State("__/GL06_AdultAntBady"));
 			Assert.Contains("[audio] An_110", output);
 			Assert.Equal(1, Count(output, "[celebration] GL06"));
 			Assert.Equal(1, Count(output, "[audio] An_049"));

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using AntHost;
 using UnityEngine;
 using Xunit;
@@ -80,6 +81,18 @@ namespace Ant.Tests
 			Assert.Equal(0.5f, Find("Player/Idle/Body").GetComponent<SpriteRenderer>().color.a);
 			Run("wait 1");
 			Assert.Equal(1f, Find("Player/Idle/Body").GetComponent<SpriteRenderer>().color.a);
+		}
+
+		[Fact]
+		public void ADandelionThePlayerFliesIntoBurstsAndIsGoneAfterItsClip()
+		{
+			Begin();
+			Chase("Pugongying", () => Output.Contains("[audio] An_051"));
+			var burst = Engine.Roots.First(r => r.name == "Pugongying(Clone)" && Inspect.CurrentState(r) == "G4Pugongying:none");
+			Run("wait 0.5");
+			Assert.Equal("run", burst.transform.Find("Body").GetComponent<Animator>().CurrentStateName(0));
+			Run("wait 0.6");
+			Assert.True(burst == null, "the burst dandelion is still there");
 		}
 
 		[Fact]
