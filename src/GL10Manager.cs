@@ -80,10 +80,10 @@ public class GL10Manager : AntTouchBase<GL10Manager>
     void OnLoseOrWinPassPoint(IWGameEvent T)
     {
         m_GL10LogicMgr.PauseToPropDownLoad();
-        // A lightning still on its way would strike the falling loser, so it goes with the props and is
-        // forgotten at once: Destroy waits for the frame's end, and only m_Bolt strikes (see below).
-        if (m_Bolt) Destroy(m_Bolt);
-        m_Bolt = null;
+        // Lightnings still on their way would strike the falling loser, so they go with the props and are
+        // forgotten at once: Destroy waits for the frame's end, and only a bolt in m_Bolts strikes (see below).
+        foreach (GameObject b in m_Bolts) Destroy(b);
+        m_Bolts.Clear();
         // Works on a copy, because OnDestroyProp removes items from m_PropBox.
         GL10Prop[] ps = m_PropBox.ToArray();
         m_PropBox.Clear();
@@ -226,7 +226,7 @@ public class GL10Manager : AntTouchBase<GL10Manager>
     {
         IWSound.gedou_shandian();
         GameObject p = ShanDianEffect;
-        m_Bolt = p;
+        m_Bolts.Add(p);
         // The lightning is placed at the fight object's x position, at a fixed height and in front
         // (z -1).
         p.transform.position = new Vector3(m_GL10Fight.Self.position.x, 0.5f, -1);
@@ -236,10 +236,10 @@ public class GL10Manager : AntTouchBase<GL10Manager>
         gs.RunStateAnimAdd(s, s, 0);
 
         // When the "dle" animation event fires, the second power-up is broadcast (unless the game
-        // ended meanwhile, which forgets the bolt) and the effect is destroyed.
+        // ended meanwhile, which forgets the bolts) and the effect is destroyed.
         gs[s].addStateEvent(1, () =>
         {
-            if (p == m_Bolt) IWGameEventMgr.Instance.Broadcast(MyEventType.EVENT_SDM_FIGHT_SECOND_PROPER);
+            if (m_Bolts.Remove(p)) IWGameEventMgr.Instance.Broadcast(MyEventType.EVENT_SDM_FIGHT_SECOND_PROPER);
             DestroySomething(p);
         }, false);
 
@@ -266,8 +266,8 @@ public class GL10Manager : AntTouchBase<GL10Manager>
         Destroy(g);
     }
 
-    // The lightning last struck, until its animation ends.
-    private GameObject m_Bolt;
+    // The lightnings struck, each until its animation ends.
+    private List<GameObject> m_Bolts = new List<GameObject>();
     private GameObject m_ShandianEffect;
     GameObject ShanDianEffect
     {

@@ -1,6 +1,7 @@
 // Game 10, the ant fight (host/Scenes.GL10.cs): five drum taps in 4 s make the player's ant punch, the AI punches on
 // a timer, power-ups fall; the side pushed past 1.4 falls into the water. The two event vocabularies meet by value.
 using System.Globalization;
+using System.Linq;
 using AntHost;
 using UnityEngine;
 using Xunit;
@@ -37,7 +38,7 @@ namespace Ant.Tests
 		string TapProp(GL10Prop.PTOP_TYPE type, string name, float wait)
 		{
 			AntTouchBase<GL10Manager>.Single.ShowOneProp(type);
-			Find(name + "(Clone)").transform.position = new Vector3(0f, 2f, -2f);
+			Engine.Roots.Last(r => r.name == name + "(Clone)").transform.position = new Vector3(0f, 2f, -2f);
 			return Run("tap 0 2\nwait " + wait.ToString(CultureInfo.InvariantCulture));
 		}
 
@@ -105,8 +106,16 @@ namespace Ant.Tests
 		}
 
 		[Fact]
-		public void ALightningOnItsWayAtTheWinningPunchLeavesTheFallAlone()
+		public void LightningsInFlightStrikeButNoneOnItsWayAtTheWinningPunch()
 		{
+			Open();
+			// Two lightnings in flight at once: the first strikes as its clip ends, though the second is on its way.
+			TapProp(GL10Prop.PTOP_TYPE.T_Shandian, "GL10Prop_Shandian", 0.3f);
+			string strike = TapProp(GL10Prop.PTOP_TYPE.T_Shandian, "GL10Prop_Shandian", 1f);
+			Assert.Contains("[audio] An_085", strike);
+			Assert.False(Find("GL10PlayerA").activeSelf);
+
+			// A new fight, before the AI's first punch: the winning punch lands in the last frame of a bolt on its way.
 			Open();
 			Find("GL10_Fight").transform.position = new Vector3(1.3f, 0f, 0f);
 			Drum(4);
