@@ -66,11 +66,6 @@ namespace UnityEngine
 
 		public bool isPlaying { get { return m_playing; } }
 
-		public float time {
-			get { return m_time; }
-			set { m_time = value; }
-		}
-
 		public void Play()
 		{
 			if (!clip) {
@@ -80,13 +75,6 @@ namespace UnityEngine
 			m_playing = true;
 			m_time = 0f;
 			Console.WriteLine("[audio] " + clip.name);
-		}
-
-		public void PlayOneShot(AudioClip clip, float volumeScale = 1f)
-		{
-			if (clip) {
-				Console.WriteLine("[audio] " + clip.name);
-			}
 		}
 
 		public void Stop()

@@ -7,8 +7,6 @@ namespace UnityEngine
 	{
 		static readonly LeafRegistry<Camera> s_all = new LeafRegistry<Camera>();
 
-		float m_aspect = -1f;
-
 		public bool orthographic = true;
 		public float orthographicSize = 5f;
 		public float depth;
@@ -24,15 +22,9 @@ namespace UnityEngine
 			s_all.Add(this);
 		}
 
-		// Screen.width / Screen.height unless set.
+		// Screen.width / Screen.height.
 		public float aspect {
-			get { return m_aspect > 0f ? m_aspect : (float)Screen.width / Screen.height; }
-			set { m_aspect = value; }
-		}
-
-		public void ResetAspect()
-		{
-			m_aspect = -1f;
+			get { return (float)Screen.width / Screen.height; }
 		}
 
 		// The first enabled camera on an active object tagged "MainCamera".

@@ -19,9 +19,7 @@ namespace UnityEngine
 		static Vector2? s_pressed;
 		static string s_typed, s_typing;
 
-		public static Color color = Color.white;
 		public static bool enabled = true;
-		public static int depth;
 
 		// Nothing is drawn: the skin is not kept.
 		public static GUISkin skin { set { } }
@@ -50,7 +48,6 @@ namespace UnityEngine
 			BeginFrame();
 			s_pressed = null;
 			enabled = true;
-			depth = 0;
 		}
 
 		// The mouse in GUI coordinates (origin top-left), relative to the current window.

@@ -91,11 +91,8 @@ namespace UnityEngine
 			m_done = true;
 		}
 
-		public string url { get { return m_url; } }
 		public bool isDone { get { return m_done; } }
-		public float progress { get { return m_done ? 1f : 0f; } }
 		public string error { get { return m_done ? m_error : null; } }
-		public byte[] bytes { get { return m_done ? m_bytes : new byte[0]; } }
 
 		// UTF-8, without a byte order mark.
 		public string text {
