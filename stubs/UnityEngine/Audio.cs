@@ -31,7 +31,6 @@ namespace UnityEngine
 		public bool playOnAwake = true;
 		public bool loop;
 		public float volume = 1f;
-		public float pitch = 1f;
 		public bool mute;
 
 		bool m_playing;

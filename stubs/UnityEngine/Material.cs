@@ -1,4 +1,4 @@
-// Stand-in for Material and Shader (UnityEngine): named holders of the values the code sets.
+// Stand-in for Material and Shader (UnityEngine): named holders of the shader and textures the code sets.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -18,7 +18,6 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		Dictionary<string, float> m_floats = new Dictionary<string, float>();
 		Dictionary<string, Texture> m_textures = new Dictionary<string, Texture>();
 
 		public Shader shader;
@@ -34,7 +33,6 @@ namespace UnityEngine
 		{
 			shader = source.shader;
 			name = source.name;
-			m_floats = new Dictionary<string, float>(source.m_floats);
 			m_textures = new Dictionary<string, Texture>(source.m_textures);
 		}
 
@@ -43,13 +41,8 @@ namespace UnityEngine
 			set { SetTexture("_MainTex", value); }
 		}
 
-		public void SetFloat(string propertyName, float value) { m_floats[propertyName] = value; }
-
-		public float GetFloat(string propertyName)
-		{
-			float v;
-			return m_floats.TryGetValue(propertyName, out v) ? v : 0f;
-		}
+		// Nothing draws or reads a shader's values here: the value is not kept.
+		public void SetFloat(string propertyName, float value) { }
 
 		public void SetTexture(string propertyName, Texture texture) { m_textures[propertyName] = texture; }
 

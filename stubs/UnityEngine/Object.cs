@@ -50,7 +50,6 @@ namespace UnityEngine
 		/// Destroyed at the end of the frame (OnDisable, then OnDestroy).
 		public static void Destroy(Object obj) { Engine.DestroyLater(obj, 0f); }
 		public static void Destroy(Object obj, float t) { Engine.DestroyLater(obj, t); }
-		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
 
 		/// Keeps the object's root across Application.LoadLevel.
 		public static void DontDestroyOnLoad(Object target)
