@@ -24,11 +24,9 @@ public static class Localization
 		}
 	}
 
-	// The key itself (there is no text table). Like a lookup, it first settles the current language.
+	// The key itself (there is no text table).
 	public static string Get(string key)
 	{
-		if (key == null) return null;
-		string current = language;
 		return key;
 	}
 }
