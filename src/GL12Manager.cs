@@ -22,12 +22,11 @@ public class GL12Manager : AntBase<GL12Manager>
 	}
 	public bool getIndexFromPoint(Vector3 p, out int y, out int x)
 	{
-		// Half a cell is added so a tap rounds to the nearest column; Abs folds points left of the
-		// grid onto column 0 instead of going negative.
-		x = (int)(Mathf.Abs(p.x - LeftTopPoint.x + IntervalDistance * 0.5f)/IntervalDistance);
-		// Because of Abs and the truncating cast, x and y are never negative here, so only the
-		// upper bounds can reject a point.
-		y = (int)(Mathf.Abs(p.y - LeftTopPoint.y - IntervalDistance * 0.5f)/IntervalDistance);
+		// Half a cell is added so a tap rounds to the nearest column or row (rows count
+		// downward); flooring makes a point more than half a cell left of or above the grid
+		// negative, so the bounds below reject it.
+		x = Mathf.FloorToInt((p.x - LeftTopPoint.x + IntervalDistance * 0.5f)/IntervalDistance);
+		y = Mathf.FloorToInt((LeftTopPoint.y - p.y + IntervalDistance * 0.5f)/IntervalDistance);
 		if(x < 0 || x >= MaxHorizontal ) return false;
 		if(y <0 || y >= MaxVertical) return false;
 		return true;

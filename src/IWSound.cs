@@ -367,7 +367,8 @@ public class IWSound : SCSound {
 
     static public void weishi_bianyong()
     {
-        // An_108 and An_110 are also used by FM_mayi_zoulu and FM_mayi_shanxian.
+        // An_108, An_109 and An_110 are also used by FM_mayi_zoulu, FM_mayi_chuxian and
+        // FM_mayi_shanxian.
         Single.Play("An_108", null);
     }
     static public void weishi_dianjiyong()
@@ -556,8 +557,7 @@ public class IWSound : SCSound {
     }
     static public void FM_mayi_chuxian()
     {
-        // Passes a null clip name.
-        Single.Play(null, null);
+        Single.Play("An_109", null);
     }
     static public void FM_mayi_shanxian()
     {

@@ -79,6 +79,8 @@ namespace Ant.Tests
 			output += Run("wait 12");
 			Assert.Equal(2, output.Split("[audio] An_112").Length - 1);
 			Assert.Equal(2, output.Split("[audio] An_111").Length - 1);
+			// The ant-appears cue, for the guide and the player on both paths.
+			Assert.Equal(4, Count(Output, "[audio] An_109"));
 			Assert.Contains("[audio] An_113", output);
 			Assert.Single(output.Split('\n'), l => l.StartsWith("[celebration] GL12"));
 			Assert.Single(output.Split('\n'), l => l == "[audio] An_049");
@@ -91,6 +93,9 @@ namespace Ant.Tests
 			Run("load GL12");
 			var path = Watch();
 			int r = path[0, 0], c = path[0, 1];
+			// A tap in the sky, as far above the grid as the tile above the first lies below its top, is no tap on that tile.
+			Assert.DoesNotContain("[audio] An_105", Run("tap " + Cell(-r, c) + "\nwait 0.7"));
+			Assert.Equal("GL12Player:RunState", Fsm("GL12Player"));
 			// A lit neighbour of the first tile that is not on the path (nor the nest's cell).
 			var wrong = new[] { (r - 1, c), (r + 1, c), (r, c - 1), (r, c + 1) }.First(n => n != (3, 5)
 				&& !Enumerable.Range(0, path.GetLength(0)).Any(i => path[i, 0] == n.Item1 && path[i, 1] == n.Item2));
