@@ -159,21 +159,22 @@ public class StateMachineBehaviour : MonoBehaviour
             }
             else
             {
-                p %= 1f;
+                // The window's start within one cycle; p stays raw for the non-looping marks.
+                var p1 = p % 1f;
                 // The window crossed a cycle boundary. With p=0.9 and t=1.1, t1=0.1, so marks in
                 // [0.9, 1.1) or [-0.1, 0.1) fire and a mark at 0.05 is not missed. A window that ends
                 // on a whole cycle (t1=0) takes in a mark at 1, which the next one, from 0, leaves out.
-                if (p > t1)
+                if (p1 > t1)
                 {
                     //当前帧后期
-                    if (p <= e.mTime && (e.mTime < t1 + 1 || t1 == 0))
+                    if (p1 <= e.mTime && (e.mTime < t1 + 1 || t1 == 0))
                     {
                         if (e.doting != null)
                         {
                             e.doting();
                         }
                     }
-                    else if (p - 1 <= e.mTime && e.mTime < t1)
+                    else if (p1 - 1 <= e.mTime && e.mTime < t1)
                     {
                         if (e.doting != null)
                         {
@@ -181,7 +182,7 @@ public class StateMachineBehaviour : MonoBehaviour
                         }
                     }
                 }
-                else if (p <= e.mTime && e.mTime < t1)
+                else if (p1 <= e.mTime && e.mTime < t1)
                 {
                     if (e.doting != null)
                     {

@@ -122,12 +122,15 @@ namespace Ant.Tests
 			go.SetActive(true);
 			var states = new SPAnimStateMgr(animator);
 			states.RunStateAnimAdd(new[] { "idle", "run" });
-			int idleMarks = 0, runMarks = 0;
+			int idleMarks = 0, runMarks = 0, idleOnce = 0;
+			// A once-only mark registered before a repeating one on the same state still fires once.
+			states["idle"].addStateEvent(0.5f, () => idleOnce++, false);
 			states["idle"].addStateEvent(0.5f, () => idleMarks++, true);
 			states["run"].addStateEvent(0.5f, () => runMarks++, false);
 
 			Run("wait 3.1");
 			Assert.Equal(3, idleMarks);
+			Assert.Equal(1, idleOnce);
 			states["run"].Play();
 			Run("wait 0.1");
 			Assert.True(states["run"].IsRunning());
