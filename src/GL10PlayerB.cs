@@ -7,13 +7,17 @@ public class GL10PlayerB : GL10Player {
 	protected override void OnStartTextData (IWGameEvent T)
 	{
 		base.OnStartTextData (T);
+
+		SetAlpha (1f);
 		ChangToSprite(SpriteState.Normal);
 		ChangToState (new IdleAnimationState());
 
 		// Mirrors player A at x = 1.5, with z = 1 so B draws behind A.
 		Self.localPosition = new Vector3 (1.5f,0,1f);
 
-		// The AI stays paused through the countdown and only starts punching on OnStartToPlay.
+		// The AI stays paused through the countdown and only starts punching on OnStartToPlay,
+		// with a fresh timer, so its first punch waits the initial 2.5 seconds again.
+		m_AIState = new AIState ();
 		m_AIState.Pause = true;
 	}
 
