@@ -5,11 +5,14 @@ public class G4Guidelines : AntTouchBase {
 	protected SpriteRenderer[] all_Render;
 	protected Transform mShouZhi;
 	bool m_isExist = true;
+	float[] m_Alphas;
 	
 	protected override void Start ()
 	{
 		base.Start();
 		all_Render = GetComponentsInChildren<SpriteRenderer>();
+		// The scene's alphas are the fade-in targets, which a fade-out leaves at zero.
+		m_Alphas = getAlphaTemp();
 		mShouZhi = transform.Find("GL04_shouzhi0000");
 	}
 	void MoveShouZhi(float x)
@@ -114,8 +117,8 @@ public class G4Guidelines : AntTouchBase {
 		public override void Enter (SCTouch2D target)
 		{
 			base.Enter (target);
-			// The current alphas are captured as fade targets before everything is zeroed.
-			desAlphas = Target.getAlphaTemp();
+			// The alphas kept at Start are the fade targets; everything is zeroed first.
+			desAlphas = Target.m_Alphas;
 			Target.setAllAlpha(initalpha);
 			temp = 0;
 		}
