@@ -111,10 +111,10 @@ public class BlockManager : AntTouchBase {
 		switch(t)
 		{
 		case 0:
-			k = new Vector3(Random.Range(-w,-2.83f),Random.Range(-2,2),0);
+			k = new Vector3(Random.Range(-w,-2.83f),Random.Range(-2f,2f),0);
 			break;
 		case 1:
-			k = new Vector3(Random.Range(+2.83f,w),Random.Range(-2,2),0);
+			k = new Vector3(Random.Range(+2.83f,w),Random.Range(-2f,2f),0);
 			break;
 		case 2:
 			k = new Vector3(Random.Range(-2.83f,2.83f),Random.Range(1.98f,h),0);

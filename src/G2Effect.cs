@@ -41,7 +41,7 @@ public class G2Effect : AntBase {
 		float h = cam.orthographicSize;
 		float w = h * cam.aspect;
 		m_topleft = new Vector3(-w,h,-5f);
-		m_dir = new Vector3(w,-h,-5f);
+		m_dir = new Vector3(w,-h,0f);
 		m_dir.Normalize();
 	}
 }

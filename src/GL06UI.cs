@@ -27,8 +27,8 @@ public class GL06UI : AntTouchBase
 		
 		halfWidth = orthographicSize * aspect;
 		// Turns the 9-unit tray half-width into the furthest the tray may move either way; at size
-		// 5 and 16:9 that is 9 - 8.89 = 0.11.
-		MaxOffsetDx = MaxOffsetDx - halfWidth;
+		// 5 and 16:9 that is 9 - 8.89 = 0.11, and 0 on a view wider than the tray.
+		MaxOffsetDx = Mathf.Max(0f, MaxOffsetDx - halfWidth);
 	}
 	
 	protected override void OnEnable ()

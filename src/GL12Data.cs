@@ -50,7 +50,7 @@ public class GL12Data {
         int[] y = { 0, 1, 2, 0, 1, 2, 0, 1, 2, 0, 1, 2, 0, 1, 2 };
 
         int x = y.Length;
-        CurrentLevel = y[Random.Range(0, x - 1)];
+        CurrentLevel = y[Random.Range(0, x)];
         // Two paths per level, A then B, so NextPathComplete returns true on the second advance.
         MaxPath = 2;
         CurrentPath = 0;

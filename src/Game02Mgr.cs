@@ -72,6 +72,8 @@ public class Game02Mgr : GameBaseMgr<Game02Mgr> {
 		m_BlockManager.Remove(mgr);
 		if(m_G2Effect)
 			StartCoroutine(m_G2Effect.beginToPlay(OnBeginGame));
+		else
+			OnBeginGame();
 	}
 	public G2Effect m_G2Effect;
 }
