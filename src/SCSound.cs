@@ -69,11 +69,10 @@ public class SCSound : MonoBehaviour {
 
 	/// <summary>
 	/// Plays clipName once. With host, the clip goes on host's AudioSource (added if missing),
-	/// which keeps its own loop setting. A null name plays nothing. While paused the host's
-	/// source still gets the clip, muted, but nothing starts.
+	/// which keeps its own loop setting. While paused the host's source still gets the clip,
+	/// muted, but nothing starts.
 	/// </summary>
 	public void Play(string clipName, GameObject host){
-		if (clipName == null) return;
 		AudioClip clip = LoadClip(clipName);
 		if (clip == null) {
 			Debug.Log("SCSound: no clip " + defaultPath + clipName);
