@@ -201,6 +201,7 @@ public class Baby2HomeAd : MonoBehaviour
             if(IsDebug){
                 Debug.Log("AsynToAskUpdate Error " + www.error);
             }        
+            www.Dispose();
             yield break;
         }
         if (IsDebug)
