@@ -7,11 +7,11 @@ public class AntBase<T> : AntBase where T:AntBase {
 
 	private static T m_single;
 	public static T Single {
-		get {return AntBase<T>.m_single;}
+		get {return m_single;}
 	}
 
 	protected override void Awake(){
 		base.Awake();
-		AntBase<T>.m_single = this as T;
+		m_single = this as T;
 	}
 }

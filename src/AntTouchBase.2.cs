@@ -6,11 +6,11 @@ using UnityEngine;
 public class AntTouchBase<T> : AntTouchBase where T:AntTouchBase {
 	private static T m_single;
 	public static T Single {
-		get {return AntTouchBase<T>.m_single;}
+		get {return m_single;}
 	}
 
 	protected override void Awake(){
 		base.Awake();
-		AntTouchBase<T>.m_single = this as T;
+		m_single = this as T;
 	}
 }

@@ -104,8 +104,8 @@ public class BlockManager : AntTouchBase {
 	{
 		// Picks a spot in one of four regions around a central box roughly ±2.83 wide, kept 0.1
 		// inside the camera edge.
-		float w = GameBaseMgr<Game02Mgr>.Single.IWCamera.HalfWidth - 0.1f;
-		float h = GameBaseMgr<Game02Mgr>.Single.IWCamera.HalfHeight - 0.1f;
+		float w = Game02Mgr.Single.IWCamera.HalfWidth - 0.1f;
+		float h = Game02Mgr.Single.IWCamera.HalfHeight - 0.1f;
 		int t = Random.Range(0,4);
 		Vector3 k;
 		switch(t)

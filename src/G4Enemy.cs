@@ -29,7 +29,7 @@ public class G4Enemy : AntTouchBase {
 	}
 	public void CheckOutScreen()
 	{
-		GameBaseMgr<G4Manager>.Single.CheckEnemyOutScreen(this);
+		G4Manager.Single.CheckEnemyOutScreen(this);
 	}
 
 

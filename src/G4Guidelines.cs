@@ -158,7 +158,7 @@ public class G4Guidelines : AntTouchBase {
 			{
 				firstMove = false;
 				// 发出第一次的通知
-				GameBaseMgr<G4Manager>.Single.CompleteGameFirstGuidelines();
+				G4Manager.Single.CompleteGameFirstGuidelines();
 			}
 			Target.MoveShouZhi(temp);
 		}

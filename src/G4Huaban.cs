@@ -21,8 +21,8 @@ public class G4Huaban : G4Enemy {
 			// Completes on time, not the clamped t, so the last frame shown is the path end.
 			if(time > 1)
 			{
-				GameBaseMgr<G4Manager>.Single.m_G4ShoujiHuaban.CompleteCurrent(targetTransform); // 移动到那个地方上去
-				GameBaseMgr<G4Manager>.Single.RemoveOneEnemy(Target); // 移除这个
+				G4Manager.Single.m_G4ShoujiHuaban.CompleteCurrent(targetTransform); // 移动到那个地方上去
+				G4Manager.Single.RemoveOneEnemy(Target); // 移除这个
 			}
 		}
 	}
@@ -30,13 +30,13 @@ public class G4Huaban : G4Enemy {
 	{
 		// With no free slot nothing happens. Otherwise the collider is disabled so the petal
 		// cannot be hit twice.
-		Transform h = GameBaseMgr<G4Manager>.Single.m_G4ShoujiHuaban.CheckOutCurrent();
+		Transform h = G4Manager.Single.m_G4ShoujiHuaban.CheckOutCurrent();
 		if(!h)return ;
 		collider2D.enabled = false;
 		setPositionDepth(-6f);
 
 		GotoHuabanState t = new GotoHuabanState();
-		GameBaseMgr<G4Manager>.Single.m_G4ShoujiHuaban.NextOut();
+		G4Manager.Single.m_G4ShoujiHuaban.NextOut();
 		AdjustAngle(h.localEulerAngles);
 		t.targetTransform = h;
 		t.BezierCurve = CheckBezierCurve(Self.position,h.position);

@@ -8,7 +8,7 @@ public class G4Longjuanfeng : G4Enemy {
 	protected override void OnHitPlayer (Collider2D player)
 	{
 		// 让玩家进入龙卷风的状态
-		GameBaseMgr<G4Manager>.Single.m_Player.HandleToLongjuanfeng();
+		G4Manager.Single.m_Player.HandleToLongjuanfeng();
 	}
 	public override void OnUpdate ()
 	{

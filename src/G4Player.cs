@@ -109,7 +109,7 @@ public class G4Player : G4Role
     {
         // Only the main player goes on to the delayed flight; any other instance removes its own
         // game object here.
-        if (GameBaseMgr<G4Manager>.Single.IsMainPlayer(this))
+        if (G4Manager.Single.IsMainPlayer(this))
         {
             ChangToState(new BeginToFlyLater());
         }
@@ -135,7 +135,7 @@ public class G4Player : G4Role
         // The strive value is shared through the manager data so the partner can drive its own
         // animation speed from it.
         float t = getStriveSpeed();
-        GameBaseMgr<G4Manager>.Single.Data.chaseSpeed = t;
+        G4Manager.Single.Data.chaseSpeed = t;
         setAnimSpeed(t);
     }
 
@@ -281,7 +281,7 @@ public class G4Player : G4Role
         public override bool touchMove(Vector3 t)
         {
             // 删除引导
-            GameBaseMgr<G4Manager>.Single.DestroyFirstGuidelines();
+            G4Manager.Single.DestroyFirstGuidelines();
             m_isTouch = true;
             touchPosition = t;
             return base.touchMove(t);
@@ -339,7 +339,7 @@ public class G4Player : G4Role
                     // after which the player only hovers there.
                     if (Target.Distance2D(Target.OriginalPosition.FixedPosition) < 0.02f)
                     {
-                        GameBaseMgr<G4Manager>.Single.GameFirstGuidelines();
+                        G4Manager.Single.GameFirstGuidelines();
                         state = 1;
                     }
                     break;
@@ -386,8 +386,8 @@ public class G4Player : G4Role
         public override void Enter(SCTouch2D target)
         {
             base.Enter(target);
-            width = GameBaseMgr<G4Manager>.Single.HalfScreenWidth();
-            height = GameBaseMgr<G4Manager>.Single.HalfScreenHeight();
+            width = G4Manager.Single.HalfScreenWidth();
+            height = G4Manager.Single.HalfScreenHeight();
             Vector3 beingPosition = Target.Self.position;
             // The end point of the path is 2 units past the right half-width, so the player leaves
             // the screen.
@@ -474,7 +474,7 @@ public class G4Player : G4Role
                     break;
                 case 1://告诉雄性 必须有个事件
                     // This step runs for a single frame, so the partner is told only once.
-                    GameBaseMgr<G4Manager>.Single.OnPointBoyRunAfterGirl();
+                    G4Manager.Single.OnPointBoyRunAfterGirl();
                     state = 2;
                     break;
                 case 2://追赶
@@ -487,7 +487,7 @@ public class G4Player : G4Role
                         Target.ChangToState(new CompleteState());
 
                         // 跳转到第二场景
-                        GameBaseMgr<G4Manager>.Single.OnPointHeart();
+                        G4Manager.Single.OnPointHeart();
                     }
                     break;
             }

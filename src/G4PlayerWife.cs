@@ -91,7 +91,7 @@ public class G4PlayerWife : G4Role
             // Screen clamping is skipped because the home point at x 8 lies past the player's
             // right limit.
             Target.FlyToPoaition(Target.OriginalPosition.RandomPosition, 1f, false);
-            Target.setAnimSpeed(GameBaseMgr<G4Manager>.Single.Data.chaseSpeed);
+            Target.setAnimSpeed(G4Manager.Single.Data.chaseSpeed);
         }
     }
     /// <summary>
@@ -129,7 +129,7 @@ public class G4PlayerWife : G4Role
                 Target.ChangToState(new CompleteState());
 
                 // 跳转到第二场景
-                GameBaseMgr<G4Manager>.Single.OnPointHeart();
+                G4Manager.Single.OnPointHeart();
             }
         }
     }

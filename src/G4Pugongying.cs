@@ -31,7 +31,7 @@ public class G4Pugongying : G4Enemy
 
         // At the end of the burst clip the dandelion asks the manager to remove itself.
         runAnim[RUNS].addStateEvent(1, () => {
-            GameBaseMgr<G4Manager>.Single.RemoveOneEnemy(this); // 非常危险
+            G4Manager.Single.RemoveOneEnemy(this); // 非常危险
         });
     }
     protected override void OnHitPlayer(Collider2D player)

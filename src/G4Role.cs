@@ -47,7 +47,7 @@ public class G4Role : AntTouchBase
     protected void FlyToPoaition(Vector3 p, float scale = 4, bool need = true)
     {
         // Only clamped when asked; the clamp uses LimitedRight as the right edge.
-        if (need) p = GameBaseMgr<G4Manager>.Single.ClampScreentWidth(p, LimitedRight);
+        if (need) p = G4Manager.Single.ClampScreentWidth(p, LimitedRight);
         p.z = Self.position.z;
         // Lerp by frame time times scale gives an eased approach that slows near the target and
         // never quite reaches it.

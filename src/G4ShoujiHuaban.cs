@@ -48,7 +48,7 @@ public class G4ShoujiHuaban : AntTouchBase
         // Reversed so that taking from the end of the list yields the groups in their inspector
         // order.
         HuaLists.Reverse(); // 反顺序
-        float y = GameBaseMgr<G4Manager>.Single.HalfScreenHeight();
+        float y = G4Manager.Single.HalfScreenHeight();
         targetPosition = new Vector3(0, -y, -5);
     }
 
@@ -66,7 +66,7 @@ public class G4ShoujiHuaban : AntTouchBase
     /// </summary>
     public void ExitToPlay()
     {
-        targetPosition = new Vector3(0, -GameBaseMgr<G4Manager>.Single.HalfScreenHeight() - 2, -5);
+        targetPosition = new Vector3(0, -G4Manager.Single.HalfScreenHeight() - 2, -5);
         ChangToState(new MoveOutState());
     }
 
@@ -103,7 +103,7 @@ public class G4ShoujiHuaban : AntTouchBase
         Commonds--;
         if(HuaLists.Count <= 0 && Commonds <= 0 && m_isComplete)
         {
-            GameBaseMgr<G4Manager>.Single.CompleteCollectionOfPetals();
+            G4Manager.Single.CompleteCollectionOfPetals();
             IWSound.feixing_huaban_wancheng();
             // The flag is cleared so the completion event and sound fire only once.
             m_isComplete = false;

@@ -17,7 +17,7 @@ public class G4SplitJointMap : MonoBehaviour
     }
     void updateScrollSpeed()
     {
-        float playerSpeed = GameBaseMgr<G4Manager>.Single.PlayerSpeed;
+        float playerSpeed = G4Manager.Single.PlayerSpeed;
         m_Self.position -= Vector3.right * playerSpeed;
         // Past -9.6 the strip jumps forward by 9.6, which keeps the scroll looping seamlessly as
         // long as tiles repeat every 9.6 units.

@@ -40,7 +40,7 @@ public class G4Wuyun : G4Enemy
     {
         // The cloud only turns to lightning if it is idle and the player accepted the shock, so
         // invincible players pass through.
-        if (IsIdleObject() && GameBaseMgr<G4Manager>.Single.m_Player.HandleToWuyun())
+        if (IsIdleObject() && G4Manager.Single.m_Player.HandleToWuyun())
         {
             TransferLightning();
         }

@@ -33,7 +33,7 @@ public class GL06AntPupa : AntTouchBase
     {
         IWSound.weishi_mayitiao();
         // 显示最后一个baby
-        AntTouchBase<GL06Manager>.Single.OnShowLastBaby();
+        GL06Manager.Single.OnShowLastBaby();
     }
 
     public override bool OnTouchDown(Vector3 T)

@@ -58,7 +58,7 @@ public class GL06EatUI : AntBase
         {
             // Progress is clamped to 0..1 and mapped onto -1.5..1.5; a value of 0.5 puts the bar
             // at 0.
-            float v = Mathf.Clamp01(AntTouchBase<GL06Manager>.Single.getCompleteProcess());
+            float v = Mathf.Clamp01(GL06Manager.Single.getCompleteProcess());
             Target.m_Process.localPosition = new Vector3(Target.min_value + v * (Target.max_value - Target.min_value), 0, 0);
         }
     }

@@ -54,7 +54,7 @@ public class GL06Food : AntTouchBase
 	void AtResetFood ()
 	{
 		// Once the larva is full a finished food stays off screen and is never reloaded.
-		if(AntTouchBase<GL06Manager>.Single.getCompleteProcess() >= 1)
+		if(GL06Manager.Single.getCompleteProcess() >= 1)
 			return;
 
 		ResetPosition();

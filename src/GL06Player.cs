@@ -148,7 +148,7 @@ public class GL06Player : AntTouchBase
 			// The larva hides itself before the effects and the pupa appear, and it drops its own
 			// event listeners when disabled.
 			gameObject.SetActive(false);
-				AntTouchBase<GL06Manager>.Single.OnShowFxForBecome();
+				GL06Manager.Single.OnShowFxForBecome();
 			IWGameEventMgr.Instance.Broadcast(GLEventDefine.GAME_ANT_BECOME);
 		},false);
 		runAnim[SMILE].addStateEvent(0,()=> {
@@ -233,7 +233,7 @@ public class GL06Player : AntTouchBase
 			}
 			else
 			{
-				preFood = AntTouchBase<GL06Manager>.Single.IsSomethingFoodTakeuped();
+				preFood = GL06Manager.Single.IsSomethingFoodTakeuped();
 			}
 		}
 
@@ -241,7 +241,7 @@ public class GL06Player : AntTouchBase
 		{
 			if(null != preFood){
 				preFood.EatOneBite();
-				AntTouchBase<GL06Manager>.Single.EatEffectFromPosition();
+				GL06Manager.Single.EatEffectFromPosition();
 	
 			}
 		}

@@ -78,7 +78,7 @@ public class GL07DealCard : SCFSMBase
 
 		GL7Card.SqrtListCard (Cards);
 
-		AntTouchBase<GL7Manager>.Single.StartCoroutine (FactoryToCard ());
+		GL7Manager.Single.StartCoroutine (FactoryToCard ());
 	}
 
 	IEnumerator FactoryToCard ()
@@ -96,7 +96,7 @@ public class GL07DealCard : SCFSMBase
 			yield return new WaitForSeconds (0.25f);
 		}
 
-		yield return new WaitForSeconds (AntTouchBase<GL7Manager>.Single.GameData.getWaitMinutes ());
+		yield return new WaitForSeconds (GL7Manager.Single.GameData.getWaitMinutes ());
 
 		// Stops any moves still running before the cards are turned back over.
 		mCenter.Clear ();
@@ -105,7 +105,7 @@ public class GL07DealCard : SCFSMBase
 		}
 		yield return new WaitForSeconds (0.5f);
 
-		AntTouchBase<GL7Manager>.Single.OnCardShowLaterAndWaitMinutes_03 (Cards.ToArray ());
+		GL7Manager.Single.OnCardShowLaterAndWaitMinutes_03 (Cards.ToArray ());
 		
 		yield break;
 
@@ -113,7 +113,7 @@ public class GL07DealCard : SCFSMBase
 
 	public void OnOutCard(GL7Card[] Cards,Action doing)
 	{
-		AntTouchBase<GL7Manager>.Single.StartCoroutine (OutToCard (Cards,doing));
+		GL7Manager.Single.StartCoroutine (OutToCard (Cards,doing));
 	}
 	IEnumerator OutToCard (GL7Card[] Cards,Action doing)
 	{

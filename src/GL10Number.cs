@@ -43,7 +43,7 @@ public class GL10Number : AntTouchBase
             Target.Self.localScale = Vector3.one * Mathf.Clamp01(time);
             if (time > 1)
             {
-                AntTouchBase<GL10Manager>.Single.DestroyNumber(Target);
+                GL10Manager.Single.DestroyNumber(Target);
             }
         }
     }

@@ -21,7 +21,7 @@ public class GL10Prop : AntTouchBase  {
 
 			// Props that fall below y = -5 without being tapped are handed back to the manager.
 			if (Target.Self.position.y < -5) {
-				AntTouchBase<GL10Manager>.Single.OnDestroyProp(Target);
+				GL10Manager.Single.OnDestroyProp(Target);
 			}
 		}
 
@@ -67,7 +67,7 @@ public class GL10Prop : AntTouchBase  {
 			// The prop is removed only once the reveal animation reaches its end (normalized time
 			// 1).
 			anim[dle].addStateEvent(1f,()=>{
-				AntTouchBase<GL10Manager>.Single.OnDestroyPropFromOnClick(this);
+				GL10Manager.Single.OnDestroyPropFromOnClick(this);
 			},false);
 		}
 	} 

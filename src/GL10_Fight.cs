@@ -57,7 +57,7 @@ public class GL10_Fight : AntTouchBase {
 			m_ReallyPlayAB [0].OnHiting ();
 			m_ReallyPlayAB [1].OnHiteding ();
 
-			AntTouchBase<GL10Manager>.Single.OnClickEffectAtPosition (
+			GL10Manager.Single.OnClickEffectAtPosition (
 				Self.TransformPoint(new Vector3(0.5f,0,-1f))
 				);
 
@@ -86,7 +86,7 @@ public class GL10_Fight : AntTouchBase {
 			m_ReallyPlayAB[0].OnHiteding();
 			m_ReallyPlayAB[1].OnHiting();
 
-			AntTouchBase<GL10Manager>.Single.OnClickEffectAtPosition(
+			GL10Manager.Single.OnClickEffectAtPosition(
 				Self.TransformPoint (new Vector3(-0.5f,0,-1f))
 				);
 
@@ -104,7 +104,7 @@ public class GL10_Fight : AntTouchBase {
 			ClosePlayerAB();
 			CloseDumogu ();
 			CloseNuhuo ();
-			AntTouchBase<GL10_Effect>.Single.setParams(
+			GL10_Effect.Single.setParams(
 				GL10Prop.PTOP_TYPE.T_Shandian,
 				()=>
 				{
@@ -121,7 +121,7 @@ public class GL10_Fight : AntTouchBase {
         {
 			// Poison cancels triple strength and blocks player A's punches for 0.3 seconds.
 			CloseNuhuo();
-			AntTouchBase<GL10_Effect>.Single.setParams(
+			GL10_Effect.Single.setParams(
 				GL10Prop.PTOP_TYPE.T_Dumogu,
 				()=>
 				{
@@ -136,7 +136,7 @@ public class GL10_Fight : AntTouchBase {
 			return;
 		if (IsCanGetDaliwan ()) 
         {
-			AntTouchBase<GL10_Effect>.Single.setParams(
+			GL10_Effect.Single.setParams(
 				GL10Prop.PTOP_TYPE.T_Daliwan,
 				()=>
 				{
@@ -181,52 +181,52 @@ public class GL10_Fight : AntTouchBase {
 
 	bool IsCanShanDian()
 	{
-		return AntTouchBase<GL10_Effect>.Single.IsCanEffect (GL10Prop.PTOP_TYPE.T_Shandian);
+		return GL10_Effect.Single.IsCanEffect (GL10Prop.PTOP_TYPE.T_Shandian);
 	}
 	bool IsCanGetDumogu()
 	{
-		return AntTouchBase<GL10_Effect>.Single.IsCanEffect (GL10Prop.PTOP_TYPE.T_Dumogu);
+		return GL10_Effect.Single.IsCanEffect (GL10Prop.PTOP_TYPE.T_Dumogu);
 	}
 	bool IsCanGetDaliwan()
 	{
-		return AntTouchBase<GL10_Effect>.Single.IsCanEffect (GL10Prop.PTOP_TYPE.T_Daliwan);
+		return GL10_Effect.Single.IsCanEffect (GL10Prop.PTOP_TYPE.T_Daliwan);
 	}
 
 
 	void OpenShandian()
 	{
-		AntTouchBase<GL10_Effect>.Single.OpenEffect (GL10Prop.PTOP_TYPE.T_Shandian);
+		GL10_Effect.Single.OpenEffect (GL10Prop.PTOP_TYPE.T_Shandian);
 	}
 
 	void CloseShandian()
 	{
-		AntTouchBase<GL10_Effect>.Single.CloseEffect (GL10Prop.PTOP_TYPE.T_Shandian);
+		GL10_Effect.Single.CloseEffect (GL10Prop.PTOP_TYPE.T_Shandian);
 	}
 	void OpenDumogu()
 	{
-		AntTouchBase<GL10_Effect>.Single.OpenEffect (GL10Prop.PTOP_TYPE.T_Dumogu);
+		GL10_Effect.Single.OpenEffect (GL10Prop.PTOP_TYPE.T_Dumogu);
 	}
 	void CloseDumogu()
 	{
-		AntTouchBase<GL10_Effect>.Single.CloseEffect (GL10Prop.PTOP_TYPE.T_Dumogu);
+		GL10_Effect.Single.CloseEffect (GL10Prop.PTOP_TYPE.T_Dumogu);
 	}
 	void OpenNuhuo()
 	{
-		AntTouchBase<GL10_Effect>.Single.OpenEffect (GL10Prop.PTOP_TYPE.T_Daliwan);
+		GL10_Effect.Single.OpenEffect (GL10Prop.PTOP_TYPE.T_Daliwan);
 	}
 	void CloseNuhuo()
 	{
-		AntTouchBase<GL10_Effect>.Single.CloseEffect (GL10Prop.PTOP_TYPE.T_Daliwan);
+		GL10_Effect.Single.CloseEffect (GL10Prop.PTOP_TYPE.T_Daliwan);
 	}
 
 	bool IsPoisoning()
 	{
-		return !AntTouchBase<GL10_Effect>.Single.IsCanEffect (GL10Prop.PTOP_TYPE.T_Dumogu);
+		return !GL10_Effect.Single.IsCanEffect (GL10Prop.PTOP_TYPE.T_Dumogu);
 	}
 
 	bool IsSuperman()
 	{
-		return !AntTouchBase<GL10_Effect>.Single.IsCanEffect (GL10Prop.PTOP_TYPE.T_Daliwan);
+		return !GL10_Effect.Single.IsCanEffect (GL10Prop.PTOP_TYPE.T_Daliwan);
 	}
 
 

@@ -17,12 +17,12 @@ public class GL11Bomb : GL11Prop
 
 	protected override void AtHitPlayer (Collision2D d)
 	{
-		GL11BombEffect ef = AntBase<GL11Manager>.Single.OnShowBombEffect();
+		GL11BombEffect ef = GL11Manager.Single.OnShowBombEffect();
 		// The effect is placed where the bomb hit, before the bomb is returned to the manager.
 		ef.transform.position = transform.position;
 		ef.gameObject.SetActive(true);
 
 
-		AntBase<GL11Manager>.Single.OnDestroyProp(this);
+		GL11Manager.Single.OnDestroyProp(this);
     }  
 }

@@ -19,7 +19,7 @@ public class GL11BombEffect : AntBase
 		runAnim [A_RUN].addStateEvent (0.37f, AtBeginBombBefore, false);
 		runAnim [A_RUN].addStateEvent (1.0f, () => 
         {
-			AntBase<GL11Manager>.Single.OnDestroyEffect (this);
+			GL11Manager.Single.OnDestroyEffect (this);
 		}, false);
 
 		float[] times = new float[]{ 0.02f, 0.17f, 0.34f };

@@ -57,7 +57,7 @@ public class GL12Manager : AntBase<GL12Manager>
 	public Vector3 getHolePosition()
 	{
 		// Ants appear 0.2 units below the hole in its local space.
-		return AntBase<GL12Resource>.Single.getHole().Self.TransformPoint(Vector3.down*0.2f);
+		return GL12Resource.Single.getHole().Self.TransformPoint(Vector3.down*0.2f);
 	}
 
 	AudioSource m_AntStepSound;
@@ -179,7 +179,7 @@ public class GL12Manager : AntBase<GL12Manager>
 	
 	void OnEventShowHole(IWGameEvent T)
 	{
-		AntBase<GL12Resource>.Single.getHole().OnShow();
+		GL12Resource.Single.getHole().OnShow();
 
 		// Food is shown 0.3 s after the hole, then the guide ant 0.6 s after that.
 		WaitGoToDoing(0.3f, () => {
@@ -200,7 +200,7 @@ public class GL12Manager : AntBase<GL12Manager>
 	void OnEventShowPlayer(IWGameEvent T)
 	{
 		IWSound.FM_mayi_chuxian();
-		AntBase<GL12Resource>.Single.getPlayer().OnShowBegin(m_Data.getCurrentPath());
+		GL12Resource.Single.getPlayer().OnShowBegin(m_Data.getCurrentPath());
 	}
 	
 	void OnEventWrongStep(IWGameEvent T)
@@ -244,18 +244,18 @@ public class GL12Manager : AntBase<GL12Manager>
 		IWSound.FM_mayi_YES();
 
 		//ai-remove
-		AntBase<GL12Resource>.Single.getPlayer().gameObject.SetActive(false);
-		AntBase<GL12Resource>.Single.getAI().gameObject.SetActive(false);
+		GL12Resource.Single.getPlayer().gameObject.SetActive(false);
+		GL12Resource.Single.getAI().gameObject.SetActive(false);
 		// The food for the finished path is swapped for the pair of ants carrying it, placed where
 		// the player ant stopped.
-		GL12Food f = AntBase<GL12Resource>.Single.getFood(m_Data.CurrentPath);
+		GL12Food f = GL12Resource.Single.getFood(m_Data.CurrentPath);
 		f.gameObject.SetActive(false);
 
 
-		GL12Together together = AntBase<GL12Resource>.Single.getTwo();
+		GL12Together together = GL12Resource.Single.getTwo();
 		together.gameObject.SetActive(true);
 		together.setFood(f.m_Type);
-		together.Self.position = AntBase<GL12Resource>.Single.getPlayer().Self.position;
+		together.Self.position = GL12Resource.Single.getPlayer().Self.position;
 		together.OnShowBegin(m_Data.getCurrentPath());
 
 	}
@@ -322,7 +322,7 @@ public class GL12Manager : AntBase<GL12Manager>
 		// Blocks are created once and reused when later rounds reveal the grid again.
 		if(null == m_Map.map[i, j])
 		{
-			m_Map.map[i, j] = AntBase<GL12Resource>.Single.getBlock();
+			m_Map.map[i, j] = GL12Resource.Single.getBlock();
 		}
 		GL12Block block = m_Map.map[i, j];
 		block.OnShowBlock(p);
@@ -332,7 +332,7 @@ public class GL12Manager : AntBase<GL12Manager>
 	{
 
 		IWSound.FM_shiwu_chuxia();
-		GL12Food f =  AntBase<GL12Resource>.Single.getFood(m_Data.CurrentPath);
+		GL12Food f =  GL12Resource.Single.getFood(m_Data.CurrentPath);
 
 		int i,j;
 		m_Data.getTail(out i, out j);
@@ -349,19 +349,19 @@ public class GL12Manager : AntBase<GL12Manager>
 	void OnShowAI()
 	{
 		IWSound.FM_mayi_chuxian();
-		AntBase<GL12Resource>.Single.getAI().OnShowBegin(m_Data.getCurrentPath());
+		GL12Resource.Single.getAI().OnShowBegin(m_Data.getCurrentPath());
 	}
 
 	#region ai-path-effect
 	IEnumerator WaitTwinkleTwinkle()
 	{
-		GL12Role AI = AntBase<GL12Resource>.Single.getAI();
+		GL12Role AI = GL12Resource.Single.getAI();
 		SpriteRenderer[] sp = AI.getChildSprites();
 		
 		// The guide ant fades out, jumps beside the food, and fades back in.
 		yield return StartCoroutine( SCSpriteFadeIn._fadeIn(sp, 1, 0, 0.2f, () => {
 		}));
-		GL12Food food = AntBase<GL12Resource>.Single.getFood(m_Data.CurrentPath);
+		GL12Food food = GL12Resource.Single.getFood(m_Data.CurrentPath);
 		// Sits slightly toward the grid centre from the food and is mirrored to face it.
 		AI.Self.position = food.Self.TransformPoint(food.Self.position.x > 0 ? -0.25f : 0.25f ,-0.28f, 0);
 		if(AI.Self.position.x < 0)

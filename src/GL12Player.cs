@@ -49,7 +49,7 @@ public class GL12Player : GL12Role {
 
 				if(Target.Self.position != preStep)
 				{
-					AntBase<GL12Manager>.Single.PlayAntStepSound();
+					GL12Manager.Single.PlayAntStepSound();
 				}
 				if(Target.Self.position == nexStep)
 				{
@@ -102,7 +102,7 @@ public class GL12Player : GL12Role {
 				p = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			}
 			
-			if( isTouch &&  AntBase<GL12Manager>.Single.getIndexFromPoint(p, out x, out y))
+			if( isTouch &&  GL12Manager.Single.getIndexFromPoint(p, out x, out y))
 			{
 				if(Debug.isDebugBuild)
 					Debug.Log("x "+x + " y " + y);
@@ -163,7 +163,7 @@ public class GL12Player : GL12Role {
 		d = b;
 		if( c != m_PrePointX || d != m_PrePointY)
 		{
-			AntBase<GL12Manager>.Single.MaskLightAtDirection(c, d);
+			GL12Manager.Single.MaskLightAtDirection(c, d);
 			m_TempPath.Add(new int[]{c, d});
 		}
 
@@ -171,7 +171,7 @@ public class GL12Player : GL12Role {
 		d = b;
 		if( c != m_PrePointX || d != m_PrePointY)
 		{
-			AntBase<GL12Manager>.Single.MaskLightAtDirection(c, d);
+			GL12Manager.Single.MaskLightAtDirection(c, d);
 			m_TempPath.Add(new int[]{c, d});
 		}
 
@@ -179,7 +179,7 @@ public class GL12Player : GL12Role {
 		d = b-1;
 		if( c != m_PrePointX || d != m_PrePointY)
 		{
-			AntBase<GL12Manager>.Single.MaskLightAtDirection(c, d);
+			GL12Manager.Single.MaskLightAtDirection(c, d);
 			m_TempPath.Add(new int[]{c, d});
 		}
 
@@ -187,7 +187,7 @@ public class GL12Player : GL12Role {
 		d = b+1;
 		if( c != m_PrePointX || d != m_PrePointY)
 		{
-			AntBase<GL12Manager>.Single.MaskLightAtDirection(c, d);
+			GL12Manager.Single.MaskLightAtDirection(c, d);
 			m_TempPath.Add(new int[]{c, d});
 		}
 	}
@@ -199,7 +199,7 @@ public class GL12Player : GL12Role {
 	{
 		int x = m_CurPointX;
 		int y = m_CurPointY;
-		AntBase<GL12Manager>.Single.MaskLightAtDirection(x, y, GL12Block.MaskLight.Yellow);
+		GL12Manager.Single.MaskLightAtDirection(x, y, GL12Block.MaskLight.Yellow);
 	}
 
 	/// <summary>
@@ -213,7 +213,7 @@ public class GL12Player : GL12Role {
 
 			if(i[0] == x && i[1] == y){}
 			else
-				AntBase<GL12Manager>.Single.MaskLightAtDirection(i[0], i[1], GL12Block.MaskLight.Source);
+				GL12Manager.Single.MaskLightAtDirection(i[0], i[1], GL12Block.MaskLight.Source);
 		}
 	}
 

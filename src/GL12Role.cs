@@ -76,13 +76,13 @@ public class GL12Role : AntBase {
 	
 	protected Vector3 getPointFromAtPosition(int x)
 	{
-		Vector3 p = AntBase<GL12Manager>.Single.getPoint(MapPath[x, 0], MapPath[x, 1]);
+		Vector3 p = GL12Manager.Single.getPoint(MapPath[x, 0], MapPath[x, 1]);
 		p.z = Self.position.z;
 		return p;
 	}
 	protected Vector3 getPointFromAtXY(int x, int y)
 	{
-		Vector3 p = AntBase<GL12Manager>.Single.getPoint(x, y);
+		Vector3 p = GL12Manager.Single.getPoint(x, y);
 		p.z = Self.position.z;
 		return p;
 	}

@@ -51,7 +51,7 @@ public class GL12Together : GL12Role {
 		else Self.localScale = new Vector3(1,1,1);
 
 		BackRunState state = new BackRunState();
-		state.hole = AntBase<GL12Manager>.Single.getHolePosition();
+		state.hole = GL12Manager.Single.getHolePosition();
 		// The hole keeps the ant's own depth, so the exact equality test against the position can
 		// succeed.
 		state.hole.z = Self.position.z;
@@ -84,7 +84,7 @@ public class GL12Together : GL12Role {
 		
 		public override void Execute (SCTouchObject target)
 		{
-			AntBase<GL12Manager>.Single.PlayAntStepSound();
+			GL12Manager.Single.PlayAntStepSound();
 			Target.Self.position = Vector3.MoveTowards(Target.Self.position,nexStep,Time.deltaTime);
 			// MoveTowards lands exactly on the target, so exact equality is reached; the hole is
 			// tested first so arriving there ends the walk.
@@ -125,7 +125,7 @@ public class GL12Together : GL12Role {
 			SCSpriteFadeIn.setSpriteRenderAlpha(sp,1-Mathf.Clamp01(time));
 			if(time > 1){
 				Target.MainFSM.ChangeState(null);
-				AntBase<GL12Manager>.Single.OnCompleteOnceFood();
+				GL12Manager.Single.OnCompleteOnceFood();
 			}
 		}
 	}

@@ -226,17 +226,17 @@ public class GL7Card : AntTouchBase
     {
         public override bool touchDown(Vector3 t)
         {
-            bool isCan = AntTouchBase<GL7Manager>.Single.IsCanTurnTouch();
+            bool isCan = GL7Manager.Single.IsCanTurnTouch();
             if (!isCan)
                 return false;
             TurnFront tf = new TurnFront();
 
             // The card is registered before it starts to flip, so a third touch is refused by
             // IsCanTurnTouch during the animation.
-            AntTouchBase<GL7Manager>.Single.TurnOneCard(Target);
+            GL7Manager.Single.TurnOneCard(Target);
             tf.doing = () =>
             {
-                AntTouchBase<GL7Manager>.Single.TurnOneComplete(Target);
+                GL7Manager.Single.TurnOneComplete(Target);
             };
 
             Target.ChangToState(tf);

@@ -9,13 +9,13 @@ public class GameBaseMgr<T> : AntTouchBase where T:GameBaseMgr<T> {
 	
 	public static T Single {
 		get {
-			return GameBaseMgr<T>.m_single;
+			return m_single;
 		}
 	}
 
 	protected override void Awake(){
 		base.Awake();
-		GameBaseMgr<T>.m_single = this as T;
+		m_single = this as T;
 	}
 
 	IWCamera m_IWCamera;

@@ -8,7 +8,7 @@ public class SL10_AntA : SL_ClickBase {
 	{
 		bool next = base.OnTouchDown (T);
 		if (next) {
-			AntTouchBase<SL10Manager>.Single.OnClickToFighting ();
+			SL10Manager.Single.OnClickToFighting ();
 		}
 		return next;
 	}

@@ -19,7 +19,7 @@ public class SL10_AntB : SL_ClickBase {
 	{
 		bool next = base.OnTouchDown (T);
 		if (next) {
-			AntTouchBase<SL10Manager>.Single.OnClickToFighting ();
+			SL10Manager.Single.OnClickToFighting ();
 		}
 		return next;
 	}

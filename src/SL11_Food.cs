@@ -7,7 +7,7 @@ public class SL11_Food : SL2_Food {
 	public override bool OnTouchDown (Vector3 T)
 	{
 		if(runAnim[IDLE].IsRunning()){
-			AntTouchBase<SL2_Manager>.Single.TransferFood();
+			SL2_Manager.Single.TransferFood();
 			IWSound.eleven_shiwu_bianhua();
 		}
 		return false;

@@ -92,12 +92,12 @@ public class SL12_Ant : AntTouchBase {
 	
 	void BeginCommunication(){
 		BeginAnimCommunication ();
-		AntTouchBase<SL12_Manager>.Single.MSGOtherCommunication ();
+		SL12_Manager.Single.MSGOtherCommunication ();
 		ChangToState (new TalkState ());
 	}
 	void EndCommunication(){
 		BeginAnimIdle ();
-		AntTouchBase<SL12_Manager>.Single.MSGOtherIdle ();
+		SL12_Manager.Single.MSGOtherIdle ();
 		ChangToState (new RunBackState ());
 	}
 	

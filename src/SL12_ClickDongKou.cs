@@ -7,7 +7,7 @@ using UnityEngine;
 public class SL12_ClickDongKou : AntTouchBase {
 	public override bool OnTouchDown (Vector3 T)
 	{
-		 if(AntTouchBase<SL12_Manager>.Single.OnClickDong()){
+		 if(SL12_Manager.Single.OnClickDong()){
 			IWSound.twelve_mayi_pachu ();
 		 }
 		return base.OnTouchDown (T);

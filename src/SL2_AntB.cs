@@ -24,7 +24,7 @@ public class SL2_AntB : AntTouchBase {
 		// At the clip start the current food is told to run as well, so the two animations stay in
 		// sync.
 		runAnim [RUN].addStateEvent(0, ()=>{
-				AntTouchBase<SL2_Manager>.Single.MSGFoodTongbuPlay();
+				SL2_Manager.Single.MSGFoodTongbuPlay();
 		});
 		runAnim [RUN].addStateEvent (0.35f, ()=>{
 			IWSound.two_shiwu_fangun();

@@ -25,7 +25,7 @@ public class SL2_Food : AntTouchBase {
 
 		// Each time idle starts, the ant's idle restarts too, keeping the pair in sync.
 		runAnim [IDLE].addStateEvent (0, () => {
-			AntTouchBase<SL2_Manager>.Single.MSGPlayerTongbuPlay ();
+			SL2_Manager.Single.MSGPlayerTongbuPlay ();
 		});
 	}
 
@@ -49,7 +49,7 @@ public class SL2_Food : AntTouchBase {
 	/// </summary>
 	public override bool OnTouchDown(UnityEngine.Vector3 T){
 		if(runAnim[IDLE].IsRunning()){
-			AntTouchBase<SL2_Manager>.Single.TransferFood();
+			SL2_Manager.Single.TransferFood();
 			IWSound.two_shiwu_bianhua();
 		}
 		return false;

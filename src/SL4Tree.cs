@@ -5,7 +5,7 @@ public class SL4Tree : AntTouchBase {
 	public override bool OnTouchDown (Vector3 T){
 		
 		// Requires an SL4Manager in the scene; Single is null until its Awake has run.
-		AntTouchBase<SL4Manager>.Single.OnClickTreeShowEffect(T);
+		SL4Manager.Single.OnClickTreeShowEffect(T);
 		IWSound.four_shumu_dianji();
 		return false;
 	}

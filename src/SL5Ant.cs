@@ -36,7 +36,7 @@ public class SL5Ant : AntTouchBase {
 	}
 
 	void BirthEgg(){
-		AntTouchBase<SL5Manager>.Single.BirthOneEggAtPosition(eggBirth.position);
+		SL5Manager.Single.BirthOneEggAtPosition(eggBirth.position);
 		IWSound.five_yihou_chanluan();
 	}
 }

@@ -8,7 +8,7 @@ public class SL6Ant : SL_ClickBase {
 	public override bool OnTouchDown (Vector3 T){
 		bool ret = base.OnTouchDown(T);
 		if(ret){
-			AntTouchBase<SL6Manager>.Single.OnClickAntToFeed();
+			SL6Manager.Single.OnClickAntToFeed();
 			IWSound.six_weishi();
 		}
 		return ret;

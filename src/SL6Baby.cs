@@ -8,7 +8,7 @@ public class SL6Baby : SL_ClickBase {
 	public override bool OnTouchDown (Vector3 T){
 		bool ret = base.OnTouchDown(T);
 		if(ret){
-			AntTouchBase<SL6Manager>.Single.OnClickAntToFeed();
+			SL6Manager.Single.OnClickAntToFeed();
 		}
 		return ret;
 	}

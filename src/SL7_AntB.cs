@@ -8,7 +8,7 @@ public class SL7_AntB : SL_ClickBase {
 	public override bool OnTouchDown (Vector3 T){
 		bool ret = base.OnTouchDown(T);
 		if(ret)
-			AntTouchBase<SL7_Manager>.Single.OnClickToFighting();
+			SL7_Manager.Single.OnClickToFighting();
 		return ret;
 	}
 

@@ -37,7 +37,7 @@ namespace Ant.Tests
 		// A power-up bubble as the spawner makes it, caught in the air above the ants and tapped.
 		string TapProp(GL10Prop.PTOP_TYPE type, string name, float wait)
 		{
-			AntTouchBase<GL10Manager>.Single.ShowOneProp(type);
+			GL10Manager.Single.ShowOneProp(type);
 			Engine.Roots.Last(r => r.name == name + "(Clone)").transform.position = new Vector3(0f, 2f, -2f);
 			return Run("tap 0 2\nwait " + wait.ToString(CultureInfo.InvariantCulture));
 		}

@@ -78,7 +78,7 @@ namespace Ant.Tests
 		{
 			Run("load GL11\nwait 0.6");
 			for (int i = 0; i < 16; i++) {
-				AntBase<GL11Manager>.Single.OnAddOneProp(1);
+				GL11Manager.Single.OnAddOneProp(1);
 			}
 			// All sixteen on the basket's bottom, caught in the next physics step.
 			foreach (var t in Falling<GL11Sugar>()) {
