@@ -13,7 +13,7 @@ public class Block : AntTouchBase {
 	/// four border strips with a random Z turn, and Execute eases back to the resting pose.
 	/// </summary>
 	protected class BeginEffect2 : CCBaseState{
-		Vector3 p,q;
+		Vector3 restAngles,restPosition;
 		float time = 0f;
 		Rect[] fourRect = new Rect[]{
 		new Rect(-5.8f,-4.2f,1f,8.4f),
@@ -24,23 +24,23 @@ public class Block : AntTouchBase {
 		public override void Enter (SCTouch2D target)
 		{
 			base.Enter (target);
-			q = Target.Self.position;
-			p = Target.Self.localEulerAngles;
+			restPosition = Target.Self.position;
+			restAngles = Target.Self.localEulerAngles;
 			time = 0f;
-			Target.Self.position = getRandomPosotion();
+			Target.Self.position = getRandomPosition();
 			Target.Self.localEulerAngles = new Vector3(0,0,Random.Range(0,360));
 		}
 		public override void Execute (SCTouch2D target)
 		{
 			time += Time.deltaTime;
-			Target.LerpPosition2D(q,Time.deltaTime*10);
-			Target.Self.localEulerAngles = Vector3.Lerp(Target.Self.localEulerAngles,p,Time.deltaTime*10);
+			Target.LerpPosition2D(restPosition,Time.deltaTime*10);
+			Target.Self.localEulerAngles = Vector3.Lerp(Target.Self.localEulerAngles,restAngles,Time.deltaTime*10);
 			// The 0.2 s cap ends the state even if the lerp has not converged; the pose is then
 			// snapped exactly.
-			if(Target.Distance2D(q) < 0.05f || time >= 0.2f)
+			if(Target.Distance2D(restPosition) < 0.05f || time >= 0.2f)
 			{
-				target.transform.position = q;
-				target.transform.localEulerAngles = p;
+				target.transform.position = restPosition;
+				target.transform.localEulerAngles = restAngles;
 				Target.ChangToState(new CCBaseState());
 			}
 		}
@@ -49,7 +49,7 @@ public class Block : AntTouchBase {
 		/// 四个范围
 		/// </summary>
 		/// <returns>返回坐标点</returns>
-		Vector3 getRandomPosotion()
+		Vector3 getRandomPosition()
 		{
 			Rect t = fourRect[Random.Range(0,fourRect.Length)];
 			return new Vector3(Random.Range(t.xMin,t.xMax),Random.Range(t.yMin,t.yMax),0);
@@ -61,15 +61,15 @@ public class Block : AntTouchBase {
 	/// </summary>
 	private class Idle : CCBaseState{
 		public Vector3 destination;  // 目的地
-		private bool cantouch = false;
+		private bool touched = false;
 		private bool scale = false;
-		Vector3 _desscale = new Vector3(1.2f,1.2f,1f);
+		Vector3 dragScale = new Vector3(1.2f,1.2f,1f);
 		Vector3 desScale = Vector3.one;  // 这个块儿的缩放值
 		private bool m_isNeverTouch = false;
 		public override bool touchDown (Vector3 t)
 		{
 			IWSound.pingtu_pingtukuai_chumo();
-			cantouch = true;
+			touched = true;
 			return base.touchDown (t);
 		}
 		public override bool touchMove(Vector3 t)
@@ -84,7 +84,7 @@ public class Block : AntTouchBase {
 		}
 		public override void touchOver (Vector3 t)
 		{
-			Target.Sqrt();
+			Target.SortDepth();
 			// On release the piece drops to z -0.5. Depths are re-sorted first so the last-touched
 			// piece ends on top.
 			t.z = -0.5f;
@@ -94,7 +94,7 @@ public class Block : AntTouchBase {
 		{
 			base.Enter (target);
 			destination = target.transform.position;// 目的地 就是自己现在的位置
-			cantouch = false;
+			touched = false;
 
 			m_isNeverTouch = true;
 		}
@@ -107,26 +107,26 @@ public class Block : AntTouchBase {
 			if(scale)
 			{
 				scale = false;
-				desScale = _desscale;
+				desScale = dragScale;
 			}
 			else 
 			{
 				desScale = Vector3.one;
 			}
 			Target.Self.localScale = Vector3.Lerp(Target.Self.localScale,desScale,Time.deltaTime * 8);
-			Vector3 temp =  Target.LerpPosition(destination,Time.deltaTime * 20);
+			Vector3 pos =  Target.LerpPosition(destination,Time.deltaTime * 20);
 			// Shadow offset grows as the piece lifts: z -3 gives (-3+1)/2*0.08 = -0.08, and z -1
 			// or above gives 0.
-			float a = temp.z < -1 ? (temp.z + 1)/2*0.08f : 0f;
-			Target.getChildBg().localPosition = new Vector3(a,a,0.001f);
-			if(!cantouch)return;
+			float offset = pos.z < -1 ? (pos.z + 1)/2*0.08f : 0f;
+			Target.getChildBg().localPosition = new Vector3(offset,offset,0.001f);
+			if(!touched)return;
 			// The random entry rotation is cleared only on the first frame after a touch.
 			if(m_isNeverTouch)
 			{
 				m_isNeverTouch = false;
 				Target.Self.localEulerAngles = Vector3.zero;
 			}
-			float dis = Vector2.Distance(new Vector2(temp.x,temp.y),Target.OriginalLocalPosition);
+			float dis = Vector2.Distance(new Vector2(pos.x,pos.y),Target.OriginalLocalPosition);
 			// 如果 与坐标点的距离小于 1 那么开始执行吸附的动作
 			if(dis < 1f && dis > 0.1f && Target.SCollider2D.enabled)
 			{
@@ -196,7 +196,7 @@ public class Block : AntTouchBase {
 		OriginalDepth = z;
 	}
 	
-	void Sqrt()
+	void SortDepth()
 	{
 		if(m_Owner)
 			m_Owner.SortBlockDepth();

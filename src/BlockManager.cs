@@ -25,7 +25,7 @@ public class BlockManager : AntTouchBase {
 		while(i-->0)
 		{
 			GameObject go = m_Blocks[i];
-			Block bb = go.AddComponent<Block>();
+			Block block = go.AddComponent<Block>();
 
 			BoxCollider2D c = go.AddComponent<BoxCollider2D>();
 			c.isTrigger = true;
@@ -33,7 +33,7 @@ public class BlockManager : AntTouchBase {
 			GameObject bg = Game02Mgr.Single.getTextureBg(i);
 			bg.transform.parent = go.transform;
 			bg.transform.localPosition = new Vector3(0,0,0.001f);
-			m_ListChild.Add(bb);
+			m_ListChild.Add(block);
 		}
 	}
 	/// <summary>
@@ -84,9 +84,9 @@ public class BlockManager : AntTouchBase {
 			m_ListChild[i].TellDepthChanged(-0.5f + 0.01f*i);
 		}
 	}
-	public void MSGCompleteOne(Block t)
+	public void MSGCompleteOne(Block block)
 	{
-		m_ListChild.Remove(t);
+		m_ListChild.Remove(block);
 
 		// Completion is reported once, when the last block is removed.
 		if(m_ListChild.Count <= 0)
@@ -106,27 +106,27 @@ public class BlockManager : AntTouchBase {
 		// inside the camera edge.
 		float w = Game02Mgr.Single.IWCamera.HalfWidth - 0.1f;
 		float h = Game02Mgr.Single.IWCamera.HalfHeight - 0.1f;
-		int t = Random.Range(0,4);
-		Vector3 k;
-		switch(t)
+		int region = Random.Range(0,4);
+		Vector3 pos;
+		switch(region)
 		{
 		case 0:
-			k = new Vector3(Random.Range(-w,-2.83f),Random.Range(-2f,2f),0);
+			pos = new Vector3(Random.Range(-w,-2.83f),Random.Range(-2f,2f),0);
 			break;
 		case 1:
-			k = new Vector3(Random.Range(+2.83f,w),Random.Range(-2f,2f),0);
+			pos = new Vector3(Random.Range(+2.83f,w),Random.Range(-2f,2f),0);
 			break;
 		case 2:
-			k = new Vector3(Random.Range(-2.83f,2.83f),Random.Range(1.98f,h),0);
+			pos = new Vector3(Random.Range(-2.83f,2.83f),Random.Range(1.98f,h),0);
 			break;
 		default:
-			k = new Vector3(Random.Range(-2.83f,2.83f),Random.Range(-h,-1.98f),0);
+			pos = new Vector3(Random.Range(-2.83f,2.83f),Random.Range(-h,-1.98f),0);
 			break;
 		}
-		return k;
+		return pos;
 	}
 	public static Vector3 getRandomV()
 	{
-		return new Vector3((0),0,Random.Range(0,360)); 
+		return new Vector3(0,0,Random.Range(0,360)); 
 	}
 }

@@ -68,12 +68,12 @@ public class CEGameBase :  CEObject {
 
 	protected class FSM : SCStateMachine<CEGameBase,BaseState>
 	{
-		public FSM(CEGameBase the):base(the)
+		public FSM(CEGameBase owner):base(owner)
 		{
 		}
 	}
 
-	CEGameBase.FSM	m_FSM;
+	FSM	m_FSM;
 
 	protected FSM MainFSM {
 		get{
@@ -156,7 +156,7 @@ public class CEGameTouch{
 	public Vector3 WorldPosition {
 		get{ return worldPosition; }
 	}
-	public Camera UseCameta {
+	public Camera UseCamera {
 		get{ return camera; }
 	}
 	public bool UseTouch {

@@ -92,7 +92,7 @@ public class DebugDraw : MonoBehaviour {
 		setHide();
 		// Any label starting clears the shared selection. The shared screening object is looked up
 		// only once, by the first label.
-		m_onClick = null ;
+		m_Current = null ;
 		if(mScreening == null){
 			mScreening = transform.parent.Find("Container").gameObject ;
 		}
@@ -114,37 +114,37 @@ public class DebugDraw : MonoBehaviour {
 	/// <summary>
 	/// Current 
 	/// </summary>
-	static DebugDraw m_onClick = null;
+	static DebugDraw m_Current = null;
 
-    static void Loop(List<UILabel> m_PauseObject, System.Action<UILabel> doing)
+    static void Loop(List<UILabel> labels, System.Action<UILabel> doing)
     {
         // This walks backwards so RemoveAt on destroyed labels does not skip the next entry.
-        int index = m_PauseObject.Count;
+        int index = labels.Count;
         while (index-- > 0)
         {
-            UILabel c = m_PauseObject[index];
+            UILabel c = labels[index];
             if (c == null)
-                m_PauseObject.RemoveAt(index);
+                labels.RemoveAt(index);
             else
                 doing(c);
         }
     }
     /// <summary>
-    /// Reflushs the label.
+    /// Refreshes the label.
     /// </summary>
     /// <param name="doing">Doing.</param>
-    public static void ReflushLabel(System.Action<UILabel> doing)
+    public static void RefreshLabel(System.Action<UILabel> doing)
     {
         Loop(ms_LabelList, doing);
     }
 
     void OnClick () {
 		// Only one label shows its outline at a time, so the previous one is hidden first.
-		if(m_onClick != null){
-			m_onClick.setHide();
+		if(m_Current != null){
+			m_Current.setHide();
 		}
-		m_onClick = this ;
-		m_onClick.setShow();
+		m_Current = this ;
+		m_Current.setShow();
         if (Debug.isDebugBuild)
             Debug.Log("NGUI Click Label >= " + name);
 	}
@@ -160,7 +160,7 @@ public class DebugDraw : MonoBehaviour {
 	/// </summary>
 	/// <value>The current.</value>
 	public  static DebugDraw Current{get{
-			return  m_onClick;
+			return  m_Current;
 		}}
 	/// <summary>
 	/// Gets the label.
@@ -185,11 +185,11 @@ public class DebugDraw : MonoBehaviour {
 	/// <summary>
 	/// Sets the can touch click.
 	/// </summary>
-	/// <param name="_bool">If set to <c>true</c> _bool.</param>
-	public static void setCanTouchClick( bool _bool){
+	/// <param name="canTouch">If set to <c>true</c> canTouch.</param>
+	public static void setCanTouchClick( bool canTouch){
 		// While the screening container is active it covers the labels and blocks touches. true
 		// hides it.
-		if(_bool){
+		if(canTouch){
 			mScreening.SetActive(false);
 		}else{
 			mScreening.SetActive(true);
@@ -210,12 +210,11 @@ public class DebugDraw : MonoBehaviour {
     /// <summary>
     /// Removes my self.
     /// </summary>
-	public void removeMyslef(){
+	public void removeMyself(){
 		// The layout leaves the current level before the object is destroyed, so a save afterwards
 		// no longer contains it.
-		var _text = mTextLayout;
         var level = IWFontConfig.Singleton.CurrentLevelLayout;
-        level.levelTexts.Remove(_text);
+        level.levelTexts.Remove(mTextLayout);
 		NGUITools.Destroy(gameObject);
 	}
 	

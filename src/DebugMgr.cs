@@ -174,7 +174,7 @@ public class DebugMgr : MonoBehaviour {
 		if(GUI.Button(new Rect(140,360,80,40),"重置布局") ) {
             // This reapplies the global font settings to every live label and drops destroyed ones
             // from the list.
-            DebugDraw.ReflushLabel(IWFontConfig.Singleton.setLabelGloal);
+            DebugDraw.RefreshLabel(IWFontConfig.Singleton.setLabelGloal);
         }
 
 
@@ -269,7 +269,7 @@ public class DebugMgr : MonoBehaviour {
 			if(GUI.Button(new Rect(0,360,80,40),"删除数据")){
 				// This removes the layout and then saves, so the deletion is persisted before the
 				// window closes.
-				DebugDraw.Current.removeMyslef() ;
+				DebugDraw.Current.removeMyself() ;
 				IWFontConfig.Singleton.SaveDataObject();
 				m_istextWindows = false ;
 				DebugDraw.setCanTouchClick(true);
@@ -340,11 +340,11 @@ public class DebugMgr : MonoBehaviour {
 	/// Adds the text layout.
 	/// </summary>
 	public void addTextLayout(){
-		IWTextLayout temp = newTextLayout () ;
+		IWTextLayout layout = newTextLayout () ;
 		// The layout joins the current level's list before addOne, so it is included in the next
 		// save.
-		IWFontConfig.Singleton.CurrentLevelLayout.levelTexts.Add(temp) ;
-		IWFontConfig.Singleton.addOne(temp);
+		IWFontConfig.Singleton.CurrentLevelLayout.levelTexts.Add(layout) ;
+		IWFontConfig.Singleton.addOne(layout);
 	}
    /// <summary>
    /// 返回一个文本布局.
@@ -353,14 +353,14 @@ public class DebugMgr : MonoBehaviour {
 	IWTextLayout newTextLayout () {
 		// These are the defaults for a new label: a 200x200 box at (-150, 100) with a TopLeft
 		// pivot.
-		IWTextLayout _temp = new IWTextLayout ();
-		_temp.key = "c1_story0";
-		_temp.width = 200;
-		_temp.height = 200;
-		_temp.px = -150;
-		_temp.py = 100;
-		_temp.pivot = UIWidget.Pivot.TopLeft.ToString();
-		return _temp;
+		IWTextLayout layout = new IWTextLayout ();
+		layout.key = "c1_story0";
+		layout.width = 200;
+		layout.height = 200;
+		layout.px = -150;
+		layout.py = 100;
+		layout.pivot = UIWidget.Pivot.TopLeft.ToString();
+		return layout;
 	}
 
 	#endregion

@@ -10,8 +10,7 @@ public class L14Texture : MonoBehaviour {
 	void Start () {
 		
 		// Any language other than exactly "English" gets the second sprite.
-		string L = IWGameConfig.Singleton.GameCurrentLanguage;
-		if(L == "English"){
+		if(IWGameConfig.Singleton.GameCurrentLanguage == "English"){
 			text.sprite = sprites[0];
 		}else{
 			text.sprite = sprites[1];

@@ -22,7 +22,7 @@ public class SCFSMBase {
 	/// <summary>
 	/// Object.Instantiate, for subclasses, which are not UnityEngine objects.
 	/// </summary>
-	protected static UnityEngine.Object Instantiate(UnityEngine.Object original){
-		return UnityEngine.Object.Instantiate(original);
+	protected static Object Instantiate(Object original){
+		return Object.Instantiate(original);
 	}
 }

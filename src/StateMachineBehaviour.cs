@@ -9,14 +9,14 @@ public class StateMachineBehaviour : MonoBehaviour
     private Animator m_thisAnimator;
 
     //主要负责的动画层
-    private Dictionary<int, LayerAnimator> m_howLayer = new Dictionary<int, LayerAnimator>();
+    private Dictionary<int, LayerAnimator> m_layers = new Dictionary<int, LayerAnimator>();
 
     public static StateMachineBehaviour Create(Animator m)
     {
         //增加一个挂载到动画的状态机
-        var a = m.gameObject.AddComponent<StateMachineBehaviour>();
-        a.m_thisAnimator = m;
-        return a;
+        var behaviour = m.gameObject.AddComponent<StateMachineBehaviour>();
+        behaviour.m_thisAnimator = m;
+        return behaviour;
     }
 
     public static StateMachineBehaviour Get(Animator m)
@@ -50,9 +50,9 @@ public class StateMachineBehaviour : MonoBehaviour
         while (n-- > 0)
         {
             var info = m_thisAnimator.GetCurrentAnimatorStateInfo(n);
-            if (m_howLayer.ContainsKey(n))
+            if (m_layers.ContainsKey(n))
             {
-                m_howLayer[n].Update(ref info);
+                m_layers[n].Update(ref info);
             }
         }
     }
@@ -60,40 +60,40 @@ public class StateMachineBehaviour : MonoBehaviour
     //注册每层的状态
     public void addStateEvent(int namehash, float t, Action enter, bool mLoop = true, int layer = 0)
     {
-        if (!m_howLayer.ContainsKey(layer))
+        if (!m_layers.ContainsKey(layer))
         {
             // Layers are created lazily on first registration.
-            m_howLayer.Add(layer, new LayerAnimator());
+            m_layers.Add(layer, new LayerAnimator());
         }
-        addStateEventTime(m_howLayer[layer].TimeEventList, namehash, t, enter, mLoop);
+        addStateEventTime(m_layers[layer].TimeEventList, namehash, t, enter, mLoop);
     }
 
-    static void AddEvent(Dictionary<int, StateEvent> T, int namehash, Action enter)
+    static void AddEvent(Dictionary<int, StateEvent> events, int namehash, Action enter)
     {
-        if (T.ContainsKey(namehash))
+        if (events.ContainsKey(namehash))
         {
             // Only one callback is kept per state hash; a new one replaces the old.
-            T[namehash].doting = enter;
+            events[namehash].doing = enter;
         }
         else
         {
-            T.Add(namehash, new StateEvent(namehash, enter));
+            events.Add(namehash, new StateEvent(namehash, enter));
         }
     }
 
-    static void addStateEventTime(Dictionary<int, List<FrameStateEvent>> m, int namehash, float t, Action enter, bool mLoop)
+    static void addStateEventTime(Dictionary<int, List<FrameStateEvent>> events, int namehash, float t, Action enter, bool mLoop)
     {
-        if (!m.ContainsKey(namehash)) { m.Add(namehash, new List<FrameStateEvent>()); }
+        if (!events.ContainsKey(namehash)) { events.Add(namehash, new List<FrameStateEvent>()); }
         // Several marks per state are allowed; registering the same time twice fires both.
-        m[namehash].Add(new FrameStateEvent(t, enter, mLoop));
+        events[namehash].Add(new FrameStateEvent(t, enter, mLoop));
     }
     protected class StateEvent
     {
         public int nameHash;
-        public Action doting;
+        public Action doing;
         public StateEvent() { }
 
-        public StateEvent(int a, Action t) { nameHash = a; doting = t; }
+        public StateEvent(int hash, Action action) { nameHash = hash; doing = action; }
     }
 
     //每帧的执行时间
@@ -103,7 +103,7 @@ public class StateMachineBehaviour : MonoBehaviour
         //执行时间
         public float mTime;
 
-        public Action doting;
+        public Action doing;
 
         public FrameStateEvent() { }
         public FrameStateEvent(float ratio, Action func, bool mLoop)
@@ -115,45 +115,43 @@ public class StateMachineBehaviour : MonoBehaviour
                 ratio = Mathf.Clamp01(ratio);
             }
             mTime = ratio;
-            doting = func;
+            doing = func;
             loop = mLoop;
         }
 
     }
 
     //计算单词执行
-    static void Loop(Dictionary<int, StateEvent> T, int mhash)
+    static void Loop(Dictionary<int, StateEvent> events, int mhash)
     {
-        StateEvent T0; Action T1;
-        if (T.TryGetValue(mhash, out T0))
+        StateEvent stateEvent; Action action;
+        if (events.TryGetValue(mhash, out stateEvent))
         {
+            if ((action = stateEvent.doing) != null)
             {
-                if ((T1 = T0.doting) != null)
-                {
-                    T1();
-                }
+                action();
             }
         }
     }
 
-    static void LoopTime(List<FrameStateEvent> L, float p, float t)
+    static void LoopTime(List<FrameStateEvent> events, float p, float t)
     {
         //处理循环
         var t1 = t % 1;
-        int n = L.Count;
+        int n = events.Count;
         // Events run in reverse order of registration.
         while (n-- > 0)
         {
-            FrameStateEvent e = L[n];
+            FrameStateEvent e = events[n];
             if (!e.loop)
             {
                 // Non-looping events compare raw normalized time, so a mark above 1 fires only
                 // once playback has passed that many cycles; it fires when it lies in [p, t).
                 if (p <= e.mTime && e.mTime < t)
                 {
-                    if (e.doting != null)
+                    if (e.doing != null)
                     {
-                        e.doting();
+                        e.doing();
                     }
                 }
             }
@@ -169,24 +167,24 @@ public class StateMachineBehaviour : MonoBehaviour
                     //当前帧后期
                     if (p1 <= e.mTime && (e.mTime < t1 + 1 || t1 == 0))
                     {
-                        if (e.doting != null)
+                        if (e.doing != null)
                         {
-                            e.doting();
+                            e.doing();
                         }
                     }
                     else if (p1 - 1 <= e.mTime && e.mTime < t1)
                     {
-                        if (e.doting != null)
+                        if (e.doing != null)
                         {
-                            e.doting();
+                            e.doing();
                         }
                     }
                 }
                 else if (p1 <= e.mTime && e.mTime < t1)
                 {
-                    if (e.doting != null)
+                    if (e.doing != null)
                     {
-                        e.doting();
+                        e.doing();
                     }
                 }
             }
