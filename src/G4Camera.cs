@@ -2,31 +2,31 @@ using UnityEngine;
 
 public class G4Camera : MonoBehaviour {
 
-	const float mycustom = 1.5f;
+	const float wideAspect = 1.5f;
 #region 3/4
 	const float minasp = 4f/3f;// 3/4
 #endregion
 #region iphone
 		const float maxasp = 1.8550725f;
 	#endregion
-	float orthographicSize;
+	float targetOrthographicSize;
 	void Awake()
 	{
-		c = Camera.main;
+		cam = Camera.main;
 		// Below aspect 1.5 the size is kept. Wider screens use 4.8/aspect, so 16:9 gives 2.7.
-		if(c.aspect < mycustom)
+		if(cam.aspect < wideAspect)
 		{
-			orthographicSize = c.orthographicSize;
+			targetOrthographicSize = cam.orthographicSize;
 		}
 		else
 		{
-			orthographicSize = 4.8f/c.aspect;
+			targetOrthographicSize = 4.8f/cam.aspect;
 		}
 	}
-	Camera c;
+	Camera cam;
 	void Update()
 	{
 		// Eases toward the target size every frame instead of jumping.
-		c.orthographicSize = Mathf.Lerp(c.orthographicSize,orthographicSize,Time.deltaTime);// 每秒平滑过度
+		cam.orthographicSize = Mathf.Lerp(cam.orthographicSize,targetOrthographicSize,Time.deltaTime);// 每秒平滑过度
 	}
 }

@@ -41,9 +41,9 @@ public class G4Enemy : AntTouchBase {
 
 	protected class EnemyState : SCTouch2D.IBaseState<G4Enemy>
 	{
-		public virtual void OnHitPlayer(Collider2D d)
+		public virtual void OnHitPlayer(Collider2D player)
 		{
-			Target.OnHitPlayer(d);
+			Target.OnHitPlayer(player);
 		}
 		public override void Execute (SCTouch2D target)
 		{
@@ -59,10 +59,10 @@ public class G4Enemy : AntTouchBase {
 		// Only the collider named PlayerPosition counts, and only while in EnemyState.
 		if(other.name == "PlayerPosition")
 		{
-			EnemyState t = getCurrentState() as EnemyState;
-			if(t != null)
+			EnemyState state = getCurrentState() as EnemyState;
+			if(state != null)
 			{
-				t.OnHitPlayer(other);
+				state.OnHitPlayer(other);
 			}
 		}
 	}

@@ -12,7 +12,7 @@ public class G4Guidelines : AntTouchBase {
 		base.Start();
 		all_Render = GetComponentsInChildren<SpriteRenderer>();
 		// The scene's alphas are the fade-in targets, which a fade-out leaves at zero.
-		m_Alphas = getAlphaTemp();
+		m_Alphas = getAlphas();
 		mShouZhi = transform.Find("GL04_shouzhi0000");
 	}
 	void MoveShouZhi(float x)
@@ -62,13 +62,13 @@ public class G4Guidelines : AntTouchBase {
 	/// <summary>
 	/// Parks the object off-screen and disables it after the fade-out.
 	/// </summary>
-	void DestrotMySelf()
+	void DestroyMySelf()
 	{
 		ChangToState(null);
 		transform.position = new Vector3(0,13,0);
 		gameObject.SetActive(false);
 	}
-	float[] getAlphaTemp()
+	float[] getAlphas()
 	{
 		int i = all_Render.Length;
 		float[] t = new float[i];
@@ -112,7 +112,7 @@ public class G4Guidelines : AntTouchBase {
 
 		public float maxTime = 0.5f;
 		public float desalpha = 1f;
-		private float temp;
+		private float time;
 		float[] desAlphas;
 		public override void Enter (SCTouch2D target)
 		{
@@ -120,13 +120,13 @@ public class G4Guidelines : AntTouchBase {
 			// The alphas kept at Start are the fade targets; everything is zeroed first.
 			desAlphas = Target.m_Alphas;
 			Target.setAllAlpha(initalpha);
-			temp = 0;
+			time = 0;
 		}
 		public override void Execute (SCTouch2D target)
 		{
-			temp += Time.deltaTime;
+			time += Time.deltaTime;
 			// Progress is clamped to 0..1, so with maxTime 0.5 the fade lasts half a second.
-			float t = (temp > maxTime ? maxTime : temp)/maxTime;
+			float t = (time > maxTime ? maxTime : time)/maxTime;
 			Target.setAllAlpha(desAlphas,initalpha + (desalpha - initalpha)*t);
 			if(t >= 1)
 			{
@@ -142,25 +142,25 @@ public class G4Guidelines : AntTouchBase {
 	{
 		float left = 0.77f;
 		float right = 4f;
-		float temp = 0.77f;
+		float fingerX = 0.77f;
 		bool firstMove = true;
 
 		public override void Execute (SCTouch2D target)
 		{
 			// Lerping toward right+0.2 lets the finger pass right, then it wraps back to left.
-			temp = Mathf.Lerp(temp,right + 0.2f,Time.deltaTime);
-			if(temp > right)
+			fingerX = Mathf.Lerp(fingerX,right + 0.2f,Time.deltaTime);
+			if(fingerX > right)
 			{
-				temp = left;
+				fingerX = left;
 			}
 			// Fires once, when the finger first passes left+0.2 (0.97).
-			if(temp > left+0.2f && firstMove) // 第一次开始移动时 会发出通知
+			if(fingerX > left+0.2f && firstMove) // 第一次开始移动时 会发出通知
 			{
 				firstMove = false;
 				// 发出第一次的通知
 				G4Manager.Single.CompleteGameFirstGuidelines();
 			}
-			Target.MoveShouZhi(temp);
+			Target.MoveShouZhi(fingerX);
 		}
 	}
 
@@ -170,10 +170,9 @@ public class G4Guidelines : AntTouchBase {
 		public override void Execute (SCTouch2D target)
 		{
 			// Fades 3 alpha per second, about a third of a second from full.
-			int t = Target.FadeOutAlpha(Time.deltaTime*3);
-			if(t <= 0)
+			if(Target.FadeOutAlpha(Time.deltaTime*3) <= 0)
 			{
-				Target.DestrotMySelf();
+				Target.DestroyMySelf();
 			}
 		}
 	}

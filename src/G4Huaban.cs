@@ -30,16 +30,16 @@ public class G4Huaban : G4Enemy {
 	{
 		// With no free slot nothing happens. Otherwise the collider is disabled so the petal
 		// cannot be hit twice.
-		Transform h = G4Manager.Single.m_G4ShoujiHuaban.CheckOutCurrent();
-		if(!h)return ;
+		Transform slot = G4Manager.Single.m_G4ShoujiHuaban.CheckOutCurrent();
+		if(!slot)return ;
 		collider2D.enabled = false;
 		setPositionDepth(-6f);
 
 		GotoHuabanState t = new GotoHuabanState();
 		G4Manager.Single.m_G4ShoujiHuaban.NextOut();
-		AdjustAngle(h.localEulerAngles);
-		t.targetTransform = h;
-		t.BezierCurve = CheckBezierCurve(Self.position,h.position);
+		AdjustAngle(slot.localEulerAngles);
+		t.targetTransform = slot;
+		t.BezierCurve = CheckBezierCurve(Self.position,slot.position);
 		ChangToState(t);
 		IWSound.feixing_huaban_pengchu();
 	}
@@ -56,12 +56,11 @@ public class G4Huaban : G4Enemy {
 	Vector3[] CheckBezierCurve(Vector3 p,Vector3 q)
 	{
 		// Path points: start, a point 0.5 above start, and the slot position.
-		Vector3[] _p= 
+		return new Vector3[]
 		{
 			p,
 			new Vector3(p.x,p.y+0.5f,p.z),
 			q
 		};
-		return _p;
 	}
 }

@@ -16,9 +16,8 @@ public class G4Longjuanfeng : G4Enemy {
 		// Plays the sound once, when the tornado first crosses the right screen edge.
 		if(IsIWGameRunning() && !m_isHadPlaySound)
 		{
-			float x = Self.position.x;
 			// 在屏幕范围内
-			if(x < IWCamera.Instance.HalfWidth)
+			if(Self.position.x < IWCamera.Instance.HalfWidth)
 			{
 				PlaySound();
 				m_isHadPlaySound = true;

@@ -16,7 +16,7 @@ public class G4Manager : GameBaseMgr<G4Manager> {
 	/// </summary>
 	public List<G4Enemy> m_Enemys; // 类型和订单要和枚举中的一致
 
-	List<G4Enemy> m_HowmanyEnemys = new List<G4Enemy>();
+	List<G4Enemy> m_ActiveEnemys = new List<G4Enemy>();
 	public G4ShoujiHuaban m_G4ShoujiHuaban;
 	public ParticleSystem G4_HeartSystem;
 
@@ -43,9 +43,9 @@ public class G4Manager : GameBaseMgr<G4Manager> {
 		StartCoroutine(WaitToGamePlay(1f,()=>{
 
 			IWSound.feixing_kaichang();
-			foreach(G4Player G in mManys)
+			foreach(G4Player player in mManys)
 			{
-				G.InitGameToFly();
+				player.InitGameToFly();
 			}
 			m_Wife.InitGameToFly();
 		}));
@@ -111,7 +111,7 @@ public class G4Manager : GameBaseMgr<G4Manager> {
 		{
 			// 所有新建立的和以建立的朝,x的负轴方向移动的速度变为5倍
 			ChangToState(null);
-			foreach(G4Enemy g in m_HowmanyEnemys)
+			foreach(G4Enemy g in m_ActiveEnemys)
 			{
 				g.ExpandSpeed(5);
 			}
@@ -135,7 +135,7 @@ public class G4Manager : GameBaseMgr<G4Manager> {
 	{
 		return m_Player == self;
 	}
-	public Vector3 ClampScreentWidth(Vector3 p,float x)
+	public Vector3 ClampScreenWidth(Vector3 p,float x)
 	{
 		p.x =  Mathf.Clamp(p.x,-IWCamera.HalfWidth,x);
 		return p;
@@ -146,13 +146,12 @@ public class G4Manager : GameBaseMgr<G4Manager> {
 		// Skipped while paused so the background does not scroll.
 		if(Time.timeScale <= 0)return;
 		base.OnUpdate();
-		float temp = Time.deltaTime;
-		mBackGround.Loop(temp);
+		mBackGround.Loop(Time.deltaTime);
 	}
 	bool CanAddEnemy()
 	{
 		// At most 7 enemies on screen.
-		return m_HowmanyEnemys.Count < 7; // 当前数量小于预计数量的时候
+		return m_ActiveEnemys.Count < 7; // 当前数量小于预计数量的时候
 	}
 	void AddOneEnemy(EnemyType type)
 	{
@@ -160,18 +159,18 @@ public class G4Manager : GameBaseMgr<G4Manager> {
 		newEnemy.gameObject.SetActive(true);
 		InitPositionForObject(newEnemy.transform);
 		newEnemy.BeginToPlay(); // 开始玩
-		m_HowmanyEnemys.Add(newEnemy);
+		m_ActiveEnemys.Add(newEnemy);
 	}
 	public void RemoveOneEnemy(G4Enemy Enemy)
 	{
-		m_HowmanyEnemys.Remove(Enemy);
+		m_ActiveEnemys.Remove(Enemy);
 		Destroy(Enemy.gameObject);
 	}
 	public void CheckEnemyOutScreen(G4Enemy other) // 检测敌人是否离开了视野
 	{
 		// Removed once 2 units past the left edge.
-		float destoryWidth = -IWCamera.HalfWidth - 2f;
-		if(other.Self.position.x < destoryWidth)
+		float destroyX = -IWCamera.HalfWidth - 2f;
+		if(other.Self.position.x < destroyX)
 		{
 			RemoveOneEnemy(other);
 		}
@@ -185,7 +184,7 @@ public class G4Manager : GameBaseMgr<G4Manager> {
 		/// times, the others twice.
 		/// </summary>
 		int[] probability = {1,0,2,2,0,3,1,3,2,2}; // 决定出现的频率
-		List<int> temp = new List<int>();
+		List<int> bag = new List<int>();
 		public override void Execute (SCTouch2D target)
 		{
 			showTime += Time.deltaTime;
@@ -194,22 +193,22 @@ public class G4Manager : GameBaseMgr<G4Manager> {
 				showTime = 0;
 				if(Target.CanAddEnemy())
 				{
-					if(temp.Count <= 0)
+					if(bag.Count <= 0)
 					{
-						temp = new List<int>(probability);
+						bag = new List<int>(probability);
 					}
-					int random = Random.Range(0,temp.Count);
-					Target.AddOneEnemy((EnemyType)temp[random]);
-					temp.RemoveAt(random);
+					int random = Random.Range(0,bag.Count);
+					Target.AddOneEnemy((EnemyType)bag[random]);
+					bag.RemoveAt(random);
 				}
 			}
 		}
 	}
-	void InitPositionForObject(Transform b)
+	void InitPositionForObject(Transform enemy)
 	{
 		float hh = IWCamera.HalfHeight-0.7f;
 		// Spawns 1.5 beyond the right edge, at least 0.7 from top and bottom, at z 1.
-		b.position = new Vector3(IWCamera.HalfWidth + 1.5f,Random.Range(-hh,hh),1);
+		enemy.position = new Vector3(IWCamera.HalfWidth + 1.5f,Random.Range(-hh,hh),1);
 	}
 	#endregion
 	#region 结束游戏的显示方式

@@ -14,11 +14,11 @@ public class G4Player : G4Role
     /// <summary>
     /// 动画管理器
     /// </summary>
-    public UnityEngine.Animator mAnimator;
+    public Animator mAnimator;
     /// <summary>
     /// 开始飞行曲线
     /// </summary>
-    public UnityEngine.AnimationCurve firstFlightCurve;
+    public AnimationCurve firstFlightCurve;
 
     /// <summary>
     /// 蜜蜂控制动画
@@ -189,8 +189,7 @@ public class G4Player : G4Role
         if (mRunState == null || mRunState.IsInvincible()) return;
         // 关闭触点
         HitCollider2D.SetActive(false);
-        LongjuanfengState beLong = new LongjuanfengState();
-        ChangToState(beLong);
+        ChangToState(new LongjuanfengState());
     }
     /// <summary>
     /// 龙卷风退出的时候的调用方法
@@ -266,12 +265,12 @@ public class G4Player : G4Role
             // otherwise it drifts toward a random point near home.
             if (m_isTouch)
             {
-                Target.FlyToPoaition(touchPosition, 4);
+                Target.FlyToPosition(touchPosition, 4);
             }
             else
             {
                 touchPosition = Target.OriginalPosition.RandomPosition;
-                Target.FlyToPoaition(touchPosition, 1);
+                Target.FlyToPosition(touchPosition, 1);
             }
             // The flag is cleared every frame, so the player only follows the finger while move
             // events keep arriving.
@@ -295,14 +294,14 @@ public class G4Player : G4Role
     protected class BeginToFlyForward : SCTouch2D.IBaseState<G4Player>
     {
         Vector3 init;
-        Vector3 des;
+        Vector3 offset;
         float time;
         public override void Enter(SCTouch2D target)
         {
             base.Enter(target);
             init = Target.Position;
             // This reduces to a move of 5 units to the right; init cancels out.
-            des = init + Vector3.right * 5 - init;
+            offset = init + Vector3.right * 5 - init;
             time = 0;
             Target.setAnimSpeed(1);
         }
@@ -310,7 +309,7 @@ public class G4Player : G4Role
         {
             // Scaled by 0.3, the flight curve takes about 3.3 seconds to run from 0 to 1.
             time += Time.deltaTime * 0.3f;
-            Target.Position = init + des * Target.firstFlightCurve.Evaluate(time);
+            Target.Position = init + offset * Target.firstFlightCurve.Evaluate(time);
             if (time > 1)
             {
                 Target.setAnimSpeed(0);
@@ -334,7 +333,7 @@ public class G4Player : G4Role
             switch (state)
             {
                 case 0:
-                    Target.FlyToPoaition(Target.OriginalPosition.FixedPosition, 2);
+                    Target.FlyToPosition(Target.OriginalPosition.FixedPosition, 2);
                     // The guide is shown once, on arrival within 0.02 units of the fixed position,
                     // after which the player only hovers there.
                     if (Target.Distance2D(Target.OriginalPosition.FixedPosition) < 0.02f)
@@ -344,7 +343,7 @@ public class G4Player : G4Role
                     }
                     break;
                 case 1:// 前往
-                    Target.FlyToPoaition(Target.OriginalPosition.RandomPosition, 1);
+                    Target.FlyToPosition(Target.OriginalPosition.RandomPosition, 1);
                     break;
             }
         }
@@ -378,7 +377,7 @@ public class G4Player : G4Role
     /// </summary>
     protected class LongjuanfengState : SCTouch2D.IBaseState<G4Player>
     {
-        public Vector3[] OutPath1;
+        public Vector3[] path;
         int state;
         float time;
         float width;
@@ -388,10 +387,10 @@ public class G4Player : G4Role
             base.Enter(target);
             width = G4Manager.Single.HalfScreenWidth();
             height = G4Manager.Single.HalfScreenHeight();
-            Vector3 beingPosition = Target.Self.position;
+            Vector3 beginPosition = Target.Self.position;
             // The end point of the path is 2 units past the right half-width, so the player leaves
             // the screen.
-            OutPath1 = new Vector3[] { beingPosition, beingPosition + new Vector3(2, 1), new Vector3(width + 2, 1.5f) };
+            path = new Vector3[] { beginPosition, beginPosition + new Vector3(2, 1), new Vector3(width + 2, 1.5f) };
             // 音效蜜蜂被龙卷风吸
             IWSound.feixing_mayi_beichuipao();
         }
@@ -402,7 +401,7 @@ public class G4Player : G4Role
                 case 0:
                     // Doubling the time makes the sweep off screen last half a second.
                     time += Time.deltaTime * 2;
-                    Target.Self.position = iTween.PointOnPath(OutPath1, Mathf.Clamp01(time));
+                    Target.Self.position = iTween.PointOnPath(path, Mathf.Clamp01(time));
                     if (time > 1)
                     {
                         state = 1;
@@ -417,13 +416,13 @@ public class G4Player : G4Role
                         time = 0;
                         // The return path enters from the lower right and leaves past the upper
                         // left, so the spin passes across the whole screen.
-                        OutPath1 = new Vector3[] { new Vector3(width + 2, -height + 0.5f), new Vector3(-1, -1), new Vector3(-width - 2, height) };
+                        path = new Vector3[] { new Vector3(width + 2, -height + 0.5f), new Vector3(-1, -1), new Vector3(-width - 2, height) };
                     }
                     break;
                 case 2:
                     time += Time.deltaTime;
                     Target.Self.Rotate(Vector3.forward * Time.deltaTime * 630);
-                    Target.Self.position = iTween.PointOnPath(OutPath1, Mathf.Clamp01(time));
+                    Target.Self.position = iTween.PointOnPath(path, Mathf.Clamp01(time));
                     // The scale shrinks from 2.5 to zero with x mirrored; scale and rotation are
                     // reset once the path ends.
                     Target.Self.localScale = (1 - Mathf.Clamp01(time)) * 2.5f * new Vector3(-1, 1, 1);
@@ -466,7 +465,7 @@ public class G4Player : G4Role
             switch (state)
             {
                 case 0:
-                    Target.FlyToPoaition(Target.OriginalPosition.FixedPosition, 1);
+                    Target.FlyToPosition(Target.OriginalPosition.FixedPosition, 1);
                     if (Target.Distance2D(Target.OriginalPosition.FixedPosition) < 0.05f)
                     {
                         state = 1;
@@ -478,7 +477,7 @@ public class G4Player : G4Role
                     state = 2;
                     break;
                 case 2://追赶
-                    Target.FlyToPoaition(new Vector3(0, 0, 0), 0.35f, false);
+                    Target.FlyToPosition(new Vector3(0, 0, 0), 0.35f, false);
                     // Once x passes -1 the chase ends and the state changes, so the heart event
                     // fires only once.
                     if(Target.Self.position.x > -1)

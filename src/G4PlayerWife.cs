@@ -68,11 +68,11 @@ public class G4PlayerWife : G4Role
     /// </summary>
     public void TurnBack()
     {
-        Vector3 des = Self.localScale;
+        Vector3 scale = Self.localScale;
         // Forcing a negative x faces the sprite left whatever its current sign, so calling this
         // again changes nothing.
-        des.x = -Mathf.Abs(des.x);
-        Self.localScale = des;
+        scale.x = -Mathf.Abs(scale.x);
+        Self.localScale = scale;
     }
 
     /// <summary>
@@ -90,7 +90,7 @@ public class G4PlayerWife : G4Role
         {
             // Screen clamping is skipped because the home point at x 8 lies past the player's
             // right limit.
-            Target.FlyToPoaition(Target.OriginalPosition.RandomPosition, 1f, false);
+            Target.FlyToPosition(Target.OriginalPosition.RandomPosition, 1f, false);
             Target.setAnimSpeed(G4Manager.Single.Data.chaseSpeed);
         }
     }
@@ -119,7 +119,7 @@ public class G4PlayerWife : G4Role
         Vector3 des = new Vector3(0, 0, 0);
         public override void Execute(SCTouch2D target)
         {
-            Target.FlyToPoaition(des, 0.4f, false);
+            Target.FlyToPosition(des, 0.4f, false);
             // The heart event fires once, when x drops below 1, because the state then changes to
             // complete.
             if(Target.Self.position.x < 1)

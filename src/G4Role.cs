@@ -44,10 +44,10 @@ public class G4Role : AntTouchBase
     /// </summary>
     /// <param name="p">目的地</param>
     /// <param name="scale">速度比例</param>
-    protected void FlyToPoaition(Vector3 p, float scale = 4, bool need = true)
+    protected void FlyToPosition(Vector3 p, float scale = 4, bool clampToScreen = true)
     {
         // Only clamped when asked; the clamp uses LimitedRight as the right edge.
-        if (need) p = G4Manager.Single.ClampScreentWidth(p, LimitedRight);
+        if (clampToScreen) p = G4Manager.Single.ClampScreenWidth(p, LimitedRight);
         p.z = Self.position.z;
         // Lerp by frame time times scale gives an eased approach that slows near the target and
         // never quite reaches it.

@@ -34,12 +34,12 @@ public class G4ShoujiHuaban : AntTouchBase
     /// <summary>
     /// 允许收集的花瓣
     /// </summary>
-    int Commonds = 0;
+    int Commands = 0;
 
     /// <summary>
     /// 动画正在运行
     /// </summary>
-    bool m_isComplete = true;
+    bool m_canComplete = true;
 
     protected override void Start()
     {
@@ -48,8 +48,7 @@ public class G4ShoujiHuaban : AntTouchBase
         // Reversed so that taking from the end of the list yields the groups in their inspector
         // order.
         HuaLists.Reverse(); // 反顺序
-        float y = G4Manager.Single.HalfScreenHeight();
-        targetPosition = new Vector3(0, -y, -5);
+        targetPosition = new Vector3(0, -G4Manager.Single.HalfScreenHeight(), -5);
     }
 
 
@@ -100,25 +99,25 @@ public class G4ShoujiHuaban : AntTouchBase
     {
         // Each grow command that finishes lowers the count; the game only completes when no petals
         // remain and no grow animation is still running.
-        Commonds--;
-        if(HuaLists.Count <= 0 && Commonds <= 0 && m_isComplete)
+        Commands--;
+        if(HuaLists.Count <= 0 && Commands <= 0 && m_canComplete)
         {
             G4Manager.Single.CompleteCollectionOfPetals();
             IWSound.feixing_huaban_wancheng();
             // The flag is cleared so the completion event and sound fire only once.
-            m_isComplete = false;
+            m_canComplete = false;
         }
     }
 
     /// <summary>
     /// 当前可处理的进行收集
     /// </summary>
-    public void CompleteCurrent(Transform t)
+    public void CompleteCurrent(Transform slot)
     {
-        t.gameObject.GetComponent<SpriteRenderer>().sprite = m_Replace;
-        SCCommandCenter.AddCommand(new CmdBig { m_target = t , mono = this});
+        slot.gameObject.GetComponent<SpriteRenderer>().sprite = m_Replace;
+        SCCommandCenter.AddCommand(new CmdBig { m_target = slot , mono = this});
         // Counted here and lowered in CheckIsCompleteGame when the grow command ends.
-        Commonds++;
+        Commands++;
         IWSound.feixing_huaban_pengzhang();
     }
     float getBigCurveY(float p)
@@ -133,10 +132,10 @@ public class G4ShoujiHuaban : AntTouchBase
     /// <summary>
     /// 移动到目标位置
     /// </summary>
-    void MoveToTargetPos(float m = 8)
+    void MoveToTargetPos(float speed = 8)
     {
         // The root transform is moved, so the whole hierarchy moves with this object.
-        Root.position = Vector3.Lerp(Root.position, targetPosition, Time.deltaTime * m);
+        Root.position = Vector3.Lerp(Root.position, targetPosition, Time.deltaTime * speed);
     }
 
 

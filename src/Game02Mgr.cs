@@ -41,9 +41,8 @@ public class Game02Mgr : GameBaseMgr<Game02Mgr> {
 		if(currentBlockManager)
 			currentBlockManager.OnExitSelf();
 		// 选择一个能够出
-		int length = m_BlockManager.Count;
 		// The chosen layout is removed so each layout is played at most once.
-		int random = Random.Range(0,length);
+		int random = Random.Range(0,m_BlockManager.Count);
 		currentBlockManager = m_BlockManager[random];
 		// 存进去 然后移除
 		m_BlockManager.RemoveAt(random);
@@ -59,10 +58,10 @@ public class Game02Mgr : GameBaseMgr<Game02Mgr> {
 	{
 		// i must be a valid index into m_TextureBg; one texture per block.
 		Texture2D texture = m_TextureBg[i];
-		GameObject e = new GameObject("BG"+i,typeof(SpriteRenderer));
-		SpriteRenderer r = e.GetComponent<SpriteRenderer>();
+		GameObject bg = new GameObject("BG"+i,typeof(SpriteRenderer));
+		SpriteRenderer r = bg.GetComponent<SpriteRenderer>();
 		r.sprite = Sprite.Create(texture,new Rect(0,0,texture.width,texture.height),new Vector2(0.5f,0.5f));
-		return e;
+		return bg;
 	}
 	/// <summary>
 	/// 完成了之后调用
