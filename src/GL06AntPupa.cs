@@ -5,7 +5,7 @@ public class GL06AntPupa : AntTouchBase
     const string run = "run";
     const string walk = "walk";
 
-    SPAnimStateMgr R;
+    SPAnimStateMgr runAnim;
 
     int Count;
     int MaxCount = 3;
@@ -15,10 +15,10 @@ public class GL06AntPupa : AntTouchBase
     protected override void Start()
     {
         base.Start();
-        R = new SPAnimStateMgr(gameObject);
-        R.RunStateAnimAdd(new string[] { run, walk }, 0);
-        R[run].addStateEvent(1, OnEndRun);
-        R[walk].addStateEvent(1, OnEndWalk);
+        runAnim = new SPAnimStateMgr(gameObject);
+        runAnim.RunStateAnimAdd(new string[] { run, walk }, 0);
+        runAnim[run].addStateEvent(1, OnEndRun);
+        runAnim[walk].addStateEvent(1, OnEndWalk);
     }
 
     void OnEndRun()
@@ -26,7 +26,7 @@ public class GL06AntPupa : AntTouchBase
         // After the run clip has ended three times the pupa switches to the walk clip.
         if ((++Count) >= MaxCount)
         {
-            R[walk].Play();
+            runAnim[walk].Play();
         }
     }
     void OnEndWalk()
@@ -40,10 +40,10 @@ public class GL06AntPupa : AntTouchBase
     {
         // A tap only restarts the run clip from its start while it is playing; once walking, taps
         // do nothing here.
-        if (R[run].IsRunning())
+        if (runAnim[run].IsRunning())
         {
             IWSound.weishi_dianjiyong();
-            R[run].Play(0);
+            runAnim[run].Play(0);
         }
         return base.OnTouchDown(T);
     }

@@ -17,11 +17,11 @@ public class GL06Food : AntTouchBase
 	}
 	
 	private const string RUN = "run";
-	public GL06Food.FOODTYPE m_FOODTYPE;
+	public FOODTYPE m_FOODTYPE;
 	private Vector3 NotouchLocalPosition;
 	private Vector3 NotouchLocalRotation;
 	private float m_Process;
-	private SpriteRenderer[] sp;
+	private SpriteRenderer[] sprites;
 	protected override void Start ()
 	{
 		base.Start();
@@ -64,7 +64,7 @@ public class GL06Food : AntTouchBase
 		IWSound.weishi_shiwu_shuaxin();
 	}
 	
-	public bool IsTakuped ()
+	public bool IsTakeuped ()
 	{
 		return getCurrentState() is CTouchState;
 	}
@@ -127,9 +127,9 @@ public class GL06Food : AntTouchBase
 		{
 
 			Target.Self.localEulerAngles = Vector3.zero;
-			Vector3 x = t;
-			x.z = -2f;
-			Target.Self.position = x + new Vector3(-0.5f,0.5f,0f);
+			Vector3 p = t;
+			p.z = -2f;
+			Target.Self.position = p + new Vector3(-0.5f,0.5f,0f);
 			IWSound.weishi_shiwu_dianji();
 			CTouchState mCTouchState = new CTouchState(); 
 			mCTouchState.touchPosition = t;
@@ -207,8 +207,8 @@ public class GL06Food : AntTouchBase
 		public override void Enter (SCTouch2D target)
 		{
 			base.Enter (target);
-			if(Target.sp == null)
-				Target.sp = Target.GetComponentsInChildren<SpriteRenderer>(true);
+			if(Target.sprites == null)
+				Target.sprites = Target.GetComponentsInChildren<SpriteRenderer>(true);
 			SetSpritesAlpha(0f);
 		}
 		public override void Execute (SCTouch2D target)
@@ -224,7 +224,7 @@ public class GL06Food : AntTouchBase
 		}
 		public void SetSpritesAlpha(float a)
 		{
-			SCSpriteFadeIn.setSpriteRenderAlpha (Target.sp,a);
+			SCSpriteFadeIn.setSpriteRenderAlpha (Target.sprites,a);
 		}
 	}
 }

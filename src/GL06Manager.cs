@@ -33,9 +33,9 @@ public class GL06Manager : AntTouchBase<GL06Manager>
 	public void EatEffectFromPosition ()
 	{
 		Vector3 p = new Vector3 (0, 0.11f, -1);
-		GameObject ge = Instantiate(m_EatEffect) as GameObject;
-		ge.transform.position = p;
-		Destroy(ge,1f);
+		GameObject effect = Instantiate(m_EatEffect) as GameObject;
+		effect.transform.position = p;
+		Destroy(effect,1f);
 	}
 
 	/// <summary>
@@ -45,7 +45,7 @@ public class GL06Manager : AntTouchBase<GL06Manager>
 	public GL06Food IsSomethingFoodTakeuped ()
 	{
 		foreach (var item in m_GLFoods) {
-			if(item.IsTakuped())
+			if(item.IsTakeuped())
 			{
 				return item;
 			}

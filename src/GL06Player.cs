@@ -101,13 +101,13 @@ public class GL06Player : AntTouchBase
 	{
 		RunState state = getCurrentState() as RunState;
 		if(state != null)
-			state.EatOneFood();
+			state.EatOneBite();
 		IWSound.weishi_chongzi_chi();
 	}
 
-	public void AddSatisfaction (int x)
+	public void AddSatisfaction (int amount)
 	{
-		Satisfaction += x;
+		Satisfaction += amount;
 		// Any score at or past the maximum fires this, so a sweet food worth 2 at 9 also finishes.
 		// Every food later finished before the larva is hidden fires it again.
 		if(Satisfaction >= MaxSatisfaction)
@@ -237,7 +237,7 @@ public class GL06Player : AntTouchBase
 			}
 		}
 
-		public void EatOneFood ()
+		public void EatOneBite ()
 		{
 			if(null != preFood){
 				preFood.EatOneBite();

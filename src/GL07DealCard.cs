@@ -22,9 +22,9 @@ public class GL07DealCard : SCFSMBase
 
 
 
-	public override void Update (float deitaTime)
+	public override void Update (float deltaTime)
 	{
-		base.Update (deitaTime);
+		base.Update (deltaTime);
 		mCenter.Update (this);
 	}
 
@@ -37,23 +37,23 @@ public class GL07DealCard : SCFSMBase
 
 		m_TempRoot.transform.position = new Vector3 (6, 0, 0);
 		
-		var ts = new List<Texture2D> (m_CardTextures);
+		var textures = new List<Texture2D> (m_CardTextures);
 		
 		int i = nums;
 		while (i-- > 0) {
-			int ei = UnityEngine.Random.Range (0, ts.Count);
-			Texture2D tt = ts [ei];
-			ts.RemoveAt (ei);
+			int index = UnityEngine.Random.Range (0, textures.Count);
+			Texture2D texture = textures [index];
+			textures.RemoveAt (index);
 
-			int nn = 2;
-			while (nn-- > 0) {
-				GL7Card cl = Instantiate (m_CardInstance) as GL7Card;
-				cl.SetMainTexture2D (tt);
-				Cards.Add (cl);
+			int copies = 2;
+			while (copies-- > 0) {
+				GL7Card card = Instantiate (m_CardInstance) as GL7Card;
+				card.SetMainTexture2D (texture);
+				Cards.Add (card);
 				// Both cards of a pair get the same CardNumber, which is the current value of i.
-				cl.CardNumber = i;
-				cl.transform.parent = m_TempRoot.transform;
-				cl.transform.localPosition = Vector3.zero;
+				card.CardNumber = i;
+				card.transform.parent = m_TempRoot.transform;
+				card.transform.localPosition = Vector3.zero;
 			}
 		}
 
@@ -71,12 +71,12 @@ public class GL07DealCard : SCFSMBase
 
 		i = Cards.Count;
 		while (i-- > 0) {
-			int ei = UnityEngine.Random.Range (0, target_pos.Count);
-			Cards [i].DesPosition = target_pos [ei];
-			target_pos.RemoveAt (ei);
+			int index = UnityEngine.Random.Range (0, target_pos.Count);
+			Cards [i].DesPosition = target_pos [index];
+			target_pos.RemoveAt (index);
 		}
 
-		GL7Card.SqrtListCard (Cards);
+		GL7Card.SortListCard (Cards);
 
 		GL7Manager.Single.StartCoroutine (FactoryToCard ());
 	}
@@ -96,7 +96,7 @@ public class GL07DealCard : SCFSMBase
 			yield return new WaitForSeconds (0.25f);
 		}
 
-		yield return new WaitForSeconds (GL7Manager.Single.GameData.getWaitMinutes ());
+		yield return new WaitForSeconds (GL7Manager.Single.GameData.getWaitSeconds ());
 
 		// Stops any moves still running before the cards are turned back over.
 		mCenter.Clear ();

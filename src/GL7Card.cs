@@ -99,7 +99,7 @@ public class GL7Card : AntTouchBase
     /// <summary>
     /// Sorts top row first (higher y first), then left to right within a row.
     /// </summary>
-    public static void SqrtListCard(List<GL7Card> Cards)
+    public static void SortListCard(List<GL7Card> Cards)
     {
         Cards.Sort(new PosiComparer());
         if (Debug.isDebugBuild)
@@ -128,10 +128,10 @@ public class GL7Card : AntTouchBase
         Vector3 p = Self.position;
         // Fixed exit point below the play area. CheckAllCardHide waits until every card is under y
         // -4.3.
-        Vector3 b = new Vector3(-4, -5, 0);
+        Vector3 end = new Vector3(-4, -5, 0);
         return new Vector3[]{p,
-            new Vector3(p.x +(b.x - p.x)/3.0f,p.y + 0.3f,0),
-            b};
+            new Vector3(p.x +(end.x - p.x)/3.0f,p.y + 0.3f,0),
+            end};
     }
 
 
@@ -162,13 +162,13 @@ public class GL7Card : AntTouchBase
             // reaches 90 and is back to 0 at 180.
             time += Time.deltaTime * 2.5f;
             float p = Mathf.Clamp01(time);
-            float andgle = 180 * p;
-            if (andgle < 90)
-                Target.exsprite.shear = new Vector2(0, 0.2f * (andgle / 90));
-            else if (andgle >= 90)
-                Target.exsprite.shear = new Vector2(0, 0.2f * ((180 - andgle) / 90));
+            float angle = 180 * p;
+            if (angle < 90)
+                Target.exsprite.shear = new Vector2(0, 0.2f * (angle / 90));
+            else if (angle >= 90)
+                Target.exsprite.shear = new Vector2(0, 0.2f * ((180 - angle) / 90));
 
-            Target.Self.localEulerAngles = Vector3.up * andgle;
+            Target.Self.localEulerAngles = Vector3.up * angle;
 
             if (time > 1)
             {
@@ -204,9 +204,9 @@ public class GL7Card : AntTouchBase
             float p = Mathf.Clamp01(time);
             // The card turns from -180 to desAngle. desAngle is never set, so it stays 0, and the
             // shear peaks when the angle is -90.
-            float andgle = Mathf.Lerp(-180, desAngle, p);
-            Target.Self.localEulerAngles = Vector3.up * andgle;
-            Target.exsprite.shear = new Vector2(0, 0.2f * (1 - Mathf.Abs(andgle + 90) / 90));
+            float angle = Mathf.Lerp(-180, desAngle, p);
+            Target.Self.localEulerAngles = Vector3.up * angle;
+            Target.exsprite.shear = new Vector2(0, 0.2f * (1 - Mathf.Abs(angle + 90) / 90));
             if (time > 1)
             {
                 Target.exsprite.shear = Vector2.zero;
@@ -226,8 +226,7 @@ public class GL7Card : AntTouchBase
     {
         public override bool touchDown(Vector3 t)
         {
-            bool isCan = GL7Manager.Single.IsCanTurnTouch();
-            if (!isCan)
+            if (!GL7Manager.Single.IsCanTurnTouch())
                 return false;
             TurnFront tf = new TurnFront();
 

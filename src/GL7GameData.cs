@@ -10,11 +10,11 @@ public class GL7GameData
     public const int MaxLevel = 3;
 
     /// <summary>
-    /// -1 means not started. The first SetNexLevel moves it to 0.
+    /// -1 means not started. The first SetNextLevel moves it to 0.
     /// </summary>
     public int CurrentLevel =-1;
 
-    public void SetNexLevel()
+    public void SetNextLevel()
     {
         if (this.CurrentLevel < 0) { this.CurrentLevel = 0; }
         else { this.CurrentLevel++; }
@@ -29,8 +29,8 @@ public class GL7GameData
     /// </summary>
     public int GetNumOfLevel() { return this.Nums[CurrentLevel]; }
 
-    public float getWaitMinutes() {
-        float[] ss = { 3f, 5f, 6f };
-        return ss[CurrentLevel];
+    public float getWaitSeconds() {
+        float[] seconds = { 3f, 5f, 6f };
+        return seconds[CurrentLevel];
     }
 }

@@ -31,12 +31,11 @@ public class GL7Manager : AntTouchBase<GL7Manager>
     /// </summary>
     public void BeginReallyPlay02()
     {
-        GameData.SetNexLevel();
+        GameData.SetNextLevel();
         // Once the level index passes the last level, the finale plays instead of a new deal.
         if (!GameData.IsCompleteLevel())
         {
-            int num = GameData.GetNumOfLevel();
-            m_GL07DealCard.OnDealManyCards(num);
+            m_GL07DealCard.OnDealManyCards(GameData.GetNumOfLevel());
         }
         else
         {
@@ -59,11 +58,11 @@ public class GL7Manager : AntTouchBase<GL7Manager>
         m_isCanTurn = true;
     }
 
-    GL7Card m_alreadyCard, m_SencondCard;
+    GL7Card m_alreadyCard, m_SecondCard;
     public bool IsCanTurnTouch()
     {
         // Touches are allowed only while play is open and at most one card is already turned.
-        return m_isCanTurn && (!m_alreadyCard || !m_SencondCard);
+        return m_isCanTurn && (!m_alreadyCard || !m_SecondCard);
     }
     public void TurnOneCard(GL7Card C)
     {
@@ -71,26 +70,26 @@ public class GL7Manager : AntTouchBase<GL7Manager>
         {
             m_alreadyCard = C;
         }
-        else if (!m_SencondCard)
+        else if (!m_SecondCard)
         {
-            m_SencondCard = C;
+            m_SecondCard = C;
         }
     }
     public void TurnOneComplete(GL7Card C)
     {
         // Only the second card's flip finishing triggers the comparison. The first card's callback
         // is ignored.
-        if (m_SencondCard != C) return;
+        if (m_SecondCard != C) return;
 
-        if (m_alreadyCard && m_SencondCard)
+        if (m_alreadyCard && m_SecondCard)
         {
-            if (GL7Card.IsEqualNumber(m_alreadyCard, m_SencondCard))
+            if (GL7Card.IsEqualNumber(m_alreadyCard, m_SecondCard))
             {
                 IWSound.fanpai_zipai_zhengque();
                 m_alreadyCard.SetGameCardComplete();
                 m_alreadyCard = null;
-                m_SencondCard.SetGameCardComplete();
-                m_SencondCard = null;
+                m_SecondCard.SetGameCardComplete();
+                m_SecondCard = null;
 
                 if (IsAllGameComplete())
                 {
@@ -105,7 +104,7 @@ public class GL7Manager : AntTouchBase<GL7Manager>
                     }
                     else
                     {
-                        OnCompleOneLeveBefore();
+                        OnCompleteOneLevelBefore();
                     }
                 }
             }
@@ -118,8 +117,8 @@ public class GL7Manager : AntTouchBase<GL7Manager>
                 {
                     m_alreadyCard.SetTurnBackState(true);
                     m_alreadyCard = null;
-                    m_SencondCard.SetTurnBackState(true);
-                    m_SencondCard = null;
+                    m_SecondCard.SetTurnBackState(true);
+                    m_SecondCard = null;
                     m_isCanTurn = true;
                 });
             }
@@ -133,7 +132,7 @@ public class GL7Manager : AntTouchBase<GL7Manager>
         return true;
     }
 
-	public void OnCompleOneLeveBefore()
+	public void OnCompleteOneLevelBefore()
     {
         WaitGoToDoing(0.8f,()=>{
             m_GL07DealCard.OnOutCard(m_AllGameCards,this.CheckAllCardHide);
@@ -167,8 +166,7 @@ public class GL7Manager : AntTouchBase<GL7Manager>
         if (this.IsIWGameRunning())
         {
             base.OnUpdate();
-            float dt = Time.deltaTime;
-            m_GL07DealCard.Update(dt);
+            m_GL07DealCard.Update(Time.deltaTime);
         }
     }
 }
