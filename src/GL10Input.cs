@@ -88,9 +88,7 @@ public class GL10Input : AntTouchBase
     void OnCompleteOnceClick()
     {
         // Random.value lies in 0..1, so it picks a point anywhere along the path.
-        float v = Random.value;
-        var newPoint2 = iTween.PointOnPath(RndPath, v);
-        setPosition2D(newPoint2);
+        setPosition2D(iTween.PointOnPath(RndPath, Random.value));
     }
     void OnStartToPlayGame(IWGameEvent mEvent)
     {

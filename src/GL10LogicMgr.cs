@@ -22,22 +22,21 @@ public class GL10LogicMgr : SCFSMBase
         PropDownLoadCenter.Pause = true;
     }
 
-    public override void Update(float deitaTime)
+    public override void Update(float deltaTime)
     {
-        base.Update(deitaTime);
+        base.Update(deltaTime);
         PropDownLoadCenter.Update(this);
     }
 
-    private SCFSMBase.CommandCenter m_propCenter;
-    SCFSMBase.CommandCenter PropDownLoadCenter
+    private CommandCenter m_propCenter;
+    CommandCenter PropDownLoadCenter
     {
         get
         {
             if (m_propCenter == null)
             {
-                m_propCenter = new SCFSMBase.CommandCenter();
-                PropDownLoadState ps = new PropDownLoadState();
-                m_propCenter.AddCommand(ps);
+                m_propCenter = new CommandCenter();
+                m_propCenter.AddCommand(new PropDownLoadState());
                 // Starts paused, so Update does nothing until BeginToPropDownLoad.
                 m_propCenter.Pause = true;
             }
@@ -45,7 +44,7 @@ public class GL10LogicMgr : SCFSMBase
         }
     }
 
-    protected class PropDownLoadState : SCFSMBase.Command
+    protected class PropDownLoadState : Command
     {
         float time = 0;
         int Point = 0;

@@ -25,25 +25,25 @@ public class GL10LoseLogicFSM : SCFSMBase
 	}
 
 
-	public override void Update (float deitaTime)
+	public override void Update (float deltaTime)
 	{
-		base.Update (deitaTime);
+		base.Update (deltaTime);
 
 		mCmdCenter.Update (this);
 	}
 
 
-	public IEnumerator FactoryTo(GameObject[] gays, AnimationCurve curve)
+	public IEnumerator FactoryTo(GameObject[] letters, AnimationCurve curve)
 	{
 		// Letters enter 0.2 seconds apart after a 0.5 second pause. Replay is offered 1 second
 		// after the last letter starts, about 2.3 seconds in all.
 		yield return new WaitForSeconds (0.5f);
-		for (int i = 0; i < gays.Length; ++i) {
-			gays[i].SetActive(true);
+		for (int i = 0; i < letters.Length; ++i) {
+			letters[i].SetActive(true);
 			MoveCmd cmd = new MoveCmd();
 
 			cmd.curve = curve;
-			cmd.self = gays[i].transform;
+			cmd.self = letters[i].transform;
 			cmd.src = cmd.self.position;
 
 			mCmdCenter.AddCommand(cmd);

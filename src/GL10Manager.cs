@@ -43,15 +43,14 @@ public class GL10Manager : AntTouchBase<GL10Manager>
     {
         if (this.IsIWGameRunning())
         {
-            float deitaTime = Time.deltaTime;
             base.OnUpdate();
-            m_GL10LogicMgr.Update(deitaTime);
+            m_GL10LogicMgr.Update(Time.deltaTime);
         }
     }
 
     #region Event CallBack
 
-    void CompleteStartText01(IWGameEvent mEvent)
+    void CompleteStartText(IWGameEvent mEvent)
     {
         m_GL10LogicMgr.BeginToPropDownLoad();
         IWGameEventMgr.Instance.Broadcast(MyEventType.EVENT_SDM_FIGHT_START);
@@ -60,7 +59,7 @@ public class GL10Manager : AntTouchBase<GL10Manager>
     protected override void OnEnable()
     {
         base.OnEnable();
-        IWGameEventMgr.Instance.AddListener(MyEventType.EVENT_SDM_START_TEXT_END, CompleteStartText01);
+        IWGameEventMgr.Instance.AddListener(MyEventType.EVENT_SDM_START_TEXT_END, CompleteStartText);
         IWGameEventMgr.Instance.AddListener(MyEventType.EVENT_SDM_FIGHT_CLICK, OnClickEffectAtPosition);
         IWGameEventMgr.Instance.AddListener(MyEventType.EVENT_SDM_FIGHT_WATER_EFFECT, OnWaterEffectAtPosition);
         IWGameEventMgr.Instance.AddListener(MyEventType.EVENT_SDM_GAME_OVER, OnLoseOrWinPassPoint);
@@ -70,7 +69,7 @@ public class GL10Manager : AntTouchBase<GL10Manager>
     protected override void OnDisable()
     {
         base.OnDisable();
-        IWGameEventMgr.Instance.RemoveListener(MyEventType.EVENT_SDM_START_TEXT_END, CompleteStartText01);
+        IWGameEventMgr.Instance.RemoveListener(MyEventType.EVENT_SDM_START_TEXT_END, CompleteStartText);
         IWGameEventMgr.Instance.RemoveListener(MyEventType.EVENT_SDM_FIGHT_CLICK, OnClickEffectAtPosition);
         IWGameEventMgr.Instance.RemoveListener(MyEventType.EVENT_SDM_FIGHT_WATER_EFFECT, OnWaterEffectAtPosition);
         IWGameEventMgr.Instance.RemoveListener(MyEventType.EVENT_SDM_GAME_OVER, OnLoseOrWinPassPoint);
@@ -109,8 +108,7 @@ public class GL10Manager : AntTouchBase<GL10Manager>
         Vector3 p = T.GetParameter<Vector3>(0);
         OnClickEffectAtPosition(p);
         // Parameter 1 is the tap count sent by GL10Input.
-        int cc = T.GetParameter<int>(1);
-        this.GetOneNumber(p, cc);
+        this.GetOneNumber(p, T.GetParameter<int>(1));
     }
     void OnEventWin(IWGameEvent T)
     {
@@ -153,14 +151,14 @@ public class GL10Manager : AntTouchBase<GL10Manager>
         obj.transform.position = p;
         Destroy(obj, 2);
     }
-    private GL10Number GetOneNumber(Vector3 initPosition,int i)
+    private GL10Number GetOneNumber(Vector3 initPosition,int count)
     {
         // Offsets the number up and to the right of the tap point.
         initPosition += new Vector3(0.5f, 0.5f, 0);
-        var ss = GameObject.Instantiate(m_GL10Number, initPosition, Quaternion.identity) as GL10Number;
-        ss.Number = i;
-        ss.Play();
-        return ss;
+        var number = GameObject.Instantiate(m_GL10Number, initPosition, Quaternion.identity) as GL10Number;
+        number.Number = count;
+        number.Play();
+        return number;
     }
 
 
@@ -180,7 +178,7 @@ public class GL10Manager : AntTouchBase<GL10Manager>
     #endregion
     #region prop
 
-    public void ShowOneProp(GL10Prop.PTOP_TYPE m)
+    public void ShowOneProp(GL10Prop.PTOP_TYPE type)
     {
         int  i = -1;
 
@@ -188,11 +186,11 @@ public class GL10Manager : AntTouchBase<GL10Manager>
         // matches.
         while (++i < m_GL10Props.Length)
         {
-            if (m_GL10Props[i].m_Type == m)
+            if (m_GL10Props[i].m_Type == type)
             {
-                var go = GameObject.Instantiate(m_GL10Props[i].m_Object) as GL10Prop;
-                go.BeginToPlay();
-                m_PropBox.Add(go);
+                var prop = GameObject.Instantiate(m_GL10Props[i].m_Object) as GL10Prop;
+                prop.BeginToPlay();
+                m_PropBox.Add(prop);
                 break;
             }
         }
@@ -225,22 +223,22 @@ public class GL10Manager : AntTouchBase<GL10Manager>
     void OnInitShandian()
     {
         IWSound.gedou_shandian();
-        GameObject p = ShanDianEffect;
-        m_Bolts.Add(p);
+        GameObject bolt = ShanDianEffect;
+        m_Bolts.Add(bolt);
         // The lightning is placed at the fight object's x position, at a fixed height and in front
         // (z -1).
-        p.transform.position = new Vector3(m_GL10Fight.Self.position.x, 0.5f, -1);
+        bolt.transform.position = new Vector3(m_GL10Fight.Self.position.x, 0.5f, -1);
 
-        SPAnimStateMgr gs = new SPAnimStateMgr(p);
+        SPAnimStateMgr anim = new SPAnimStateMgr(bolt);
         string s = "dle";
-        gs.RunStateAnimAdd(s, s, 0);
+        anim.RunStateAnimAdd(s, s, 0);
 
         // When the "dle" animation event fires, the second power-up is broadcast (unless the game
         // ended meanwhile, which forgets the bolts) and the effect is destroyed.
-        gs[s].addStateEvent(1, () =>
+        anim[s].addStateEvent(1, () =>
         {
-            if (m_Bolts.Remove(p)) IWGameEventMgr.Instance.Broadcast(MyEventType.EVENT_SDM_FIGHT_SECOND_PROPER);
-            DestroySomething(p);
+            if (m_Bolts.Remove(bolt)) IWGameEventMgr.Instance.Broadcast(MyEventType.EVENT_SDM_FIGHT_SECOND_PROPER);
+            DestroySomething(bolt);
         }, false);
 
     }

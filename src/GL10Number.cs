@@ -12,7 +12,7 @@ public class GL10Number : AntTouchBase
 
     private void setScaleZero()
     {
-        Self.transform.localScale = Vector3.zero;
+        Self.localScale = Vector3.zero;
     }
 
     protected override void Awake()

@@ -48,24 +48,24 @@ public class GL10Player : AntTouchBase
     protected Vector3[] getLosePath()
     {
         // AI characters fall to the right (+x) and the player's character falls to the left.
-        float ss = mRoleType == GL10Manager.ROLE_TYPE.AI ? 1 : -1;
+        float side = mRoleType == GL10Manager.ROLE_TYPE.AI ? 1 : -1;
         Vector3 Spot = Self.position;
         return new Vector3[] { Spot,
-            new Vector3(3 * ss,0.5f,Spot.z),
-            new Vector3(3.5f*ss,-1,Spot.z) };
+            new Vector3(3 * side,0.5f,Spot.z),
+            new Vector3(3.5f*side,-1,Spot.z) };
     }
 
     protected Vector3 getWaterPoint()
     {
-        float ss = mRoleType == GL10Manager.ROLE_TYPE.AI ? 1 : -1;
-        return new Vector3(3.7f * ss, -2f, 0f);
+        float side = mRoleType == GL10Manager.ROLE_TYPE.AI ? 1 : -1;
+        return new Vector3(3.7f * side, -2f, 0f);
     }
 
     protected void SetAlpha(float p)
     {
-        Color ts = mSpriteRender.color;
-        ts.a = Mathf.Clamp01(p);
-        mSpriteRender.color = ts;
+        Color c = mSpriteRender.color;
+        c.a = Mathf.Clamp01(p);
+        mSpriteRender.color = c;
     }
 
     protected void ChangToSprite(SpriteState state)
@@ -77,10 +77,10 @@ public class GL10Player : AntTouchBase
     {
 
         ChangToSprite(SpriteState.Lose);
-        var ts = new LoseWaterState();
-        ts.losePath = getLosePath();
-        ts.SP = this.mSpriteRender;
-        this.ChangToState(ts);
+        var state = new LoseWaterState();
+        state.losePath = getLosePath();
+        state.SP = this.mSpriteRender;
+        this.ChangToState(state);
     }
 
     protected class LoseWaterState : SCTouch2D.IBaseState<GL10Player>
@@ -112,9 +112,9 @@ public class GL10Player : AntTouchBase
         }
         void SetAlpha()
         {
-            var ss = this.SP.color;
-            ss.a = Mathf.Clamp01(1 - time);
-            this.SP.color = ss;
+            var c = this.SP.color;
+            c.a = Mathf.Clamp01(1 - time);
+            this.SP.color = c;
         }
     }
 
@@ -153,12 +153,12 @@ public class GL10Player : AntTouchBase
         ChangToState(new IdleAnimationState());
     }
 
-    public void OnHiting()
+    public void OnHitting()
     {
         ChangToSprite(SpriteState.Hit);
         ChangToState(new HitingState());
     }
-    public void OnHiteding()
+    public void OnBeingHit()
     {
         ChangToSprite(SpriteState.Lose);
         ChangToState(new HitingState());

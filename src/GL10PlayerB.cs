@@ -66,7 +66,7 @@ public class GL10PlayerB : GL10Player {
 		/// <summary>
 		/// 结束时间
 		/// </summary>
-		private float MAxTime = 2.5f;
+		private float MaxTime = 2.5f;
 
 		public bool Pause = true;
 		
@@ -81,8 +81,8 @@ public class GL10PlayerB : GL10Player {
 			// Progress runs from -1 to 1. When player A is winning (positive), both bounds shrink,
 			// so the AI punches faster. At value 1 the interval is 0.5 to 1.5 seconds.
 			var value = Target.m_Fight.GetProgressValue ();
-			var min = MinTime - value * 1;
-			var max = MAxTime - value * 1;
+			var min = MinTime - value;
+			var max = MaxTime - value;
 			time += Time.deltaTime ;
 			// The first punch waits the initial 2.5 seconds; after that each wait is rolled once
 			// from the bounds current at that moment.

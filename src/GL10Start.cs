@@ -151,18 +151,17 @@ public class GL10Start : AntTouchBase {
 			// The fade runs at triple speed and takes about 0.33 seconds.
 			time+= Time.deltaTime * 3;
 			
-			set(Target.theSprite1);
-			set(Target.theSprite2);
+			ApplyFade(Target.theSprite1);
+			ApplyFade(Target.theSprite2);
 			
 			if(time>1)
 			{
 				Target.ChangToState(null);
-				// Event 201 is broadcast as a raw number once the intro finishes.
-				IWGameEventMgr.Instance.Broadcast(201);
+				IWGameEventMgr.Instance.Broadcast(MyEventType.EVENT_SDM_START_TEXT_END);
 			}
 		}
 
-		void set(SpriteRenderer s)
+		void ApplyFade(SpriteRenderer s)
 		{
 			var p = s.color;
 			// Fade gives how much has faded, so alpha is 1 minus it.

@@ -10,12 +10,12 @@ public class GL10Victory : AntBase {
 	protected class RunState : SCTouchObject.BaseState<GL10Victory>
 	{
 		float time;
-		public Vector3 Ds;
+		public Vector3 TargetScale;
 		public override void Execute (SCTouchObject target)
 		{
 			// The grow animation lasts about 0.67 seconds.
 			time += Time.deltaTime * 1.5f;
-			Target.m_actor.transform.localScale = Ds * Target.mCurver.Evaluate(Mathf.Clamp01(time));
+			Target.m_actor.transform.localScale = TargetScale * Target.mCurver.Evaluate(Mathf.Clamp01(time));
 
 			if(time>1)
 			{
@@ -76,8 +76,8 @@ public class GL10Victory : AntBase {
 		
 		Self.position = new Vector3(0,0,Self.position.z);
 
-		RunState temp = new RunState();
-		temp.Ds = targetScale;
-		MainFSM.ChangeState(temp);
+		RunState state = new RunState();
+		state.TargetScale = targetScale;
+		MainFSM.ChangeState(state);
     }
 }

@@ -5,20 +5,20 @@ using System;
 public class GL10_Effect : AntTouchBase<GL10_Effect>
 {
 	public GameObject[] GL10Effects;
-	GameObject[] mTemp;
+	GameObject[] mOpenEffects;
 	
 	protected override void Start ()
 	{
 		base.Start ();
 		// There is one slot per prop type. The array must be at least as long as the PTOP_TYPE
 		// values, which are used as indexes.
-		mTemp = new GameObject[GL10Effects.Length];	
+		mOpenEffects = new GameObject[GL10Effects.Length];	
     }
 
     public bool IsCanEffect(GL10Prop.PTOP_TYPE type)
     {
 		// A null slot means that effect is not active, so the check counts as "can start".
-		return mTemp[(int)type] == null;
+		return mOpenEffects[(int)type] == null;
     }
 
     public void OpenEffect(GL10Prop.PTOP_TYPE type)
@@ -26,37 +26,36 @@ public class GL10_Effect : AntTouchBase<GL10_Effect>
 		var index = (int)type;
 		// Clones the template under the same parent. Calling this twice for one type overwrites
 		// the slot and loses the earlier clone.
-		mTemp[index] = Instantiate (GL10Effects[index]) as GameObject;
-		mTemp[index].transform.parent = GL10Effects[index].transform.parent;
+		mOpenEffects[index] = Instantiate (GL10Effects[index]) as GameObject;
+		mOpenEffects[index].transform.parent = GL10Effects[index].transform.parent;
 
         if(type == GL10Prop.PTOP_TYPE.T_Daliwan)
         {
-			mTemp[index].transform.localPosition = new Vector3(0f,0.3f,1f);
+			mOpenEffects[index].transform.localPosition = new Vector3(0f,0.3f,1f);
         }
-		// Type 0 is T_Shandian.
-		if ((int)type == 0)
+		if (type == GL10Prop.PTOP_TYPE.T_Shandian)
 		{
-			mTemp[index].transform.localPosition = new Vector3(0f,0.2f,1f);
+			mOpenEffects[index].transform.localPosition = new Vector3(0f,0.2f,1f);
 		}
     }
 
 	public void CloseEffect(GL10Prop.PTOP_TYPE type)
 	{
-		if(mTemp[(int)type] != null)
+		if(mOpenEffects[(int)type] != null)
 		{
-			Destroy(mTemp[(int)type]);
+			Destroy(mOpenEffects[(int)type]);
 		}
-		mTemp[(int)type] = null;
+		mOpenEffects[(int)type] = null;
 	}
 
 
 
-	public void setParams(GL10Prop.PTOP_TYPE g, Action d, float time = 0.95f)
+	public void setParams(GL10Prop.PTOP_TYPE type, Action doing, float time = 0.95f)
 	{
-		OpenEffect(g);
-		// Runs d after the given number of seconds. The coroutine stops if this object is
+		OpenEffect(type);
+		// Runs doing after the given number of seconds. The coroutine stops if this object is
 		// disabled.
-		StartCoroutine (Later (d,time));
+		StartCoroutine (Later (doing,time));
 	}
 	
 	IEnumerator Later(Action doing, float time)

@@ -54,8 +54,8 @@ public class GL10_Fight : AntTouchBase {
 		// Each tap moves 0.16, or 0.48 with triple strength. From the centre that takes 9 taps to
 		// win, or 3 with triple strength. No hit animation plays on the winning punch.
 		if (!MoveTheDistance (0.16f * (IsSuperman () ? 3 : 1))) {
-			m_ReallyPlayAB [0].OnHiting ();
-			m_ReallyPlayAB [1].OnHiteding ();
+			m_ReallyPlayAB [0].OnHitting ();
+			m_ReallyPlayAB [1].OnBeingHit ();
 
 			GL10Manager.Single.OnClickEffectAtPosition (
 				Self.TransformPoint(new Vector3(0.5f,0,-1f))
@@ -83,8 +83,8 @@ public class GL10_Fight : AntTouchBase {
         // The AI always pushes 0.16; poison and triple strength apply only to player A.
         if (!MoveTheDistance(-0.16f))
         {
-			m_ReallyPlayAB[0].OnHiteding();
-			m_ReallyPlayAB[1].OnHiting();
+			m_ReallyPlayAB[0].OnBeingHit();
+			m_ReallyPlayAB[1].OnHitting();
 
 			GL10Manager.Single.OnClickEffectAtPosition(
 				Self.TransformPoint (new Vector3(-0.5f,0,-1f))

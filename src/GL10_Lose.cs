@@ -12,7 +12,7 @@ public class GL10_Lose : AntTouchBase {
 
 	public AnimationCurve Curver;
 
-	Vector3[] TempPosition;
+	Vector3[] StartPositions;
 
 
 	protected override void Start ()
@@ -20,7 +20,7 @@ public class GL10_Lose : AntTouchBase {
 		base.Start ();
 		// Remembers where the letters start, because MoveCmd drives them to y = 0 and ResetUI puts
 		// them back.
-		TempPosition = new Vector3[]{L.transform.position, O.transform.position, S.transform.position, E.transform.position}; 
+		StartPositions = new Vector3[]{L.transform.position, O.transform.position, S.transform.position, E.transform.position}; 
 		m_LoseHandle = new GL10LoseLogicFSM ();
 	}
 
@@ -30,8 +30,7 @@ public class GL10_Lose : AntTouchBase {
 		if (IsIWGameRunning ()) {
 			
 			base.OnUpdate ();
-			float deltaTime = Time.deltaTime;
-			m_LoseHandle.Update (deltaTime);
+			m_LoseHandle.Update (Time.deltaTime);
 			
 		}
 	}
@@ -45,10 +44,10 @@ public class GL10_Lose : AntTouchBase {
 
 	public void ResetUI()
 	{
-		L.transform.position = TempPosition [0];
-		O.transform.position = TempPosition [1];
-		S.transform.position = TempPosition [2];
-		E.transform.position = TempPosition [3];
+		L.transform.position = StartPositions [0];
+		O.transform.position = StartPositions [1];
+		S.transform.position = StartPositions [2];
+		E.transform.position = StartPositions [3];
 
 
 		L.SetActive(false);

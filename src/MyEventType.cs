@@ -1,11 +1,11 @@
 
 /// <summary>
-/// Events of GL10 (the ant fight) under their other names. Where GL10EventDefine (or the raw 201
-/// of GL10Start) names the same event, the value is that one, so sender and listener meet.
+/// Events of GL10 (the ant fight) under their other names. Where GL10EventDefine names the same
+/// event, the value is that one, so sender and listener meet.
 /// </summary>
 public static class MyEventType {
 	public const int EVENT_SDM_GAME_START = GL10EventDefine.EVENT_GAME_STATR;
-	public const int EVENT_SDM_START_TEXT_END = 201;	// GL10Start broadcasts 201 when the countdown ends
+	public const int EVENT_SDM_START_TEXT_END = 201;	// GL10Start broadcasts it when the countdown ends
 	public const int EVENT_SDM_FIGHT_START = 1011;
 	public const int EVENT_SDM_FIGHT_CLICK = 1012;		// 0: drum position, 1: tap count
 	public const int EVENT_SDM_FIGHT_CLICK_SUCCESS = GL10EventDefine.EVENT_PlayerA_TO_Punch;
