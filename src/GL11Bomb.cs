@@ -15,7 +15,7 @@ public class GL11Bomb : GL11Prop
     }
 
 
-	protected override void AtHitPlayer (Collision2D d)
+	protected override void AtHitPlayer (Collision2D collision)
 	{
 		GL11BombEffect ef = GL11Manager.Single.OnShowBombEffect();
 		// The effect is placed where the bomb hit, before the bomb is returned to the manager.

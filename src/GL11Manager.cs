@@ -6,27 +6,27 @@ using System.Collections.Generic;
 //------------------------------//
 public class GL11GameData
 {
-    public int CurrentSugger;
-    public int MaxSuggers = 15;
+    public int CurrentSugar;
+    public int MaxSugars = 15;
 
     public bool IsEnough()
     {
-        return CurrentSugger >= MaxSuggers;
+        return CurrentSugar >= MaxSugars;
     }
     /// <summary>
     /// Reports whether adding n more would reach the target, without changing the count.
     /// </summary>
-    public bool NextSugger(int n)
+    public bool NextSugar(int n)
     {
-        return CurrentSugger+n >= MaxSuggers;
+        return CurrentSugar+n >= MaxSugars;
     }
-    public void AddSugger(int n=1)
+    public void AddSugar(int n=1)
     {
-        CurrentSugger += n;
+        CurrentSugar += n;
     }
     public void Clear()
     {
-        CurrentSugger = 0;
+        CurrentSugar = 0;
     }
 }
 
@@ -41,16 +41,16 @@ public class GL11Manager : AntBase<GL11Manager>
     public GL11BombEffect m_BombEffect;
 
     List<GL11Prop> game_AllProps = new List<GL11Prop>();
-    protected SCTouchObject.CommandCenter m_EmenyFactory = new SCTouchObject.CommandCenter();
+    protected SCTouchObject.CommandCenter m_PropFactory = new SCTouchObject.CommandCenter();
     GL11GameData GameData;
 
     public int GetCurrentScore()
     {
-        return GameData.CurrentSugger;
+        return GameData.CurrentSugar;
     }
     public int GetMaxScore()
     {
-        return GameData.MaxSuggers;
+        return GameData.MaxSugars;
     }
 
     /// <summary>
@@ -59,16 +59,16 @@ public class GL11Manager : AntBase<GL11Manager>
     /// </summary>
     public void OnAddOneProp(int type)
     {
-        GL11Prop Prope;
+        GL11Prop prefab;
         if (type == 1)
         {
-             Prope = m_TangGuos[Random.Range(0, m_TangGuos.Length)];
+             prefab = m_TangGuos[Random.Range(0, m_TangGuos.Length)];
         }
         else
         {
-             Prope = m_Bombs[Random.Range(0, m_Bombs.Length)];
+             prefab = m_Bombs[Random.Range(0, m_Bombs.Length)];
         }
-        GL11Prop gameprop = Instantiate(Prope) as GL11Prop;
+        GL11Prop gameprop = Instantiate(prefab) as GL11Prop;
         // Spawns at a random x in [-3.5, 3.5] at height 4.
         gameprop.transform.position = new Vector3(Random.Range(-3.5f, 3.5f), 4f, 0);
         gameprop.BeginToPlay();
@@ -107,32 +107,32 @@ public class GL11Manager : AntBase<GL11Manager>
     {
         return Instantiate(m_BombEffect) as GL11BombEffect;
     }
-    public void OnDestroyEffect(GL11BombEffect t)
+    public void OnDestroyEffect(GL11BombEffect effect)
     {
-        GameObject.Destroy(t.gameObject);
+        GameObject.Destroy(effect.gameObject);
     }
 
     void OnEventGameInit(IWGameEvent T)
     {
-        m_EmenyFactory.Pause = false;
+        m_PropFactory.Pause = false;
     }
     /// <summary>
     /// A bomb hit pauses spawning until the player's bomb animation broadcasts the revert event.
     /// </summary>
     void OnEventGameBombGet(IWGameEvent T)
     {
-        m_EmenyFactory.Pause = true;
+        m_PropFactory.Pause = true;
     }
     void OnEventAntRevert(IWGameEvent T)
     {
-        m_EmenyFactory.Pause = false;
+        m_PropFactory.Pause = false;
     }
-    void OnEventGetOneSugger(IWGameEvent T)
+    void OnEventGetOneSugar(IWGameEvent T)
     {
         // The game ends once, on the sweet that reaches the target; sweets landing with it (in the same
         // physics step) are not counted.
         if (GameData.IsEnough()) return;
-        GameData.AddSugger(1);
+        GameData.AddSugar(1);
         if (GameData.IsEnough())
         {
             IWGameEventMgr.Instance.Broadcast(GameEventKey.KEY_SCORECOMPLATE);
@@ -148,8 +148,8 @@ public class GL11Manager : AntBase<GL11Manager>
     /// </summary>
     void OnEventGameCompleteBefore(IWGameEvent T)
     {
-        m_EmenyFactory.Clear();
-        m_EmenyFactory.Pause = true;
+        m_PropFactory.Clear();
+        m_PropFactory.Pause = true;
         ClearNotHitState();
         WaitGoToDoing(0.5f, () =>
         {
@@ -168,18 +168,18 @@ public class GL11Manager : AntBase<GL11Manager>
         // Only wide screens, with aspect above 1.5, are adjusted.
         if (Camera.main.aspect > 1.5f)
         {
-            float camearSize = Camera.main.orthographicSize;
+            float cameraSize = Camera.main.orthographicSize;
             //实践里证明 上面那个点不动 OrthographicSize越大 高度越大
-            Camera.main.transform.position += Vector3.down * (3.2f - camearSize);
-            float shangmian = Camera.main.transform.position.y + camearSize;
+            Camera.main.transform.position += Vector3.down * (3.2f - cameraSize);
+            float shangmian = Camera.main.transform.position.y + cameraSize;
             // Scale for the score display; for example, an aspect of 1.8 gives 1.5 / 1.8 ≈ 0.83.
             float suofang = 1.5f / Camera.main.aspect;
             IWGameEventMgr.Instance.Broadcast(GameEventKey.KEY_ADJUST_CAMERA, shangmian, suofang);
         }
 
         // Spawning starts paused and resumes on the reset event sent 0.5 s later.
-        m_EmenyFactory.Pause = true;
-        m_EmenyFactory.AddCommand(new Workshop());
+        m_PropFactory.Pause = true;
+        m_PropFactory.AddCommand(new Workshop());
         GameData = new GL11GameData();
 
         WaitGoToDoing(0.5f, () => {
@@ -189,10 +189,10 @@ public class GL11Manager : AntBase<GL11Manager>
     public override void OnUpdate()
     {
         // Nothing spawns while the game isn't running.
-        if (false == IsIWGameRunning()) return;
+        if (!IsIWGameRunning()) return;
 
         base.OnUpdate();
-        m_EmenyFactory.Update(this);
+        m_PropFactory.Update(this);
     }
 
     protected override void OnEnable()
@@ -201,7 +201,7 @@ public class GL11Manager : AntBase<GL11Manager>
         IWGameEventMgr.Instance.AddListener(GameEventKey.KEY_RESRT, OnEventGameInit);
         IWGameEventMgr.Instance.AddListener(GameEventKey.KEY_GAMEGETBOMB, OnEventGameBombGet);
         IWGameEventMgr.Instance.AddListener(GameEventKey.KEY_BOMBREVERT, OnEventAntRevert);
-        IWGameEventMgr.Instance.AddListener(GameEventKey.KEY_ADDONECOIN, OnEventGetOneSugger);
+        IWGameEventMgr.Instance.AddListener(GameEventKey.KEY_ADDONECOIN, OnEventGetOneSugar);
         IWGameEventMgr.Instance.AddListener(GameEventKey.KEY_CLEARCOIN, OnEventClearScore);
         IWGameEventMgr.Instance.AddListener(GameEventKey.KEY_SCORECOMPLATE, OnEventGameCompleteBefore);
         IWGameEventMgr.Instance.AddListener(GameEventKey.KEY_GAMECOMPLETE, OnEventGameComplete);
@@ -213,7 +213,7 @@ public class GL11Manager : AntBase<GL11Manager>
         IWGameEventMgr.Instance.RemoveListener(GameEventKey.KEY_RESRT, OnEventGameInit);
         IWGameEventMgr.Instance.RemoveListener(GameEventKey.KEY_GAMEGETBOMB, OnEventGameBombGet);
         IWGameEventMgr.Instance.RemoveListener(GameEventKey.KEY_BOMBREVERT, OnEventAntRevert);
-        IWGameEventMgr.Instance.RemoveListener(GameEventKey.KEY_ADDONECOIN, OnEventGetOneSugger);
+        IWGameEventMgr.Instance.RemoveListener(GameEventKey.KEY_ADDONECOIN, OnEventGetOneSugar);
         IWGameEventMgr.Instance.RemoveListener(GameEventKey.KEY_CLEARCOIN, OnEventClearScore);
         IWGameEventMgr.Instance.RemoveListener(GameEventKey.KEY_SCORECOMPLATE, OnEventGameCompleteBefore);
         IWGameEventMgr.Instance.RemoveListener(GameEventKey.KEY_GAMECOMPLETE, OnEventGameComplete);
@@ -225,7 +225,7 @@ public class GL11Manager : AntBase<GL11Manager>
     protected class Workshop : SCTouchObject.Command
     {
         private float time;
-        List<int> mList = new List<int>();
+        List<int> mBag = new List<int>();
         int[] type = new int[]{  0, 0, 0, 0,    1, 1, 1, 1, 1, 1, };
 
         public override void Execute(SCTouchObject target)
@@ -243,20 +243,20 @@ public class GL11Manager : AntBase<GL11Manager>
         /// </summary>
         void Add()
         {
-            if (mList.Count <= 0) mList = new List<int>(type);
+            if (mBag.Count <= 0) mBag = new List<int>(type);
 
             // The bag is built in order, so taking from a random end only varies the sequence near
             // its ends.
             if (Random.value > 0.5f )
             {
-                int p = mList[mList.Count - 1];
-                mList.RemoveAt(mList.Count - 1);
+                int p = mBag[mBag.Count - 1];
+                mBag.RemoveAt(mBag.Count - 1);
                 Single.OnAddOneProp(p);
             }
             else
             {
-                int p = mList[0];
-                mList.RemoveAt(0);
+                int p = mBag[0];
+                mBag.RemoveAt(0);
                 Single.OnAddOneProp(p);
             }
             

@@ -131,15 +131,15 @@ public class GL11Player : AntTouchBase
         while (c-- > 0)
         {
             var ball = root.GetChild(c);
-            var ball_collider = ball.rigidbody2D;
-            ball_collider.collider2D.isTrigger = true;
-            ball_collider.isKinematic = false;
+            var ball_body = ball.rigidbody2D;
+            ball_body.collider2D.isTrigger = true;
+            ball_body.isKinematic = false;
 
             // Launches each sweet at 20–80° or 100–160°, up and to the right or left, with a force
             // of 350.
             float angle = Random.value > 0.5f ? Random.Range(20.0f * Mathf.Deg2Rad, 80.0f * Mathf.Deg2Rad) : Random.Range(100.0f * Mathf.Deg2Rad, 160.0f * Mathf.Deg2Rad);
             float angle_force = 350.0f;
-            ball_collider.AddForce(new Vector2(Mathf.Cos(angle) * angle_force, Mathf.Sin(angle) * angle_force));
+            ball_body.AddForce(new Vector2(Mathf.Cos(angle) * angle_force, Mathf.Sin(angle) * angle_force));
         }
         // Detaches the sweets so they fall on their own instead of following the catcher.
         root.DetachChildren();

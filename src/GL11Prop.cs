@@ -39,35 +39,35 @@ public class GL11Prop : AntTouchBase
     {
         ChangToState(new RunState());
     }
-    void OnCollisionEnter2D(Collision2D d)
+    void OnCollisionEnter2D(Collision2D collision)
     {
         // Collisions are matched by object name, so renaming these scene objects breaks catching.
-        if ("BecomeStatic" == d.gameObject.name)
+        if ("BecomeStatic" == collision.gameObject.name)
         {//落到篮子
-            AtHitPlayer(d);
+            AtHitPlayer(collision);
         }
-        if ("GroundCollision" == d.gameObject.name)
+        if ("GroundCollision" == collision.gameObject.name)
         {//落到地面
-            AtHitGround(d);
+            AtHitGround(collision);
         }
-        if ("Basket" == d.gameObject.name)
+        if ("Basket" == collision.gameObject.name)
         {//碰到篮子壁上
-            AtHitEdge(d);
+            AtHitEdge(collision);
         }
     }
 
-    protected virtual void AtHitEdge(Collision2D d)
+    protected virtual void AtHitEdge(Collision2D collision)
     {
         rigidbody2D.gravityScale = 1;
     }
-    protected virtual void AtHitPlayer(Collision2D d)
+    protected virtual void AtHitPlayer(Collision2D collision)
     {
         collider2D.enabled = false;
         // The prop is made kinematic and parented to the basket so it rides with the player.
         rigidbody2D.isKinematic = true;
-        transform.parent = d.transform;
+        transform.parent = collision.transform;
     }
-    protected virtual void AtHitGround(Collision2D d)
+    protected virtual void AtHitGround(Collision2D collision)
     {
         this.Self.localEulerAngles = Vector3.zero;
         rigidbody2D.isKinematic = true;

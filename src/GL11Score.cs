@@ -27,25 +27,25 @@ public class GL11Score : AntBase
     void OnEventGameAdjustCamera(IWGameEvent T)
     {
         // Parameter 0 is the camera's top edge; the counter sits 0.4 below it, at z = -5.
-        float m = T.GetParameter<float>( 0);
-        Self.position = new Vector3(0, m-0.4f, -5);
-        float s = T.GetParameter<float>( 1);
-        Self.localScale = new Vector3(s, s, 1);
+        float top = T.GetParameter<float>( 0);
+        Self.position = new Vector3(0, top-0.4f, -5);
+        float scale = T.GetParameter<float>( 1);
+        Self.localScale = new Vector3(scale, scale, 1);
     }
 
     void setScore(int n)
     {
-        int a = n / 10;
-        int b = n % 10;
-        Num1.sprite = m_NumSprite[a];
-        Num0.sprite = m_NumSprite[b];
+        int tens = n / 10;
+        int ones = n % 10;
+        Num1.sprite = m_NumSprite[tens];
+        Num0.sprite = m_NumSprite[ones];
     }
     void setSum(int n)
     {
-        int a = n / 10;
-        int b = n % 10;
-        Denominator1.sprite = m_DenSprite[a];
-        Denominator0.sprite = m_DenSprite[b];
+        int tens = n / 10;
+        int ones = n % 10;
+        Denominator1.sprite = m_DenSprite[tens];
+        Denominator0.sprite = m_DenSprite[ones];
     }
 
     protected class RunState : SCTouchObject.BaseState<GL11Score>
@@ -56,10 +56,8 @@ public class GL11Score : AntBase
         /// </summary>
         public override void Execute(SCTouchObject target)
         {
-            int n = GL11Manager.Single.GetCurrentScore();
-            int m = GL11Manager.Single.GetMaxScore();
-            Target.setScore(n);
-            Target.setSum(m);
+            Target.setScore(GL11Manager.Single.GetCurrentScore());
+            Target.setSum(GL11Manager.Single.GetMaxScore());
         }
     }
 }

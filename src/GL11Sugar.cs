@@ -2,9 +2,9 @@ using UnityEngine;
 
 public class GL11Sugar : GL11Prop
 {
-    protected override void AtHitPlayer(Collision2D d)
+    protected override void AtHitPlayer(Collision2D collision)
     {
-        base.AtHitPlayer(d);
+        base.AtHitPlayer(collision);
         IWGameEventMgr.Instance.Broadcast(GameEventKey.KEY_ADDONECOIN);
 
         m_STATE = STATE.HIT;

@@ -27,21 +27,21 @@ public class GL12AI : GL12Role
 
     protected class AIGotoState : SCTouchObject.BaseState<GL12AI>
     {
-        Vector3 nexStep;
+        Vector3 nextStep;
         public override void Enter(SCTouchObject target)
         {
             base.Enter(target);
             // The first target is the current position, so the first frame arrives at once and
             // lights point 0.
-            nexStep = Target.Self.position;
+            nextStep = Target.Self.position;
         }
         public override void Execute(SCTouchObject target)
         {
             GL12Manager.Single.PlayAntStepSound();
             // Moves 1 unit per second; the exact equality works because MoveTowards lands on the
             // target.
-            Target.Self.position = Vector3.MoveTowards(Target.Self.position, nexStep, Time.deltaTime);
-            if (Target.Self.position == nexStep)
+            Target.Self.position = Vector3.MoveTowards(Target.Self.position, nextStep, Time.deltaTime);
+            if (Target.Self.position == nextStep)
             {
                 GL12Manager.Single.MaskLight(Target.Point, GL12Block.MaskLight.Blue);
                 // Lights each reached point blue, then tells the manager once the last point is
@@ -55,9 +55,9 @@ public class GL12AI : GL12Role
                 }
                 else
                 {
-                    nexStep = Target.getPointFromAtPosition(Target.Point);
+                    nextStep = Target.getPointFromAtPosition(Target.Point);
                 }
-                Target.AdjustDirectionNextPoint(nexStep.x);
+                Target.AdjustDirectionNextPoint(nextStep.x);
             }
         }
     }

@@ -14,7 +14,7 @@ public class GL12Block :AntBase
     /// <summary>
     /// Falling speeds when the game completes; each block picks one at random so they drop apart.
     /// </summary>
-    float[] speed = new float[] { 5, 5.5f, 6, 6.5f, 7 };
+    float[] fallSpeeds = new float[] { 5, 5.5f, 6, 6.5f, 7 };
 
     public enum MaskLight { Source, Blue, Yellow }
 
@@ -62,8 +62,7 @@ public class GL12Block :AntBase
     {
         AtProcessCurver(0);
         Self.position = p;
-        ShowState state = new ShowState();
-        MainFSM.ChangeState( state );
+        MainFSM.ChangeState(new ShowState());
     }
 
     protected class ShowState : SCTouchObject.BaseState<GL12Block>
@@ -103,7 +102,7 @@ public class GL12Block :AntBase
     protected virtual void OnEventWrongLater(IWGameEvent T)
     {
         DownState state = new DownState();
-        state.speed = speed[Random.Range(0, speed.Length)];
+        state.speed = fallSpeeds[Random.Range(0, fallSpeeds.Length)];
         MainFSM.ChangeState(state);
     }
     protected virtual void OnEventResetGame(IWGameEvent T)

@@ -47,10 +47,9 @@ public class GL12Data {
 
     public void Reset()
     {
-        int[] y = { 0, 1, 2, 0, 1, 2, 0, 1, 2, 0, 1, 2, 0, 1, 2 };
+        int[] levels = { 0, 1, 2, 0, 1, 2, 0, 1, 2, 0, 1, 2, 0, 1, 2 };
 
-        int x = y.Length;
-        CurrentLevel = y[Random.Range(0, x)];
+        CurrentLevel = levels[Random.Range(0, levels.Length)];
         // Two paths per level, A then B, so NextPathComplete returns true on the second advance.
         MaxPath = 2;
         CurrentPath = 0;
@@ -105,19 +104,19 @@ public class GL12Data {
     //获取任意两步之间的方向
     public static Vector3 getDirectionFrom(int[,] map, int p, int q)
     {
-        int a = map[p, 0];
-        int b = map[p, 1];
-        int c = map[q, 0];
-        int d = map[q, 1];
+        int fromRow = map[p, 0];
+        int fromCol = map[p, 1];
+        int toRow = map[q, 0];
+        int toCol = map[q, 1];
         // Same row gives ±1 in x by column; otherwise a larger row gives -1 in y, so rows count
         // downward; for example, {3,4} to {4,4} gives (0,-1,0).
-        if (a == c)
+        if (fromRow == toRow)
         {
-            return new Vector3(d > b ? 1 : -1, 0, 0);
+            return new Vector3(toCol > fromCol ? 1 : -1, 0, 0);
         }
         else
         {
-            return new Vector3(0, c > a ? -1 : 1, 0);
+            return new Vector3(0, toRow > fromRow ? -1 : 1, 0);
         }
     }
 }

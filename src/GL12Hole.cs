@@ -6,7 +6,7 @@ public class GL12Hole : AntBase
     /// Captured in Start so a later OnShow can put the hole back after it has fallen during a
     /// wrong-step round.
     /// </summary>
-    Vector3 demoPosition;
+    Vector3 startPosition;
 
 	public void OnShow()
 	{
@@ -15,13 +15,13 @@ public class GL12Hole : AntBase
 			gameObject.SetActive(true);
 		}
 		else
-			Self.position = demoPosition;
+			Self.position = startPosition;
 	}
 
 	protected override void Start ()
 	{
 		base.Start();
-		demoPosition = Self.position;
+		startPosition = Self.position;
 	}
 
 	protected override void OnEnable ()
@@ -40,8 +40,7 @@ public class GL12Hole : AntBase
 
 	protected virtual void OnEventWrongLater(IWGameEvent T)
 	{
-		DownState state = new DownState();
-		MainFSM.ChangeState(state);
+		MainFSM.ChangeState(new DownState());
 	}
 
 	protected virtual void OnEventResetGame(IWGameEvent T)

@@ -88,7 +88,7 @@ public class GL12Manager : AntBase<GL12Manager>
 			AntStepSound.Play();
 		}
 	}
-	public void StepAntStepSound()
+	public void StopAntStepSound()
 	{
 		if(AntStepSound.isPlaying)
 		{
@@ -294,19 +294,18 @@ public class GL12Manager : AntBase<GL12Manager>
 			// together.
 			if(i < MaxHorizontal)
 			{
-				int H = i;
-				int V = i >= MaxVertical ? MaxVertical - 1 : i;
-				for(int I = 0; I <= V; I++)
-					this.ShowOneBlockAt(I, H - I);
+				int lastRow = i >= MaxVertical ? MaxVertical - 1 : i;
+				for(int row = 0; row <= lastRow; row++)
+					this.ShowOneBlockAt(row, i - row);
 			}
 			else
 			{
 				// Later diagonals start on the last column, so the first row is i - 11; e.g. i =
 				// 17 shows only (6, 11).
-				int V = i - MaxHorizontal + 1;
+				int firstRow = i - MaxHorizontal + 1;
 
-				for(int I = V; I < MaxVertical; I++)
-					this.ShowOneBlockAt(I, i - I);
+				for(int row = firstRow; row < MaxVertical; row++)
+					this.ShowOneBlockAt(row, i - row);
 			}
 
 			// Each diagonal waits 0.05 s, giving a sweep from top left to bottom right.
@@ -377,12 +376,12 @@ public class GL12Manager : AntBase<GL12Manager>
 			
 		}));
 
-		List<GL12Block> Lists = new List<GL12Block>();
+		List<GL12Block> pathBlocks = new List<GL12Block>();
 		int[,] path = m_Data.getCurrentPath();
 		 
 		for(int i = 0; i < path.GetLength(0); i ++)
 		{
-			Lists.Add( m_Map.map[ path[i, 0], path[i, 1] ] );
+			pathBlocks.Add( m_Map.map[ path[i, 0], path[i, 1] ] );
 		}
 		
 		int count = 0;
@@ -394,8 +393,8 @@ public class GL12Manager : AntBase<GL12Manager>
 		while(true)
 		{
 			
-			float delatTime = Time.deltaTime;
-			time += delatTime;
+			float deltaTime = Time.deltaTime;
+			time += deltaTime;
 			
 			if(time > 0.5f)
 			{
@@ -406,22 +405,22 @@ public class GL12Manager : AntBase<GL12Manager>
 			}
 			if(time < 0.25f)
 			{
-				foreach(GL12Block b in Lists)
+				foreach(GL12Block b in pathBlocks)
 					b.SetMaskSprite();
 			}
 			else 
 			{
-				foreach(GL12Block b in Lists)
+				foreach(GL12Block b in pathBlocks)
 					b.SetLightSprite();
 			}
 
-			yield return new WaitForSeconds(delatTime);
+			yield return new WaitForSeconds(deltaTime);
 			
 		}
 		
 		yield return new WaitForSeconds(0.5f);
 		
-		foreach(GL12Block b in Lists)
+		foreach(GL12Block b in pathBlocks)
 			b.SetSourceSprite();
 		
 		IWGameEventMgr.Instance.Broadcast(EVENT_CODE.SHOW_BY_AI_END);
@@ -434,13 +433,13 @@ public class GL12Manager : AntBase<GL12Manager>
 
 
 	/// <summary>
-	/// Indexed [row, column]; the parameter named H receives the row count.
+	/// Indexed [row, column].
 	/// </summary>
 	public class Map {
 		public GL12Block[,] map;
-		public Map(int H, int V)
+		public Map(int rows, int columns)
 		{
-			map = new GL12Block[H, V];
+			map = new GL12Block[rows, columns];
 		}
 
 		/// <summary>

@@ -5,11 +5,11 @@ public class GL12Player : GL12Role {
 
 	protected class RunState : SCTouchObject.BaseState<GL12Player>
 	{
-		Vector3 nexStep;
+		Vector3 nextStep;
 		bool step = true;
 		public override void Enter (SCTouchObject target)		{
 			base.Enter (target);
-			nexStep = Target.Self.position;
+			nextStep = Target.Self.position;
 		}
 		
 		public override void Execute (SCTouchObject target)
@@ -22,11 +22,11 @@ public class GL12Player : GL12Role {
 				if(getIndexFromPoint(out i, out j) && Target.IsTouched(i, j))
 				{
 					step = true;
-					nexStep = Target.getPointFromAtXY(i, j);
+					nextStep = Target.getPointFromAtXY(i, j);
 					
 
 					Target.LightTargetPosition(i, j);
-					Target.AdjustDirectionNextPoint(nexStep.x);
+					Target.AdjustDirectionNextPoint(nextStep.x);
 
 					// The previous cell is kept so SetLightAround does not light the tile just
 					// left.
@@ -42,16 +42,16 @@ public class GL12Player : GL12Role {
 			{
 
 				Vector3 preStep = Target.Self.position;
-				// Moves at one unit per second; once it arrives the position equals nexStep
+				// Moves at one unit per second; once it arrives the position equals nextStep
 				// exactly, which the check below relies on.
-				Target.Self.position = Vector3.MoveTowards(Target.Self.position, nexStep, Time.deltaTime);
+				Target.Self.position = Vector3.MoveTowards(Target.Self.position, nextStep, Time.deltaTime);
 
 
 				if(Target.Self.position != preStep)
 				{
 					GL12Manager.Single.PlayAntStepSound();
 				}
-				if(Target.Self.position == nexStep)
+				if(Target.Self.position == nextStep)
 				{
 					Target.Reduction();
 
@@ -119,7 +119,7 @@ public class GL12Player : GL12Role {
 	int m_PrePointX, m_PrePointY;
 	int m_CurPointX, m_CurPointY;
 
-	List<int[]> m_TempPath = new List<int[]>();
+	List<int[]> m_LitNeighbours = new List<int[]>();
 	
 	
 	public override void OnShowBegin (int[,] path)
@@ -156,39 +156,39 @@ public class GL12Player : GL12Role {
 	/// </summary>
 	public void SetLightAround()
 	{
-		m_TempPath.Clear();
+		m_LitNeighbours.Clear();
 
-		int a = m_CurPointX, b = m_CurPointY, c, d;
-		c = a - 1;
-		d = b;
-		if( c != m_PrePointX || d != m_PrePointY)
+		int row = m_CurPointX, col = m_CurPointY, nextRow, nextCol;
+		nextRow = row - 1;
+		nextCol = col;
+		if( nextRow != m_PrePointX || nextCol != m_PrePointY)
 		{
-			GL12Manager.Single.MaskLightAtDirection(c, d);
-			m_TempPath.Add(new int[]{c, d});
+			GL12Manager.Single.MaskLightAtDirection(nextRow, nextCol);
+			m_LitNeighbours.Add(new int[]{nextRow, nextCol});
 		}
 
-		c = a + 1;
-		d = b;
-		if( c != m_PrePointX || d != m_PrePointY)
+		nextRow = row + 1;
+		nextCol = col;
+		if( nextRow != m_PrePointX || nextCol != m_PrePointY)
 		{
-			GL12Manager.Single.MaskLightAtDirection(c, d);
-			m_TempPath.Add(new int[]{c, d});
+			GL12Manager.Single.MaskLightAtDirection(nextRow, nextCol);
+			m_LitNeighbours.Add(new int[]{nextRow, nextCol});
 		}
 
-		c = a;
-		d = b-1;
-		if( c != m_PrePointX || d != m_PrePointY)
+		nextRow = row;
+		nextCol = col-1;
+		if( nextRow != m_PrePointX || nextCol != m_PrePointY)
 		{
-			GL12Manager.Single.MaskLightAtDirection(c, d);
-			m_TempPath.Add(new int[]{c, d});
+			GL12Manager.Single.MaskLightAtDirection(nextRow, nextCol);
+			m_LitNeighbours.Add(new int[]{nextRow, nextCol});
 		}
 
-		c = a;
-		d = b+1;
-		if( c != m_PrePointX || d != m_PrePointY)
+		nextRow = row;
+		nextCol = col+1;
+		if( nextRow != m_PrePointX || nextCol != m_PrePointY)
 		{
-			GL12Manager.Single.MaskLightAtDirection(c, d);
-			m_TempPath.Add(new int[]{c, d});
+			GL12Manager.Single.MaskLightAtDirection(nextRow, nextCol);
+			m_LitNeighbours.Add(new int[]{nextRow, nextCol});
 		}
 	}
 
@@ -197,9 +197,7 @@ public class GL12Player : GL12Role {
 	/// </summary>
 	public void Reduction()
 	{
-		int x = m_CurPointX;
-		int y = m_CurPointY;
-		GL12Manager.Single.MaskLightAtDirection(x, y, GL12Block.MaskLight.Yellow);
+		GL12Manager.Single.MaskLightAtDirection(m_CurPointX, m_CurPointY, GL12Block.MaskLight.Yellow);
 	}
 
 	/// <summary>
@@ -208,12 +206,12 @@ public class GL12Player : GL12Role {
 	public void LightTargetPosition(int x, int y)
 	{
 		
-		foreach(int[] i in m_TempPath)
+		foreach(int[] cell in m_LitNeighbours)
 		{
 
-			if(i[0] == x && i[1] == y){}
+			if(cell[0] == x && cell[1] == y){}
 			else
-				GL12Manager.Single.MaskLightAtDirection(i[0], i[1], GL12Block.MaskLight.Source);
+				GL12Manager.Single.MaskLightAtDirection(cell[0], cell[1], GL12Block.MaskLight.Source);
 		}
 	}
 
@@ -225,9 +223,9 @@ public class GL12Player : GL12Role {
 	
 	bool IsTouched(int x, int y)
 	{
-		foreach(int[] i in m_TempPath)
+		foreach(int[] cell in m_LitNeighbours)
 		{
-			if(i[0] == x && i[1] == y)
+			if(cell[0] == x && cell[1] == y)
 			{
 				return true;
 			}

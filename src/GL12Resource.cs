@@ -15,7 +15,7 @@ public class GL12Resource : AntBase<GL12Resource> {
 	{
 		// Each call makes a new block under mMap; GL12Manager stores them so this runs once per
 		// cell.
-		GL12Block b = (MonoBehaviour.Instantiate(m_IClass) as GL12Block);
+		GL12Block b = Instantiate(m_IClass) as GL12Block;
 		b.Self.parent = mMap;
 		return b;
 	}

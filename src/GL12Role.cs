@@ -42,8 +42,7 @@ public class GL12Role : AntBase {
 	
 	protected virtual void OnEventWrongLater(IWGameEvent T)
 	{
-		DownState state = new DownState();
-		MainFSM.ChangeState(state);
+		MainFSM.ChangeState(new DownState());
 	}
 	
 	protected virtual void OnEventResetGame(IWGameEvent T)
@@ -74,9 +73,9 @@ public class GL12Role : AntBase {
 		runAnim.RunStateAnimAdd(new string[]{A_IDLE, A_RUN});
 	}
 	
-	protected Vector3 getPointFromAtPosition(int x)
+	protected Vector3 getPointFromAtPosition(int index)
 	{
-		Vector3 p = GL12Manager.Single.getPoint(MapPath[x, 0], MapPath[x, 1]);
+		Vector3 p = GL12Manager.Single.getPoint(MapPath[index, 0], MapPath[index, 1]);
 		p.z = Self.position.z;
 		return p;
 	}

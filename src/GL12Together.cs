@@ -73,30 +73,30 @@ public class GL12Together : GL12Role {
 	/// </summary>
 	protected class BackRunState : BaseState<GL12Together> {
 		public Vector3 hole;
-		private Vector3 nexStep;
+		private Vector3 nextStep;
 		
 		public override void Enter (SCTouchObject target)
 		{
 			base.Enter (target);
-			nexStep = Target.Self.position;
+			nextStep = Target.Self.position;
 			Target.RunAnim();
 		}
 		
 		public override void Execute (SCTouchObject target)
 		{
 			GL12Manager.Single.PlayAntStepSound();
-			Target.Self.position = Vector3.MoveTowards(Target.Self.position,nexStep,Time.deltaTime);
+			Target.Self.position = Vector3.MoveTowards(Target.Self.position,nextStep,Time.deltaTime);
 			// MoveTowards lands exactly on the target, so exact equality is reached; the hole is
 			// tested first so arriving there ends the walk.
 			if(Target.Self.position == hole){
 				Target.MainFSM.ChangeState(new GoToHole());
 				Target.IdleAnim();
-			}else if(Target.Self.position == nexStep){
+			}else if(Target.Self.position == nextStep){
 				Target.Point --;
 				if(Target.Point < 0){
-					nexStep = hole;
+					nextStep = hole;
 				}else{
-					nexStep = Target.getPointFromAtPosition(Target.Point);
+					nextStep = Target.getPointFromAtPosition(Target.Point);
 				}
 			}
 		}
@@ -108,12 +108,12 @@ public class GL12Together : GL12Role {
 	/// </summary>
 	protected class GoToHole : BaseState<GL12Together>{
 		float time=0;
-		Vector3 S;
+		Vector3 startScale;
 		SpriteRenderer[] sp;
 		
 		public override void Enter (SCTouchObject target)
 		{
-			S = Target.Self.localScale;
+			startScale = Target.Self.localScale;
 			sp = Target.getChildSprites();
 			IWSound.FM_mayi_diaoluo();
 		}
@@ -121,7 +121,7 @@ public class GL12Together : GL12Role {
 		public override void Execute (SCTouchObject target)
 		{
 			time += Time.deltaTime * 2;
-			Target.Self.localScale = S * (1-Mathf.Clamp01(time));
+			Target.Self.localScale = startScale * (1-Mathf.Clamp01(time));
 			SCSpriteFadeIn.setSpriteRenderAlpha(sp,1-Mathf.Clamp01(time));
 			if(time > 1){
 				Target.MainFSM.ChangeState(null);
