@@ -19,7 +19,7 @@ public class AL1_flower : AntTouchBase {
 		runAnim.RunStateAnimAdd (Click, Click);
 	}
 	
-	public override bool OnTouchDown(UnityEngine.Vector3 T){
+	public override bool OnTouchDown(Vector3 T){
 		if(!runAnim[Click].IsRunning()){
 			runAnim[Click].CrossFade(0.1f);
 			IWSound.one_zhiwu_dianji ();

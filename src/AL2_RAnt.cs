@@ -4,10 +4,10 @@ using UnityEngine;
 /// Tapped while idle, walks the path forward in one second, then back in one second, then idles.
 /// </summary>
 public class AL2_RAnt : AntBase {
-	const string IDLE0 = "SL12_AntA_Standby";
-	const string IDLE1 = "SL12_AntA_Action";
+	const string IDLE = "SL12_AntA_Standby";
+	const string ACTION = "SL12_AntA_Action";
 	
-	const string CLICK = "SL12_AntA_Walk";
+	const string WALK = "SL12_AntA_Walk";
 	
 	public Animator mAnimator;
 	
@@ -43,13 +43,13 @@ public class AL2_RAnt : AntBase {
 		pathRe = iTweenPath.GetPathReversed("SL02_AntA_Path");
 		
 		runAnim = new SPAnimStateMgr(mAnimator);
-		runAnim.RunStateAnimAdd(new string[]{IDLE0,IDLE1,CLICK});
+		runAnim.RunStateAnimAdd(new string[]{IDLE,ACTION,WALK});
 		
 		MainFSM.ChangeState(new IDLEState());
 	}
 	
 	protected class  IDLEState : BaseState<AL2_RAnt> {
-		public override bool touchDown (UnityEngine.Vector3 t)
+		public override bool touchDown (Vector3 t)
 		{
 			Target.MainFSM.ChangeState(new RUNState());
 			return false;
@@ -57,7 +57,7 @@ public class AL2_RAnt : AntBase {
 		
 		public override void Enter (SCTouchObject target)
 		{
-			Target.runAnim[IDLE0].Play();
+			Target.runAnim[IDLE].Play();
 		}
 	}
 	
@@ -67,7 +67,7 @@ public class AL2_RAnt : AntBase {
 		int state = 0;
 		public override void Enter (SCTouchObject target)
 		{
-			Target.runAnim[CLICK].Play();
+			Target.runAnim[WALK].Play();
 			p = Target.path;
 			
 			Target.PlayMusic();

@@ -24,11 +24,11 @@ public class AL3_MainPlayer : AntTouchBase {
 		// Each listed child becomes its own touch area, routed to the handler below.
 		string[] items = new string[]{"zui","chujiao","eye","xiong","fubu"};
 		for (int i = items.Length; i > 0; i--) {
-			SPTouchChild.Create(transform.Find(items[i-1]).gameObject, OnTouchDown);
+			SPTouchChild.Create(transform.Find(items[i-1]).gameObject, OnTouchChild);
 		}
 	}
 
-	bool OnTouchDown (SPTouchChild.Info T) {
+	bool OnTouchChild (SPTouchChild.Info T) {
 		// Taps are ignored while any part animation is playing, so only idle accepts a new one.
 		if (!runAnim [IDLE_ANIM].IsRunning ()) {
 			return false;

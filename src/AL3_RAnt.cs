@@ -4,8 +4,8 @@ using UnityEngine;
 /// Ant that flies when tapped while idle; the fly sound stops at the end of the second run clip.
 /// </summary>
 public class AL3_RAnt : AntTouchBase {
-	const string IDLE00 = "AntRareStandby";
-	const string ACTINO = "AntRareAction";
+	const string IDLE = "AntRareStandby";
+	const string ACTION = "AntRareAction";
 	const string RUNS = "run";
 	const string RUNS2 = "run2";
 
@@ -17,7 +17,7 @@ public class AL3_RAnt : AntTouchBase {
 
 	class IdleState :IBaseState<AL3_RAnt> {
 		
-		public override bool touchDown (UnityEngine.Vector3 t)
+		public override bool touchDown (Vector3 t)
 		{
 			Target.JudgeStateTransfer();
 			return false;
@@ -28,8 +28,8 @@ public class AL3_RAnt : AntTouchBase {
 	{
 		runAnim = new SPAnimStateMgr (gameObject);
 
-		runAnim.RunStateAnimAdd (IDLE00, IDLE00);
-		runAnim.RunStateAnimAdd (ACTINO, ACTINO);
+		runAnim.RunStateAnimAdd (IDLE, IDLE);
+		runAnim.RunStateAnimAdd (ACTION, ACTION);
 		runAnim.RunStateAnimAdd (RUNS, RUNS);
 		runAnim.RunStateAnimAdd (RUNS2, RUNS2);
 
@@ -52,13 +52,13 @@ public class AL3_RAnt : AntTouchBase {
 	}
 
 	void EndFlyAnimation(){
-		runAnim [IDLE00].CrossFade (0.1f);
+		runAnim [IDLE].CrossFade (0.1f);
 		ChangToState(new IdleState());
 	}
 
 
 	void JudgeStateTransfer(){
-		if (runAnim [IDLE00].IsRunning ()) {
+		if (runAnim [IDLE].IsRunning ()) {
 			runAnim[RUNS].Play();
 			if (!m_sound) {
 				IWSound.three_feimayi_dianji(gameObject);

@@ -13,7 +13,7 @@ public class SL02_Dinosaur : AL1_flower {
 		});
 	}
 	
-	public override bool OnTouchDown(UnityEngine.Vector3 T){
+	public override bool OnTouchDown(Vector3 T){
 		if(!runAnim[Click].IsRunning()){
 			runAnim[Click].CrossFade(0.1f);
 		}

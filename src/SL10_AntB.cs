@@ -38,7 +38,7 @@ public class SL10_AntB : SL_ClickBase {
 		float p = Mathf.Abs(x - start) / Mathf.Abs(end - start);
 		
 		Vector3 v  = m_Shadow.position;
-		v.x = 2 - p * 1;
+		v.x = 2 - p;
 		m_Shadow.position = v;
 	}
 	

@@ -37,7 +37,7 @@ public class SL2_AntB : AntTouchBase {
 		runAnim [IDLE].Play (0);
 	}
 	
-	public override bool OnTouchDown(UnityEngine.Vector3 T){
+	public override bool OnTouchDown(Vector3 T){
 		if(!runAnim[RUN].IsRunning()){
 			runAnim[RUN].Play();
 		}

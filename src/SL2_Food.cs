@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using System.Runtime.CompilerServices;
 
 /// <summary>
 /// Food item; only one is shown at a time and the others sit off screen.
@@ -47,7 +46,7 @@ public class SL2_Food : AntTouchBase {
 	/// <summary>
 	/// Tapping during idle swaps to the next food.
 	/// </summary>
-	public override bool OnTouchDown(UnityEngine.Vector3 T){
+	public override bool OnTouchDown(Vector3 T){
 		if(runAnim[IDLE].IsRunning()){
 			SL2_Manager.Single.TransferFood();
 			IWSound.two_shiwu_bianhua();

@@ -18,7 +18,7 @@ public class SL4Foll : AntTouchBase {
 			while(i-->0){
 				FallHandle handle = Target.m_fallHandles[i];
 				handle.Update(time);
-				if(handle.IsComplete() == true){
+				if(handle.IsComplete()){
 					Target.m_fallHandles.RemoveAt(i);
 					// Reset runs after removal, so a child restored to gravityScale 0 can be
 					// tapped again.
@@ -64,16 +64,15 @@ public class SL4Foll : AntTouchBase {
 	protected override void Start(){
 		base.Start();
 		foreach(Transform follTransform in  m_AllFolls){
-			GameObject child = follTransform.gameObject;
-			SPTouchChild.Create(child,OnWhenClickChild);
+			SPTouchChild.Create(follTransform.gameObject,OnWhenClickChild);
 		}
 		ChangToState(new RunState());
 	}
 
-	bool OnWhenClickChild(SPTouchChild.Info child){
+	bool OnWhenClickChild(SPTouchChild.Info info){
 		if(Debug.isDebugBuild)
-			Debug.Log("Click "+child.Child.name);
-		FallDownChild(child.Child);
+			Debug.Log("Click "+info.Child.name);
+		FallDownChild(info.Child);
 		return false;
 	}
 

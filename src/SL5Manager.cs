@@ -8,8 +8,7 @@ public class SL5Manager : AntTouchBase<SL5Manager> {
 
 	protected class CommandState : IBaseState<SL5Manager> {
 		public override void Execute(SCTouch2D target){
-			float time = Time.deltaTime;
-			Target.updateDiedEgg(time);
+			Target.updateDiedEgg(Time.deltaTime);
 		}
 	}
 
@@ -32,8 +31,7 @@ public class SL5Manager : AntTouchBase<SL5Manager> {
 	}
 
 	void updateDiedEgg(float t){
-		int len = m_HandleEggs.Count;
-		if(len > 0){
+		if(m_HandleEggs.Count > 0){
 			// One shared timer, not one per egg: with three eggs the last goes about 18 seconds
 			// after the timer starts.
 			m_diedEggTime += t;

@@ -19,12 +19,12 @@ public class SL7_AntB : SL_ClickBase {
 	public override void OnUpdate(){
 		base.OnUpdate();
 		float x = m_Head.localPosition.x;
-		float min = 0.5f;
-		float max = -2;
-		float currentHeadPosition = Mathf.Abs(x - min)/ Mathf.Abs(max - min);
+		float start = 0.5f;
+		float end = -2;
+		float headProgress = Mathf.Abs(x - start)/ Mathf.Abs(end - start);
 		Vector3 shadow = m_Shadow.position;
 		// Sets world x while the head is read in local space.
-		shadow.x = 0.5f - currentHeadPosition*0.5f; 
+		shadow.x = 0.5f - headProgress*0.5f; 
 		m_Shadow.position = shadow;
 	}
 }
