@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The app-wide label font style, edited by DebugMgr and applied by IWFontConfig.setLabelGloal.
+/// The app-wide label font style, edited by DebugMgr and applied by IWFontConfig.setLabelGlobal.
 /// A class, so the editor can assign its fields through IWFontConfig.Singleton.APPFont.
 /// </summary>
 public class APPFont {

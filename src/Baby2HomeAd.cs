@@ -16,7 +16,7 @@ public class Baby2HomeAd : MonoBehaviour
     string m_jsonUrl;                   // 更新的地址
     
     string m_assetUrl;                  // 拉取资源的地址
-    string m_defaulPath;                // 配置文件夹里面的地址
+    string m_defaultPath;                // 配置文件夹里面的地址
 
     string CurrentLevel;                // 当前的Level关卡信息
     Baby2HomeAdStorage m_VAO;           // 本地缓存控制句柄
@@ -78,11 +78,11 @@ public class Baby2HomeAd : MonoBehaviour
 
             m_jsonUrl = AssetbundleHelper.Baby2HomeUrl + "version.json";
             m_assetUrl = AssetbundleHelper.getBaby2HomeUrl() + "UIRoot.assetbundle";
-            m_defaulPath = PathURL + AssetbundleHelper.PlatformFolderName() + "/UIRoot.assetbundle";
+            m_defaultPath = PathURL + AssetbundleHelper.PlatformFolderName() + "/UIRoot.assetbundle";
 
             m_VAO = new Baby2HomeAdStorage();
             m_VAO.SetUpdateTime(0.1f);
-            m_AssetRef = new AssetBundleRef(m_defaulPath, 0);
+            m_AssetRef = new AssetBundleRef(m_defaultPath, 0);
             StartCoroutine(FirstTimeToDownLoadBundle());
         }
 
@@ -98,11 +98,11 @@ public class Baby2HomeAd : MonoBehaviour
         Resources.UnloadUnusedAssets();
     }
 
-    void OnLevelWasLoaded(int L)
+    void OnLevelWasLoaded(int level)
     {
         if(IsDebug)
         {
-            Debug.Log("Baby2HomeAd ... OnLevelWasLoaded + " + L);
+            Debug.Log("Baby2HomeAd ... OnLevelWasLoaded + " + level);
         }
         // 如果刷新到当前的关卡，那么显示新的用户获取的数据，否则隐藏
         if(Application.loadedLevelName == this.CurrentLevel){

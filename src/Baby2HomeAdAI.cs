@@ -28,10 +28,9 @@ public class Baby2HomeAdAI : MonoBehaviour
             }
         }
         mCurrentLanguage = Localization.language;
-        Baby2Data tempData = AssetRef.asset.Load("Baby2Data", typeof(Baby2Data)) as Baby2Data;
-        mBaby2Data = tempData;
+        mBaby2Data = AssetRef.asset.Load("Baby2Data", typeof(Baby2Data)) as Baby2Data;
 
-        if ( tempData != null && Debug.isDebugBuild) {
+        if ( mBaby2Data != null && Debug.isDebugBuild) {
             print("Haha , is ok load Data!!!!");
         }
 

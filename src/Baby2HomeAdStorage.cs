@@ -7,16 +7,16 @@ public class Baby2HomeAdStorage
 
     private string StorageVersion = "Baby2Home_Version";
     private string StorageUpdateDate = "Baby2Home_UpdateDate";
-    private int HowTimeMin = 3600000; // 默认时间刷新是1个小时
+    private int UpdateIntervalMs = 3600000; // 默认时间刷新是1个小时
 
     public void SetUpdateTime(float min)
     {
-        HowTimeMin = (int)(OneMin * min);
+        UpdateIntervalMs = (int)(OneMin * min);
     }
     // 能否在适当的时间更新资源
     public bool CanUpdateInTime()
     {
-        return DifferCurrentTime() > HowTimeMin;
+        return DifferCurrentTime() > UpdateIntervalMs;
     }
     public string DebugUpdateTime()
     {

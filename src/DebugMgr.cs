@@ -174,7 +174,7 @@ public class DebugMgr : MonoBehaviour {
 		if(GUI.Button(new Rect(140,360,80,40),"重置布局") ) {
             // This reapplies the global font settings to every live label and drops destroyed ones
             // from the list.
-            DebugDraw.RefreshLabel(IWFontConfig.Singleton.setLabelGloal);
+            DebugDraw.RefreshLabel(IWFontConfig.Singleton.setLabelGlobal);
         }
 
 

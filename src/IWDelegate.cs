@@ -3,10 +3,10 @@ using System;
 
 public class IWDelegate  {
 
-    public IWDelegate(MonoBehaviour t, Action a)
+    public IWDelegate(MonoBehaviour script, Action action)
     {
-        m_script = t;
-        m_action = a;
+        m_script = script;
+        m_action = action;
     }
 
     public bool IsNull()

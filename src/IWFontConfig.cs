@@ -53,7 +53,7 @@ public class IWFontConfig {
 	/// <summary>
 	/// Applies the global font style to one label.
 	/// </summary>
-	public void setLabelGloal(UILabel label){
+	public void setLabelGlobal(UILabel label){
 		label.fontSize = m_APPFont.Font_Size;
 		label.spacingX = m_APPFont.Font_SpacingX;
 		label.spacingY = m_APPFont.Font_SpacingY;
@@ -84,7 +84,7 @@ public class IWFontConfig {
 		label.width = layout.width;
 		label.height = layout.height;
 		label.pivot = ParsePivot(layout.pivot);
-		setLabelGloal(label);
+		setLabelGlobal(label);
 
 		UILocalize localize = go.AddComponent<UILocalize>();
 		localize.key = layout.key;
@@ -94,11 +94,11 @@ public class IWFontConfig {
 		draw.TextLayout = layout;
 
 		// NGUI's clicks reach a widget through a collider over its rectangle, on its panel's layer.
-		string p = label.pivot.ToString();
+		string pivot = label.pivot.ToString();
 		BoxCollider box = go.AddComponent<BoxCollider>();
 		box.size = new Vector3(layout.width, layout.height, 1f);
-		box.center = new Vector3(p.Contains("Left") ? layout.width / 2 : p.Contains("Right") ? -layout.width / 2 : 0,
-			p.Contains("Top") ? -layout.height / 2 : p.Contains("Bottom") ? layout.height / 2 : 0, 0f);
+		box.center = new Vector3(pivot.Contains("Left") ? layout.width / 2 : pivot.Contains("Right") ? -layout.width / 2 : 0,
+			pivot.Contains("Top") ? -layout.height / 2 : pivot.Contains("Bottom") ? layout.height / 2 : 0, 0f);
 		if (parent != null) go.layer = parent.gameObject.layer;
 	}
 

@@ -70,7 +70,7 @@ public class IWLevelConfig {
 	/// <summary>
 	/// Whether the loaded level is the first of the book (no page before it).
 	/// </summary>
-	public bool IsFirstLEvel(){
+	public bool IsFirstLevel(){
 		return IndexOf(Application.loadedLevelName) == 0;
 	}
 

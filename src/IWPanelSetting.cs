@@ -18,12 +18,12 @@ public class IWPanelSetting : IWPanelBase {
 		// upButton0..upButton2. Adding a reading mode needs all three changed together.
 		for(int i=0;i<=2;++i){
 			string nodename=ReadSelect+i.ToString();
-			UIToggle buttoni=getToggle(nodename);
+			UIToggle toggle=getToggle(nodename);
 			// Handlers are bound by method name, so renaming upButtonN breaks the binding without
 			// a compile error.
 			setUIButtonDelegate(nodename,"upButton"+i.ToString());
 			if(i==IWGameConfig.Singleton.GameReadConfig){
-				buttoni.value=true;
+				toggle.value=true;
 			}
 		}
 
@@ -31,10 +31,10 @@ public class IWPanelSetting : IWPanelBase {
 		// downButton0..downButton1.
 		for(int j=0;j<=1;++j){
 			string nodename=ContSelect+j.ToString();
-			UIToggle buttoni=getToggle(nodename);
+			UIToggle toggle=getToggle(nodename);
 			setUIButtonDelegate(nodename,"downButton"+j.ToString());
 			if(j==IWGameConfig.Singleton.GameSelectConfig){
-				buttoni.value=true;
+				toggle.value=true;
 			}
 		}
 	}
@@ -50,9 +50,9 @@ public class IWPanelSetting : IWPanelBase {
 		if(Debug.isDebugBuild)Debug.Log("IWPanelSetting OnEnable");
 	}
 
-	UIToggle getToggle(string gamename){
+	UIToggle getToggle(string path){
 		// Throws if the node is missing or has no UIToggle. Node paths are relative to this panel.
-		return transform.Find(gamename).gameObject.GetComponent<UIToggle>();
+		return transform.Find(path).gameObject.GetComponent<UIToggle>();
 	}
 
 	void SpriteHomeBackClk(){
@@ -71,9 +71,9 @@ public class IWPanelSetting : IWPanelBase {
 	void InitClickLinkButton(){
 		// Enumerating the enum binds every link button without listing them. A member with no
 		// matching "_Click" method gets a binding to a name that does not exist.
-		foreach(LinkType te in System.Enum.GetValues(typeof(LinkType))){
-			string tes=te.ToString();
-			setUIButtonDelegate("Link/"+tes,tes+"_Click");
+		foreach(LinkType link in System.Enum.GetValues(typeof(LinkType))){
+			string linkName=link.ToString();
+			setUIButtonDelegate("Link/"+linkName,linkName+"_Click");
 		}
 	}
 

@@ -8,19 +8,18 @@ public class IWPanelUI : IWPanelBase {
 	/// as both first and last, the first-level branch wins and the right button stays visible.
 	/// </summary>
 	void MSGHandleUIShowHide(){
-		var iw=this;
 		// Skipped while the panel is inactive, so the buttons are only updated when the panel is
 		// showing.
-		if(!iw.gameObject.activeSelf)return;
-		if(IWLevelConfig.Singleton.IsFirstLEvel()){
-			iw.SetLeftButtonVisiable(false);
-			iw.SetRightButtonVisiable(true);
+		if(!gameObject.activeSelf)return;
+		if(IWLevelConfig.Singleton.IsFirstLevel()){
+			SetLeftButtonVisible(false);
+			SetRightButtonVisible(true);
 		}else if(IWLevelConfig.Singleton.IsLastLevel()){
-			iw.SetLeftButtonVisiable(true);
-			iw.SetRightButtonVisiable(false);
+			SetLeftButtonVisible(true);
+			SetRightButtonVisible(false);
 		}else{
-			iw.SetLeftButtonVisiable(true);
-			iw.SetRightButtonVisiable(true);
+			SetLeftButtonVisible(true);
+			SetRightButtonVisible(true);
 		}
     }
 
@@ -33,12 +32,12 @@ public class IWPanelUI : IWPanelBase {
 		InitButtonOnClick("SpriteRight");
 	}
 
-	public void SetLeftButtonVisiable(bool visiable){
-        findNode("SpriteLeft").gameObject.SetActive(visiable);
+	public void SetLeftButtonVisible(bool visible){
+        findNode("SpriteLeft").gameObject.SetActive(visible);
 	}
 
-	public void SetRightButtonVisiable(bool visiable){
-        findNode("SpriteRight").gameObject.SetActive(visiable);
+	public void SetRightButtonVisible(bool visible){
+        findNode("SpriteRight").gameObject.SetActive(visible);
 	}
 
 	void SpriteHome(){
@@ -71,12 +70,12 @@ public class IWPanelUI : IWPanelBase {
         }
 	}
 
-	void InitButtonOnClick(string s){
-		// Throws if the child or its UIButton is missing. The method is resolved by the string s.
-		findNode(s).GetComponent<UIButton>().onClick.Add(new EventDelegate(this,s));
+	void InitButtonOnClick(string nodeName){
+		// Throws if the child or its UIButton is missing. The method is resolved by the string nodeName.
+		findNode(nodeName).GetComponent<UIButton>().onClick.Add(new EventDelegate(this,nodeName));
 	}
 
-	Transform findNode(string s){
-		return transform.Find(s);
+	Transform findNode(string nodeName){
+		return transform.Find(nodeName);
 	}
 }

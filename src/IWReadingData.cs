@@ -8,7 +8,7 @@ using System.Collections.Generic;
 public class IWReadingData {
 
 	private static IWReadingData m_Instance = null;
-	public static IWReadingData Initstance(){
+	public static IWReadingData Instance(){
 		if (m_Instance == null) m_Instance = new IWReadingData();
 		return m_Instance;
 	}

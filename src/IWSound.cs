@@ -4,7 +4,7 @@ public class IWSound : SCSound {
 
     public static void OnInitScript()
     {
-        if (IWSound.Single != null)
+        if (Single != null)
         {
             
         }
@@ -90,11 +90,11 @@ public class IWSound : SCSound {
     //4
     static public void four_mayi_diaoluo()
     {
-        Single.Play("An_014", null); ;
+        Single.Play("An_014", null);
     }
     static public void four_mayi_feiwu()
     {
-        Single.Play("An_015", null); ;
+        Single.Play("An_015", null);
     }
     static public void four_shumu_dianji()
     {

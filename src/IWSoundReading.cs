@@ -59,7 +59,7 @@ public class IWSoundReading : MonoBehaviour {
 		// One-second delay after the scene loads before the first clip.
 		yield return new WaitForSeconds(1f);
 		List<string> soundfileList = null;
-		IWReadingData FileData = IWReadingData.Initstance();
+		IWReadingData FileData = IWReadingData.Instance();
 		if(FileData.data.ContainsKey(Application.loadedLevelName)){
 			string lang = IWLanguage.Singleton.Language;
 			if(FileData.data[Application.loadedLevelName].ContainsKey(lang)){
@@ -68,8 +68,8 @@ public class IWSoundReading : MonoBehaviour {
 		}
 		if(soundfileList!=null && soundfileList.Count>0){
 			if(Debug.isDebugBuild && isdebug)Debug.Log("Had SoundFileList ... ... "+soundfileList.Count);
-			int i = 0,L = soundfileList.Count;
-			while(i<L){
+			int i = 0,count = soundfileList.Count;
+			while(i<count){
 				// Clips come from Resources/Sound; missing ones are skipped with no wait.
 				AudioClip clip = (AudioClip)Resources.Load("Sound/"+soundfileList[i],typeof(AudioClip));
 				if(Debug.isDebugBuild && isdebug)Debug.Log("file "+i+" "+soundfileList[i]);

@@ -130,9 +130,9 @@ public class SCSound : MonoBehaviour {
 		foreach (AudioSource s in m_Effects) {
 			if (!s.isPlaying) return s;
 		}
-		AudioSource n = gameObject.AddComponent<AudioSource>();
-		n.playOnAwake = false;
-		m_Effects.Add(n);
-		return n;
+		AudioSource source = gameObject.AddComponent<AudioSource>();
+		source.playOnAwake = false;
+		m_Effects.Add(source);
+		return source;
 	}
 }

@@ -109,7 +109,7 @@ public class ScriptMain1
                 Debug.Log("Click btn Exit");
 
 
-            // Only PanelAd is hidden here. With model false, PanelHome keeps whatever state it had
+            // Only PanelAd is hidden here. With modal false, PanelHome keeps whatever state it had
             // underneath.
             ShowPanel("PanelAd", false, false);
         }
@@ -123,17 +123,17 @@ public class ScriptMain1
     }
 
     /// <summary>
-    /// An unknown panelName toggles nothing. When model is true, every other registered panel is
+    /// An unknown panelName toggles nothing. When modal is true, every other registered panel is
     /// hidden regardless of active.
     /// </summary>
-    static void ShowPanel(string panelName, bool active, bool model)
+    static void ShowPanel(string panelName, bool active, bool modal)
     {
 
         if (mPanelDic.ContainsKey(panelName))
         {
             mPanelDic[panelName].SetActive(active);
         }
-        if (model)//需要显示背景遮罩。
+        if (modal)//需要显示背景遮罩。
         {
             foreach (KeyValuePair<string, GameObject> item in mPanelDic)
             {

@@ -7,7 +7,7 @@ public class UILabel : UIWidget
 	// Shown text (UILocalize writes it).
 	public string text { set { } }
 
-	// The settings below are what the global font config (IWFontConfig.setLabelGloal) applies.
+	// The settings below are what the global font config (IWFontConfig.setLabelGlobal) applies.
 	public int fontSize { set { } }
 
 	public int spacingX { set { } }

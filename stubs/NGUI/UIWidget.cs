@@ -40,7 +40,7 @@ public class UIWidget : MonoBehaviour
 		set { mPivot = value; }
 	}
 
-	// Tint (IWFontConfig.setLabelGloal applies the font colour to labels).
+	// Tint (IWFontConfig.setLabelGlobal applies the font colour to labels).
 	public Color color
 	{
 		get { return mColor; }
