@@ -1,4 +1,4 @@
-// Book page 1: a flower that plays its click clip and sound when tapped (notes/al_sl.md A.2).
+// Book page 1: a flower that plays its click clip and sound when tapped.
 using UnityEngine;
 
 namespace AntHost

@@ -1,5 +1,4 @@
-// Book page 3: the ant's five body parts each play their own clip and sound; a rare ant flies when tapped
-// (notes/al_sl.md A.4).
+// Book page 3: the ant's five body parts each play their own clip and sound; a rare ant flies when tapped.
 using UnityEngine;
 
 namespace AntHost

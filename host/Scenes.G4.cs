@@ -7,7 +7,7 @@ namespace AntHost
 {
 	public static partial class Scenes
 	{
-		// Enemies fly left this far a frame (the code's default 0.01 moves them right; notes/g4.md C3).
+		// Enemies fly left this far a frame (the code's default 0.01 moves them right).
 		public const float G4EnemySpeed = -0.05f;
 
 		static void BuildG4()

@@ -1,5 +1,5 @@
 // Game 06, feed the larva: foods are dragged from a sliding tray onto the larva's mouth; a full meter turns it into
-// a pupa, then an adult ant, and the celebration ends the game (notes/gl06_07.md A1, D).
+// a pupa, then an adult ant, and the celebration ends the game.
 using System.Collections.Generic;
 using UnityEngine;
 

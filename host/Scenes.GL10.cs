@@ -1,5 +1,5 @@
 // Game 10, the ant fight: five drum taps in 4 s make the player's ant punch; the AI punches on a timer; power-ups
-// fall from the top; whoever is pushed past ±1.4 falls into the water (notes/gl10.md A1).
+// fall from the top; whoever is pushed past ±1.4 falls into the water.
 using UnityEngine;
 
 namespace AntHost

@@ -1,4 +1,4 @@
-// Game 11, catch the sweets: an ant with a basket catches falling sweets and dodges bombs (notes/gl11_12.md A1).
+// Game 11, catch the sweets: an ant with a basket catches falling sweets and dodges bombs.
 using UnityEngine;
 
 namespace AntHost

@@ -1,4 +1,4 @@
-// Game 12, follow the path: a guide ant walks a path on a 7x12 grid and the player taps the same tiles (notes/gl11_12.md A2).
+// Game 12, follow the path: a guide ant walks a path on a 7x12 grid and the player taps the same tiles.
 using UnityEngine;
 
 namespace AntHost

@@ -1,5 +1,4 @@
-// Book page 10: two ants fight; tapping either starts both with one sound, and ant B's shadow follows its head
-// (notes/al_sl.md A.11).
+// Book page 10: two ants fight; tapping either starts both with one sound, and ant B's shadow follows its head.
 using UnityEngine;
 
 namespace AntHost

@@ -1,4 +1,4 @@
-// Book page 11: page 2's food swap and throw again, with this page's own classes (notes/al_sl.md A.12, A.3).
+// Book page 11: page 2's food swap and throw again, with this page's own classes.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -26,7 +26,7 @@ namespace AntHost
 				var food = SceneKit.Add<SL11_Food>(go);
 				food.mAnimator = SceneKit.Anim(go, ("idle", 2f, true, null), ("run", 1.5f, false, "idle"), ("init", 0.5f, false, "idle"));
 				// Culled off screen, as the scene's animators are: a parked food's idle does not loop and so does not
-				// restart the ant's idle in the middle of a throw (notes/al_sl.md C.9).
+				// restart the ant's idle in the middle of a throw.
 				food.mAnimator.cullingMode = AnimatorCullingMode.BasedOnRenderers;
 				foods.Add(food);
 			}

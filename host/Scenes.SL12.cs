@@ -1,5 +1,5 @@
 // Book page 12: a tapped ant walks the "gohome" path, talks with the other ant and walks back; tapping the hole
-// sends the creatures in it out for a peek (notes/al_sl.md A.13).
+// sends the creatures in it out for a peek.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -56,7 +56,7 @@ namespace AntHost
 		}
 
 		// The three SL12_AntA_* clips the ants and the creatures share; the controller returns from the action to
-		// standing (the creatures never ask for it, notes/al_sl.md C.14).
+		// standing (the creatures never ask for it).
 		static Animator WalkActStand(GameObject go)
 		{
 			return SceneKit.Anim(go, ("SL12_AntA_Standby", 2f, true, null), ("SL12_AntA_Walk", 0.5f, true, null),

@@ -1,5 +1,4 @@
-// Book page 13: ants lift a caterpillar together; a tap while they stand plays every one's run clip at once
-// (notes/al_sl.md A.14).
+// Book page 13: ants lift a caterpillar together; a tap while they stand plays every one's run clip at once.
 using System.Collections.Generic;
 using UnityEngine;
 

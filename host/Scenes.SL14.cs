@@ -1,5 +1,5 @@
 // Book page 14: an ant eats the mushroom, which grows back; an ant milks the aphid, which blows a bubble; a mushroom
-// to tap; the page's text picture in the book's language (notes/al_sl.md A.15, core.md A6).
+// to tap; the page's text picture in the book's language.
 using UnityEngine;
 
 namespace AntHost

@@ -1,5 +1,4 @@
-// Book page 2: the ant throws the food and a tap on the food swaps it; an ant walks its path; the dinosaur roars
-// (notes/al_sl.md A.3).
+// Book page 2: the ant throws the food and a tap on the food swaps it; an ant walks its path; the dinosaur roars.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -27,7 +26,7 @@ namespace AntHost
 				var food = SceneKit.Add<SL2_Food>(go);
 				food.mAnimator = SceneKit.Anim(go, ("idle", 2f, true, null), ("run", 1.5f, false, "idle"), ("init", 0.5f, false, "idle"));
 				// Culled off screen (Unity 4's "Based On Renderers"): a parked food stands still, so its idle mark does
-				// not cut the ant's throw short (notes/al_sl.md C.9).
+				// not cut the ant's throw short.
 				food.mAnimator.cullingMode = AnimatorCullingMode.BasedOnRenderers;
 				foods.Add(food);
 			}

@@ -1,5 +1,4 @@
-// Book page 4: the tree sparkles where it is tapped, the flying ants fly, and tapped things fall and come back
-// (notes/al_sl.md A.5).
+// Book page 4: the tree sparkles where it is tapped, the flying ants fly, and tapped things fall and come back.
 using UnityEngine;
 
 namespace AntHost

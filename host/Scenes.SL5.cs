@@ -1,4 +1,4 @@
-// Book page 5: the queen lays an egg at her run clip's mark, two larvae run when tapped (notes/al_sl.md A.6).
+// Book page 5: the queen lays an egg at her run clip's mark, two larvae run when tapped.
 using UnityEngine;
 
 namespace AntHost

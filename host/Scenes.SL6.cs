@@ -1,5 +1,5 @@
 // Book page 6: the adult feeds the baby, which follows 0.15 s later; the larva, pupa and young ant sound by
-// name (notes/al_sl.md A.7).
+// name.
 using UnityEngine;
 
 namespace AntHost

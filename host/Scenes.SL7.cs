@@ -1,5 +1,5 @@
 // Book page 7: two soldiers fight, the shadow of the second follows its head; workers and a male ant run when
-// tapped; eggs appear one by one (notes/al_sl.md A.8).
+// tapped; eggs appear one by one.
 using UnityEngine;
 
 namespace AntHost

@@ -1,5 +1,5 @@
 // Book page 8: a worker carries food along "SL8PlayerPath" to the store and comes back; the soldier runs when
-// tapped (notes/al_sl.md A.9).
+// tapped.
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
-// Book page 9: the food is eaten in three taps and comes back after a wait; the parent ant runs when tapped
-// (notes/al_sl.md A.10).
+// Book page 9: the food is eaten in three taps and comes back after a wait; the parent ant runs when tapped.
 using UnityEngine;
 
 namespace AntHost
